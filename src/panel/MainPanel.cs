@@ -1,0 +1,19 @@
+using kairo.unity.ui;
+
+namespace panel{
+	public class MainPanel : kfw.panel.MainPanel {
+
+		public MainPanel() {
+		}
+
+		public MainPanel(string label, string defaultText):base(label, defaultText, 14, 2, null) {
+		}
+
+		public MainPanel(string label, string defaultText, int maxLength): base(label, defaultText, maxLength, 2, null) {
+		}
+
+		public override void Show(Canvas canvas, OnFinishMethod onFinishMethod) {
+			base.Show(canvas, onFinishMethod);
+		}
+	}
+}
