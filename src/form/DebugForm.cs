@@ -10,8 +10,7 @@ using kairo.unity.ui;
 using kairo.unity.util;
 using main;
 using market;
-using prj;
-using surface;
+using kairo.unity.surface;
 using System;
 
 namespace form
@@ -329,10 +328,6 @@ namespace form
 					}
 					break;
 				case 16:
-					if (canvas_.CheckKeyPulse(1048576))
-					{
-						return Push(new SubForm(43));
-					}
 					break;
 				case 17:
 					if (canvas_.CheckKeyRepeat(65536))
@@ -812,10 +807,6 @@ namespace form
 					break;
 				}
 				case 49:
-					if (canvas_.CheckKeyPulse(1048576))
-					{
-						return base.Push(new SubForm(74));
-					}
 					break;
 				case 50:
 					if (canvas_.CheckKeyPulse(1048576))
@@ -895,10 +886,6 @@ namespace form
 					}
 					break;
 				case 59:
-					if (canvas_.CheckKeyRepeat(1048576))
-					{
-						Push(new SubForm(10));
-					}
 					break;
 				}
 			}

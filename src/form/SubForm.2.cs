@@ -4,8 +4,6 @@ namespace form
     using kairo.unity.ui;
     using java.util;
 
-    using app = kairo.unity.app;
-    using res = kairo.unity.res;
     using ui = kairo.unity.ui;
     using util = kairo.unity.util;
 
@@ -13,11 +11,7 @@ namespace form
     using game;
     using main;
 
-    using system = common.system;
-    using common;
-    using audiosystem = kairo.unity.audio.system;
     using surface = kairo.unity.surface;
-    using kairo.unity.adv;
     using java.lang;
 
     public partial class SubForm : MyFormBase, JRunnable

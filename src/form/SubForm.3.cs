@@ -1,13 +1,12 @@
 using System;
 using java.lang;
-using bririlin.unity.ui;
-using bririlin.unity.util;
-using bririlin.unity.surface;
-using bririlin.unity.form;
+using kairo.unity.ui;
+using kairo.unity.util;
+using kairo.unity.surface;
+using kairo.unity.form;
 using data;
 using game;
 using main;
-using surface;
 using java.util;
 
 namespace form
@@ -146,9 +145,6 @@ namespace form
 					}
 				}else if (scrollValue_==2) {
 					SetSoftLabel(AppData.softLabels_[14],AppData.softLabels_[3]);
-					if (apdat_.IsPushSoftLabel(14)) {
-						return Push(new form.SubForm(38));
-					}
 				}
 				
 				if (scrollValue_==3) {
@@ -268,7 +264,7 @@ namespace form
 			return true;
 		}
 		
-		private void DrawEnemyState(bririlin.unity.ui.Graphics g)
+		private void DrawEnemyState(kairo.unity.ui.Graphics g)
 		{
 			int IMSZ_W = 223;
 			int IMSZ_H = 174;

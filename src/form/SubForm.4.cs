@@ -7,31 +7,14 @@ using kairo.unity.graphics;
 using kairo.common.cfg;
 
 namespace form {
-	public class SubForm : MyFormBase, java.lang.JRunnable {
+	public partial class SubForm : MyFormBase, java.lang.JRunnable {
 		public const int MONEY_BY_ONE_COIN	= 100;
 		
-		public const int TYPE_ACTION_MENU		= 48;
-		public const int TYPE_ARRIVE_ISLAND		= 50;
-		public const int TYPE_ITEM_SHOP			= 51;
-		public const int TYPE_GAME_EVENT		= 55;
-		public const int TYPE_MONEY_TABLE		= 60;
-		public const int TYPE_MY_ISLAND_INFO	= 61;
-		public const int TYPE_MASTER_LIST		= 63;
-		public const int TYPE_TOTAL_RANK		= 80;
-		public const int TYPE_AD_OFF_SHOP		= 81;
 		
-		public int type_;
 
-		private const int MENU_BATTLE_EDIT		= 15;
-		private const int MENU_EQUIP_SHOP		= 20;
 
-		public const string BUTTONSTR_HAI_IIE	= "はい\tいいえ";
 
-		private int x_;
-		private int y_;
-		private int frame_;
-		public int value1_, value2_, value3_, value4_;
-		public int mode_;
+		public int value2_, value3_, value4_;
 
 		private int processStep_;
 		private int tmpStep_;
@@ -45,7 +28,6 @@ namespace form {
 		
 		public game.WorldChip wChip_;
 		
-		private Offscreen imgGameScreenFindArea_;
 
 		private data.Area breakArea_; 
 		private int scaleFrame_;

@@ -1,18 +1,13 @@
 using UnityEngine;
-using java.net;
 using java.util;
 using game;
-using bririlin.library;
-using bririlin.surface;
-using bririlin.util;
-using bririlin.common.cfg;
-using bririlin.unity;
-using bririlin.unity.util;
-using bririlin.unity.surface;
-using bririlin.unity.form;
-using bririlin.unity.research;
-using bririlin.unity.ui;
-using commons;
+using surface = kairo.unity.surface;
+using kairo.common.cfg;
+using kairo.unity;
+using kairo.unity.util;
+using kairo.unity.surface;
+using kairo.unity.form;
+using kairo.unity.ui;
 
 namespace form {
 public partial class SubForm : MyFormBase, java.lang.JRunnable
@@ -122,11 +117,6 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable
 			case 0x20000: { // SET_SELECT
 				int oldSelect = select_;
 				select_ = value;
-				// The shop balloon is refreshed only on gold shop step 2. The argument tells it
-				// whether the selection actually moved.
-				if (type_ == TYPE_GOLD_SHOP && processStep_ == 2) {
-					RefreshShopBalloon(select_ != oldSelect);
-				}
 				break;
 			}
 			case 0xc0000: // SET_VALUE1
@@ -167,16 +157,6 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable
 			case 0x150000: // SET_MODE
 				mode_ = value;
 				break;
-			case 0x160000: {// SET_VALUE2
-				value2_ = value;
-				SetShopBalloon(null);
-				// Changing value2 rebuilds the list, so the selection and scroll are reset to keep
-				// them from pointing past the end of the new list.
-				ary1_ = GetShoppingList(mode_, value2_);
-				select_ = 0;
-				scrollValue_ = 0;
-				break;
-			}
 			case 0x170000: // SET_VALUE1&UPDATA
 				value1_ = value;
 				if (formMan_ != null) formMan_.DrawAllForms();
@@ -226,7 +206,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable
 					apdat_.SaveGame(false);
 				} catch {
 				}
-				bririlin.unity.ui.Canvas.OpenBrowser("http://support.example/android/faq/faq_gm79.html#billing");
+				kairo.unity.ui.Canvas.OpenBrowser("http://support.example/android/faq/faq_gm79.html#billing");
 				break;
 			default:
 				base.SetTouchValue(type, value);
@@ -237,9 +217,9 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable
 	// --------------------------------
 	// タッチイベント処理
 	// コンポーネント毎に呼ばれます
-	public override bool OnTouchEvent(bririlin.unity.surface.TouchEvent e)
+	public override bool OnTouchEvent(kairo.unity.surface.TouchEvent e)
 	{
-		bririlin.unity.surface.TouchComponent com = e.component;
+		kairo.unity.surface.TouchComponent com = e.component;
 		//--------------------- BuildListのニューボタン
 		if (type_ == 16) {
 			bool BuildLsitDebug = true;
@@ -283,7 +263,7 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable
 				scrollMaximum_ = (buildList_[buildCategory_].Length + 1) / 2 - 1;
 				scrollValue_ = 0;
 				select_ = 0;
-				bririlin.unity.surface.TouchComponent com34 = view_.GetComponent(3, 0x50000 | buildCategory_);
+				kairo.unity.surface.TouchComponent com34 = view_.GetComponent(3, 0x50000 | buildCategory_);
 				if (com34 != null) {
 					view_.AddEffect(1, com34.paintX, com34.paintY, -1, com34);
 				}
@@ -484,9 +464,6 @@ public partial class SubForm : MyFormBase, java.lang.JRunnable
 	internal static readonly int RESFRIEND_SEB_NUM_TICKET = 17;
 	internal static readonly int RESFRIEND_SEB_GET = 18;
 
-	public static int WINDOW_OFFSET_Y = 0;
-	public static int SCREEN_WIDTH = 0;
-	public static int SCREEN_HEIGHT = 0;
 
 	private static int[] drawMoveWindowPos_ = new int[2];
 	private static int[] touchArea_ = new int[4];

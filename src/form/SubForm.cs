@@ -4,13 +4,11 @@ using game;
 using kairo.unity.form;
 using kairo.unity.util;
 using kairo.unity.graphics;
-using UnityEngine.Purchasing;
 using system.form;
 using main;
 using kairo.common.cfg;
 using system;
 using ext.util;
-using ncmb;
 using data;
 
 namespace form
@@ -408,12 +406,6 @@ namespace form
 				if (this.value1_ <= 0) {
 					return Pop ();
 				}
-			} else if (this.type_ == 10) {
-				return ProClearPoint ();
-			} else if (this.type_ == 16) {
-				return ProBuild ();
-			} else if (this.type_ == 17) {
-				return ProResearch ();
 			} else if (this.type_ == 18) {
 				int[] array5 = this.FrameMenu ();
 				if (array5 != null) {
@@ -461,12 +453,8 @@ namespace form
 					}
 					return this.apdat_.RemoveAllMenuForms ();
 				}
-			} else if (this.type_ == 19) {
-				return this.ProBattleEdit ();
 			} else if (this.type_ == 21) {
 				return this.ProEnemyList ();
-			} else if (this.type_ == 22) {
-				return this.ProAreaSelect ();
 			} else if (this.type_ == 23) {
 				return ProItemList ();
 			} else if (this.type_ == 24 || this.type_ == 26 || this.type_ == 32 || this.type_ == TYPE_SMITH_EQUIP) {
@@ -502,14 +490,8 @@ namespace form
 					}
 					return this.apdat_.RemoveAllMenuForms ();
 				}
-			} else if (this.type_ == 27) {
-				return ProBattleEditChangeMenu ();
 			} else if (this.type_ == 28) {
 				return this.ProDepartureEvent ();
-			} else if (this.type_ == 29) {
-				return ProPlayBonus ();
-			} else if (this.type_ == 30) {
-				return ProGoldGetDialog ();
 			} else if (this.type_ == 31) {
 				int[] array9 = this.FrameMenu ();
 				if (array9 != null) {
@@ -538,18 +520,8 @@ namespace form
 				return this.ProEnemyState ();
 			} else if (this.type_ == 34) {
 				return ProEquipList ();
-			} else if (this.type_ == 35) {
-				return ProCaptureEvent ();
-			} else if (this.type_ == 38) {
-				return ProSkillList ();
-			} else if (this.type_ == 39) {
-				return ProResearchEnd ();
 			} else if (this.type_ == 14) {
 				return ProNewGame ();
-			} else if (this.type_ == 40) {
-				return ProSearchEnd ();
-			} else if (this.type_ == 41) {
-				return ProPictureBook ();
 			} else if (this.type_ == 42) {
 				int[] array10 = this.FrameMenu ();
 				if (array10 != null) {
@@ -567,18 +539,9 @@ namespace form
 					}
 					return this.apdat_.RemoveAllMenuForms ();
 				}
-			} else if (this.type_ == 43) {
-				return ProGacha ();
-			} else if (this.type_ == 44) {
-				// For types 44 and 45, a false result from the handler ends the form. The
-				// offscreen image is disposed and nulled, and false is returned.
-				bool flag5 = !this.ProBreakArea ();
-				if (flag5 && this.imgGameScreenFindArea_ != null) {
-					this.imgGameScreenFindArea_.Dispose ();
-					this.imgGameScreenFindArea_ = null;
-				}
-				return !flag5;
 			} else if (this.type_ == 45) {
+				// For type 45, a false result from the handler ends the form. The
+				// offscreen image is disposed and nulled, and false is returned.
 				bool flag6 = !this.ProFindArea ();
 				if (flag6 && this.imgGameScreenFindArea_ != null) {
 					this.imgGameScreenFindArea_.Dispose ();
@@ -588,8 +551,6 @@ namespace form
 			
 			} else if (this.type_ == 46) {
 				return ProIslandInfo ();
-			} else if (this.type_ == TYPE_INVEST_ISLAND) {
-				return ProInvestIsland ();
 			} else if (this.type_ == TYPE_ACTION_MENU) {
 				int[] array11 = this.FrameMenu ();
 				if (array11 != null) {
@@ -674,60 +635,6 @@ namespace form
 					base.Push (bfe);
 					return this.apdat_.RemoveAllMenuForms ();
 				}
-			} else if (this.type_ == TYPE_ARRIVE_ISLAND) {
-				return ProArriveIslnad ();
-			} else if (this.type_ == TYPE_ITEM_SHOP) {
-				//道具屋
-				return ProItemShop ();
-			} else if (this.type_ == TYPE_GOLD_SHOP) {
-				return ProGoldShop ();
-			} else if (this.type_ == TYPE_CHIP_INFO) {
-				return ProChipInfo ();
-			} else if (this.type_ == TYPE_OPEN_ROAD) {
-				return ProOpenRoad ();
-			} else if (this.type_ == TYPE_GAME_EVENT) {
-				return ProGameEvent ();
-			} else if (this.type_ == TYPE_VIEW_CHANGE) {
-				return ProViewChange ();
-			} else if (this.type_ == TYPE_FIND_ISLAND) {
-				return ProFindIsland ();
-			} else if (this.type_ == TYPE_ISLAND_ALL_CLEAR) {
-				return ProIslandAllClaer ();
-			} else if (this.type_ == TYPE_TROPHY) {
-				return ProTrophy ();
-			} else if (this.type_ == TYPE_MONEY_TABLE) {
-				//料金表
-				return ProMoneyTable ();
-			} else if (this.type_ == TYPE_MY_ISLAND_INFO) {
-				return ProMyIslandInfo ();
-			} else if (this.type_ == TYPE_REBUILD_PICTURE_BOOK) {
-				return ProRebuildPictureBook ();
-			} else if (this.type_ == TYPE_MASTER_LIST) {
-				return ProMasterList ();
-			} else if (this.type_ == TYPE_MASTER_MENU) {
-				return ProMasterMenu ();
-			} else if (this.type_ == TYPE_MASTER_HOUSE) {
-				return ProMasterHouse ();
-			} else if (this.type_ == TYPE_SHOW_RESERVE_CASKET) {
-				return ProShowReserveCasket ();
-			} else if (this.type_ == TYPE_CHECK_MARKET_LIST) {
-				return ProCheckMarketList ();
-			} else if (this.type_ == TYPE_BATTLE_WIN) {
-				return ProBattleWin ();
-			} else if (this.type_ == TYPE_OPERATIONS) {
-				return ProOperations ();
-			} else if (this.type_ == TYPE_LINEUP) {
-				return ProLineup ();
-			} else if (this.type_ == TYPE_MARKET_NOTES) {
-				return ProMarketNotes ();
-			} else if (this.type_ == TYPE_USER_SEND) {
-				return ProUserSend ();
-			}else if(this.type_ == TYPE_PASS_DECODE){
-				return ProPassDecode ();
-			}else if(this.type_ == TYPE_RECOVERY_RECEIVE){
-				return ProRecoveryReceive ();
-			}else if(this.type_ == TYPE_HTTP_CONNECT_ERR){
-				return ProHttpConnectErr ();
 			}else if(this.type_ == TYPE_REVIEW){
 				if (this.dialog_ != null) {
 					int result_ = this.dialog_.result_;
@@ -739,22 +646,6 @@ namespace form
 				}
 			}else if(this.type_ == TYPE_POINT_CHECK_DIALOG){
 				return this.ProPointCheckDialog();
-			}else if(this.type_ == TYPE_RECEIVED_MARKET){
-				return this.ProRecivedMarket();
-			}else if(this.type_ == TYPE_TOTAL_RANK){
-				return this.ProTotalRank();
-			}else if(this.type_ == TYPE_AD_OFF_SHOP){
-				return this.ProAdOffShop();
-			}else if(this.type_ == TYPE_VEHICLE_SELECT){
-				return this.ProVehicleSelect();
-			}else if(this.type_ == TYPE_INSTALL_BONUS){
-				return this.ProInstallBonus();
-			}else if(this.type_ == TYPE_USER_AGREEMENT){
-				return this.ProUserAgreement();
-			}else if(this.type_ == TYPE_BONUS_OLDPURCHASE){
-				return this.ProBonusOldPurchase();
-			}else if(this.type_ == TYPE_HIGH_SCORE){
-				return ProHighScore();
 			}
 			SetSoftlabel ();
 			return true;

@@ -1,14 +1,8 @@
 using form;
-using form.sub;
 using game;
-using java.awt.geom;
 using java.io;
 using java.lang;
 using java.util;
-using jp.basicinc.gree.plugin.stdapiplugin;
-using jp.gree.android.sdk;
-using jp.gree.android.sdk.@event;
-using jp.gree.android.sdk.request;
 using kairo.unity.form;
 using kairo.unity.io;
 using kairo.unity.measure;
@@ -20,7 +14,6 @@ using System.Security.Cryptography;
 using System.Threading;
 using data;
 using system;
-using system.coin.ui;
 
 namespace main
 {

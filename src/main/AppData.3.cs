@@ -1,6 +1,6 @@
-using bririlin.unity.ui;
+using kairo.unity.ui;
 using System;
-
+using surface = kairo.unity.surface;
 
 
 namespace main
@@ -193,7 +193,7 @@ namespace main
 			g.FillRect((float) num9, (float) num10, (float) num11, (float) num12);
 		}
 
-		public bool IsTopForm(bririlin.unity.form.FormBase formBase) {
+		public bool IsTopForm(kairo.unity.form.FormBase formBase) {
 			form.FormManager formManager = form.FormManager.GetInstance();
 			// The casts make this a reference comparison.
 			return (object) formBase == (object) formManager.GetTopForm();
@@ -962,10 +962,10 @@ namespace main
 			// Goes from v0 to v1 over the first half and back over the rest with edging negated.
 			// With length 9, frames 0..4 ease out and frames 5..9 return over 5 frames.
 			if (frame <= length / 2) {
-				return bririlin.unity.graph.Graph.Easing(v0, v1, length / 2, frame, edging);
+				return kairo.unity.graph.Graph.Easing(v0, v1, length / 2, frame, edging);
 			}
 
-			return bririlin.unity.graph.Graph.Easing(v1, v0, length - length / 2, frame - length / 2, -edging);
+			return kairo.unity.graph.Graph.Easing(v1, v0, length - length / 2, frame - length / 2, -edging);
 		}
 
 		public void LoadGameData() {

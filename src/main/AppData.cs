@@ -1,10 +1,8 @@
-using bririlin.unity.ui;
-using bririlin.unity.item;
-using bririlin.unity.util;
-using bririlin.unity.ad;
+using kairo.unity.ui;
+using kairo.unity.util;
 using form;
 using system.form;
-using bririlin.unity;
+using kairo.unity;
 using main;
 
 //	global変数

@@ -2,26 +2,25 @@ namespace main {
 	using System;
 	using java.io;
 	using java.lang;
-	using bririlin.common.cfg;
-	using bririlin.unity.audio;
-	using bririlin.unity.form;
-	using bririlin.unity.io;
-	using bririlin.unity.net;
-	using bririlin.unity.ui;
-	using bririlin.unity.util;
+	using kairo.common.cfg;
+	using kairo.unity.form;
+	using kairo.unity.io;
+	using kairo.unity.net;
+	using kairo.unity.ui;
+	using kairo.unity.util;
 	using native;
 	using analytics;
 	using market;
 	using UnityEngine;
 	using form;
 	using system.form;
-	using Canvas = bririlin.unity.ui.Canvas;
-	using Graphics = bririlin.unity.ui.Graphics;
+	using Canvas = kairo.unity.ui.Canvas;
+	using Graphics = kairo.unity.ui.Graphics;
 	
 	public class Main : IApplication {
 
 	    /** ジングル曲 */
-	    public static bririlin.unity.ui.SoundBase jingle_;
+	    public static kairo.unity.ui.SoundBase jingle_;
 	    
 	    /** ジングルが設定されてから演奏が始まるまでのウェイト */
 	    public static int jingleWait_;
@@ -46,7 +45,7 @@ namespace main {
 	     */
 	    protected override void OnCreate () {
 	        base.OnCreate();
-	        AppPlugin.Init (bririlin.unity.util.Language.Get(), Config.PRINT, Config.BASE64_PUBLIC_KEY);
+	        AppPlugin.Init (kairo.unity.util.Language.Get(), Config.PRINT, Config.BASE64_PUBLIC_KEY);
 	        SetViewport (240, 280);
 	        
 	        AppData app = AppData.GetInstance ();
