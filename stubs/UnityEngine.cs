@@ -1,29 +1,5 @@
-using System;
+// Stand-in for the Unity engine members the game touches (frame rate settings, coroutines).
 using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace UnityEngine {
 	public static class Application {
@@ -31,7 +7,11 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour {
-		public void StartCoroutine(IEnumerator routine) { throw new NotImplementedException(); }
+		// A host has no frames to spread a coroutine over: it runs to its end at once.
+		public void StartCoroutine(IEnumerator routine) {
+			while (routine.MoveNext()) {
+			}
+		}
 	}
 
 	public static class QualitySettings {

@@ -1,43 +1,18 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
+// Stand-in for the Java runtime's java.io byte streams (over System.IO.MemoryStream).
+using System.IO;
 
 namespace java.io {
-	public class ByteArrayInputStream {
-		public ByteArrayInputStream(byte[] b) { }
-		public void Close() { throw new NotImplementedException(); }
+	public class ByteArrayInputStream : MemoryStream {
+		public ByteArrayInputStream(byte[] b) : base(b, false) { }
 	}
 
-	public class ByteArrayOutputStream {
-		public ByteArrayOutputStream() { }
-		public byte[] ToByteArray() { throw new NotImplementedException(); }
-		public void Close() { throw new NotImplementedException(); }
+	public class ByteArrayOutputStream : MemoryStream {
+		public byte[] ToByteArray() { return ToArray(); }
 	}
 
 	public class DataOutputStream {
-		public void Flush() { throw new NotImplementedException(); }
+		private readonly Stream out_;
+		public DataOutputStream(Stream s) { out_ = s; }
+		public void Flush() { out_.Flush(); }
 	}
 }

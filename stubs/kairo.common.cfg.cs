@@ -1,40 +1,22 @@
+// Stand-in for the framework's settings: flags from environment variables of the same name ("1"/"true" = on), default off.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace kairo.common.cfg {
 	public static class Config {
-		public static bool DEBUG;
-		public static bool PRINT;
-		public static bool DEBUG_CMD;
-		public static bool DEBUG_FAST;
-		public static bool DEBUG_SLOW;
-		public static bool FPS_UNLIMITED;
-		public static bool SHOW_FPS;
-		public static string URL_SITE;
-		public static string BASE64_PUBLIC_KEY;
+		public static bool DEBUG = Flag("DEBUG");
+		public static bool PRINT = Flag("PRINT");
+		public static bool DEBUG_CMD = Flag("DEBUG_CMD");
+		public static bool DEBUG_FAST = Flag("DEBUG_FAST");
+		public static bool DEBUG_SLOW = Flag("DEBUG_SLOW");
+		public static bool FPS_UNLIMITED = Flag("FPS_UNLIMITED");
+		public static bool SHOW_FPS = Flag("SHOW_FPS");
+		public static string URL_SITE = Environment.GetEnvironmentVariable("URL_SITE") ?? "http://localhost/";
+		// No store key exists here.
+		public static string BASE64_PUBLIC_KEY = "";
+
+		private static bool Flag(string name) {
+			string v = Environment.GetEnvironmentVariable(name);
+			return v == "1" || string.Equals(v, "true", StringComparison.OrdinalIgnoreCase);
+		}
 	}
 }

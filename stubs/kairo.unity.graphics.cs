@@ -1,33 +1,9 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
+// Stand-in for the framework's offscreen surface: there is no renderer here, so it holds a blank image.
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace kairo.unity.graphics {
 	public class Offscreen {
-		public Image Image { get; set; }
-		public void Dispose() { throw new NotImplementedException(); }
+		public Image Image { get; set; } = new Image();
+		public void Dispose() { Image = null; }
 	}
 }

@@ -1,48 +1,93 @@
+// Stand-in for the framework's I/O: record stores as files, jars over System.IO.Compression, stream helpers, and an HTTP bridge that sends nothing.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
+using System.IO;
+using System.IO.Compression;
 using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace kairo.unity.io {
+	// Stand-in for the support server connection: nothing is sent; the last request is kept for a reader.
 	public static class Http {
-		public static string GetErrorText() { throw new NotImplementedException(); }
-		public static void Connect(string url, byte[] data, bool post) { throw new NotImplementedException(); }
+		public static string lastUrl_;
+		public static byte[] lastData_;
+		// Nothing can fail here, so there is never an error text.
+		public static string GetErrorText() { return null; }
+		public static void Connect(string url, byte[] data, bool post) {
+			lastUrl_ = url;
+			lastData_ = data;
+		}
 	}
 
 	public class JarInflater {
-		public JarInflater(byte[] data) { }
-		public ByteArrayInputStream GetInputStream(string name) { throw new NotImplementedException(); }
-		public void Close() { throw new NotImplementedException(); }
+		private ZipArchive zip_;
+		public JarInflater(byte[] data) { zip_ = new ZipArchive(new MemoryStream(data, false), ZipArchiveMode.Read); }
+		// The bytes of entry `name`, or null when the jar has no such entry.
+		public ByteArrayInputStream GetInputStream(string name) {
+			ZipArchiveEntry e = zip_.GetEntry(name);
+			if (e == null) {
+				return null;
+			}
+			using (Stream s = e.Open()) {
+				MemoryStream m = new MemoryStream();
+				s.CopyTo(m);
+				return new ByteArrayInputStream(m.ToArray());
+			}
+		}
+		public void Close() { zip_.Dispose(); }
 	}
 
+	// Store 0 (saves) and 2 (market) are files in GAME_DATA_DIR (default savedata/); store 1 (resources)
+	// is read-only: record n is a zip made in memory from the files of res/<n>/ beside the program.
 	public class RecordStore {
-		public static RecordStore OpenRecordStore(int id) { throw new NotImplementedException(); }
-		public static byte[] ReadRecord(int store, int rec) { throw new NotImplementedException(); }
-		public byte[] ReadRecord(int rec) { throw new NotImplementedException(); }
-		public void WriteRecord(int rec, byte[][] data) { throw new NotImplementedException(); }
-		public void CloseRecordStore() { throw new NotImplementedException(); }
+		private readonly int id_;
+		private RecordStore(int id) { id_ = id; }
+		public static RecordStore OpenRecordStore(int id) { return new RecordStore(id); }
+
+		private static string DataPath(int store, int rec) {
+			string dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+			if (string.IsNullOrEmpty(dir)) {
+				dir = Path.Combine(Directory.GetCurrentDirectory(), "savedata");
+			}
+			return Path.Combine(dir, store + "_" + rec + ".rec");
+		}
+
+		public static byte[] ReadRecord(int store, int rec) {
+			if (store == 1) {
+				return ResourceJar(Path.Combine(AppContext.BaseDirectory, "res", rec.ToString()));
+			}
+			string path = DataPath(store, rec);
+			return File.Exists(path) ? File.ReadAllBytes(path) : null;
+		}
+
+		private static byte[] ResourceJar(string dir) {
+			MemoryStream m = new MemoryStream();
+			using (ZipArchive zip = new ZipArchive(m, ZipArchiveMode.Create, true)) {
+				if (Directory.Exists(dir)) {
+					foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories)) {
+						zip.CreateEntryFromFile(f, Path.GetRelativePath(dir, f).Replace('\\', '/'));
+					}
+				}
+			}
+			return m.ToArray();
+		}
+
+		public byte[] ReadRecord(int rec) { return ReadRecord(id_, rec); }
+
+		// Writes the blocks one after another as the record's content.
+		public void WriteRecord(int rec, byte[][] data) {
+			if (id_ == 1) {
+				throw new IOException("record store 1 is read-only");
+			}
+			string path = DataPath(id_, rec);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			using (FileStream f = File.Create(path)) {
+				foreach (byte[] b in data) {
+					f.Write(b, 0, b.Length);
+				}
+			}
+		}
+
+		// Every read and write is complete when it returns; there is nothing left to close.
+		public void CloseRecordStore() { }
 	}
 
 	public interface RecordStoreListener {
@@ -50,9 +95,33 @@ namespace kairo.unity.io {
 	}
 
 	public static class StreamUtil {
-		public static byte[] Read(ByteArrayInputStream s) { throw new NotImplementedException(); }
-		public static int ReadInt(ByteArrayInputStream s) { throw new NotImplementedException(); }
-		public static void WriteInt(ByteArrayOutputStream s, int v) { throw new NotImplementedException(); }
-		public static void WriteByte(ByteArrayOutputStream s, sbyte v) { throw new NotImplementedException(); }
+		// The rest of the stream.
+		public static byte[] Read(ByteArrayInputStream s) {
+			MemoryStream m = new MemoryStream();
+			s.CopyTo(m);
+			return m.ToArray();
+		}
+
+		// Big-endian, as Java's DataInputStream.readInt.
+		public static int ReadInt(ByteArrayInputStream s) {
+			int v = 0;
+			for (int i = 0; i < 4; i++) {
+				int b = s.ReadByte();
+				if (b < 0) {
+					throw new EndOfStreamException();
+				}
+				v = (v << 8) | b;
+			}
+			return v;
+		}
+
+		public static void WriteInt(ByteArrayOutputStream s, int v) {
+			s.WriteByte((byte) (v >> 24));
+			s.WriteByte((byte) (v >> 16));
+			s.WriteByte((byte) (v >> 8));
+			s.WriteByte((byte) v);
+		}
+
+		public static void WriteByte(ByteArrayOutputStream s, sbyte v) { s.WriteByte((byte) v); }
 	}
 }

@@ -1,36 +1,17 @@
+// Stand-in for the framework's measuring helpers: the clock and a held long value.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace kairo.unity.measure {
 	public static class ClockTime {
-		public static long GetTime() { throw new NotImplementedException(); }
+		// Current time in milliseconds since 1970 (UTC).
+		public static long GetTime() { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
 	}
 
 	public class SecureLong {
-		public long Get() { throw new NotImplementedException(); }
+		private long value_;
+		public SecureLong() { }
+		public SecureLong(long v) { value_ = v; }
+		public long Get() { return value_; }
+		public void Set(long v) { value_ = v; }
 	}
 }

@@ -1,34 +1,16 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
+// Stand-in for the framework's on-screen text input panel: there is no input here, so it accepts its default text.
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace kfw.panel {
 	public class MainPanel {
+		private string text_;
 		public MainPanel() { }
-		public MainPanel(string label, string defaultText, int maxLength, int a, object b) { }
-		public virtual void Show(Canvas canvas, OnFinishMethod m) { throw new NotImplementedException(); }
+		public MainPanel(string label, string defaultText, int maxLength, int a, object b) { text_ = defaultText; }
+		public string GetText() { return text_; }
+		public virtual void Show(Canvas canvas, OnFinishMethod m) {
+			if (m != null) {
+				m();
+			}
+		}
 	}
 }

@@ -1,33 +1,8 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
-
+// Stand-in for the native plugin bridge: nothing native exists here; it keeps whether it was initialised.
 namespace native {
 	public static class AppPlugin {
-		public static void Init(string lang, bool print, string key) { throw new NotImplementedException(); }
-		public static void Finish() { throw new NotImplementedException(); }
+		public static bool initialised_;
+		public static void Init(string lang, bool print, string key) { initialised_ = true; }
+		public static void Finish() { initialised_ = false; }
 	}
 }
