@@ -1,36 +1,10 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
-
+// Stand-in for the framework's game canvas key constants (the same key bits as the Canvas).
 namespace kairo.unity {
 	public static class GameCanvas {
-		public const int DL = 0;
-		public const int DR = 0;
-		public const int DU = 0;
-		public const int DD = 0;
-		public const int DF = 0;
+		public const int DL = 65536;
+		public const int DR = 262144;
+		public const int DU = 131072;
+		public const int DD = 524288;
+		public const int DF = 1048576;
 	}
 }

@@ -1,29 +1,10 @@
-using System;
-using System.Collections;
+// Stand-in for the framework's form stack and application base: forms, the form manager and the app lifecycle.
 using System.Collections.Generic;
 using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
 using kairo.unity.surface;
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
 using Canvas = kairo.unity.ui.Canvas;
 using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace kairo.unity.form {
 	public class FormBase {
@@ -31,58 +12,179 @@ namespace kairo.unity.form {
 		public FormManagerBase formMan_;
 		public GameView view_;
 		public int result_;
-		public int GetId() { throw new NotImplementedException(); }
-		public bool Push(FormBase f) { throw new NotImplementedException(); }
-		public bool Pop() { throw new NotImplementedException(); }
-		public virtual bool Init() { throw new NotImplementedException(); }
-		public virtual bool Update() { throw new NotImplementedException(); }
-		public virtual void Draw(Graphics g) { throw new NotImplementedException(); }
-		public virtual bool Resume() { throw new NotImplementedException(); }
-		public virtual bool Finish() { throw new NotImplementedException(); }
-		public virtual void SetTouchValue(int type, int value) { throw new NotImplementedException(); }
-		public virtual bool OnTouchEvent(TouchEvent e) { throw new NotImplementedException(); }
-		public void SetSoftLabel(string l, string r) { throw new NotImplementedException(); }
-		public void SetSoftLabel(string l, string r, string l2, string r2) { throw new NotImplementedException(); }
+		/** Form id reported by GetId(); a subclass sets it in its constructor. */
+		protected int id_;
+
+		public FormBase() {
+			canvas_ = Canvas.GetInstance();
+			IApplication app = IApplication.GetCurrentApp();
+			formMan_ = app != null ? app.GetFormManager() : null;
+			view_ = GameView.GetInstance();
+		}
+
+		public int GetId() { return id_; }
+		/** Pushes f above the top form. True: the caller's Update keeps running. */
+		public bool Push(FormBase f) {
+			formMan_.Push(f);
+			return true;
+		}
+		/** Pops this form. False: this form has ended. */
+		public bool Pop() { return formMan_.Pop(this); }
+		public virtual bool Init() { return true; }
+		public virtual bool Update() { return true; }
+		public virtual void Draw(Graphics g) { }
+		public virtual bool Resume() { return true; }
+		public virtual bool Finish() { return true; }
+		public virtual void SetTouchValue(int type, int value) { }
+		/** Called per touched component; true = not consumed. No touch screen in the host. */
+		public virtual bool OnTouchEvent(TouchEvent e) { return true; }
+		public void SetSoftLabel(string l, string r) {
+			canvas_.softL_ = l ?? "";
+			canvas_.softR_ = r ?? "";
+		}
+		public void SetSoftLabel(string l, string r, string l2, string r2) { SetSoftLabel(l, r); }
 	}
 
 	public class FormManagerBase {
-		public void SetTargetFps(int fps) { throw new NotImplementedException(); }
-		public int GetTargetFps() { throw new NotImplementedException(); }
-		public FormBase GetTopForm() { throw new NotImplementedException(); }
-		public FormBase GetCurrentForm() { throw new NotImplementedException(); }
-		public FormBase GetForm(int i) { throw new NotImplementedException(); }
-		public int GetFormsNum() { throw new NotImplementedException(); }
-		public virtual void Resume() { throw new NotImplementedException(); }
-		protected virtual void PreUpdate() { throw new NotImplementedException(); }
-		protected virtual void Updated() { throw new NotImplementedException(); }
-		protected virtual void PreDraw() { throw new NotImplementedException(); }
-		protected virtual void Drawn() { throw new NotImplementedException(); }
-		public bool Pop() { throw new NotImplementedException(); }
-		public bool Pop(FormBase f) { throw new NotImplementedException(); }
-		public bool Push(FormBase f) { throw new NotImplementedException(); }
-		public bool Push(FormBase cur, FormBase f) { throw new NotImplementedException(); }
-		public bool RemoveAllForms() { throw new NotImplementedException(); }
-		public bool ChangeCurrentForm(FormBase f, bool b) { throw new NotImplementedException(); }
-		public void DrawAllForms() { throw new NotImplementedException(); }
-		public void Execute() { throw new NotImplementedException(); }
-		public void OnDraw() { throw new NotImplementedException(); }
+		private readonly List<FormBase> forms_ = new List<FormBase>();
+		private int fps_;
+
 		public FormManagerBase() { }
+		public void SetTargetFps(int fps) { fps_ = fps; }
+		public int GetTargetFps() { return fps_; }
+		public FormBase GetTopForm() { return forms_.Count > 0 ? forms_[forms_.Count - 1] : null; }
+		public FormBase GetCurrentForm() { return GetTopForm(); }
+		/** 0 = bottom form. */
+		public FormBase GetForm(int i) { return forms_[i]; }
+		public int GetFormsNum() { return forms_.Count; }
+		/** The app resumes: the top form resumes. */
+		public virtual void Resume() {
+			FormBase top = GetTopForm();
+			if (top != null) {
+				top.Resume();
+			}
+		}
+		protected virtual void PreUpdate() { }
+		protected virtual void Updated() { }
+		protected virtual void PreDraw() { }
+		protected virtual void Drawn() { }
+		public bool Pop() {
+			FormBase top = GetTopForm();
+			return top != null && Pop(top);
+		}
+		/** Removes f and calls its Finish(), then Resume() on the new top if f was the top. Returns false (the form has ended). */
+		public bool Pop(FormBase f) {
+			int i = forms_.IndexOf(f);
+			if (i < 0) {
+				return false;
+			}
+			bool wasTop = i == forms_.Count - 1;
+			forms_.RemoveAt(i);
+			f.Finish();
+			if (wasTop && forms_.Count > 0) {
+				GetTopForm().Resume();
+			}
+			return false;
+		}
+		public bool Push(FormBase f) { return Push(GetTopForm(), f); }
+		/** Puts f just above cur (on top when cur is not in the stack) and calls its Init(). */
+		public bool Push(FormBase cur, FormBase f) {
+			int i = cur == null ? -1 : forms_.IndexOf(cur);
+			forms_.Insert(i < 0 ? forms_.Count : i + 1, f);
+			if (f.formMan_ == null) {
+				f.formMan_ = this;
+			}
+			f.Init();
+			return true;
+		}
+		/** Pops every form from the top down. Returns false so that `return RemoveAllForms()` ends an Update. */
+		public bool RemoveAllForms() {
+			while (forms_.Count > 0) {
+				FormBase f = forms_[forms_.Count - 1];
+				forms_.RemoveAt(forms_.Count - 1);
+				f.Finish();
+			}
+			return false;
+		}
+		public bool ChangeCurrentForm(FormBase f, bool b) {
+			RemoveAllForms();
+			Push(f);
+			return false;
+		}
+		/** Draws every form, bottom to top, into one frame. */
+		public void DrawAllForms() {
+			Canvas canvas = Canvas.GetInstance();
+			Graphics g = canvas.BeginPaint();
+			try {
+				foreach (FormBase f in forms_.ToArray()) {
+					f.Draw(g);
+				}
+			} finally {
+				canvas.EndPaint();
+			}
+		}
+		/** Updates the top form; its result (true = keep running) needs nothing more here. */
+		public void Execute() {
+			if (forms_.Count == 0) {
+				return;
+			}
+			PreUpdate();
+			GetTopForm().Update();
+			Updated();
+		}
+		public void OnDraw() {
+			PreDraw();
+			DrawAllForms();
+			Drawn();
+		}
 	}
 
 	public class IApplication : UnityEngine.MonoBehaviour {
+		private static IApplication current_;
+		private FormManagerBase formMan_;
+		private bool terminated_;
+
 		public IApplication() { }
-		public void Init(IApplication app) { throw new NotImplementedException(); }
-		public static IApplication GetCurrentApp() { throw new NotImplementedException(); }
-		protected virtual void OnCreate() { throw new NotImplementedException(); }
-		protected virtual void OnUpdate() { throw new NotImplementedException(); }
-		protected virtual void OnDraw() { throw new NotImplementedException(); }
-		protected virtual void OnResume() { throw new NotImplementedException(); }
-		protected virtual void OnSuspend() { throw new NotImplementedException(); }
-		protected virtual void OnDestroy() { throw new NotImplementedException(); }
-		public virtual FormManagerBase GetFormManager() { throw new NotImplementedException(); }
-		public void SetViewport(int w, int h) { throw new NotImplementedException(); }
-		public void Terminate() { throw new NotImplementedException(); }
-		public void RunOnUiThread(ThreadStart t, bool wait) { throw new NotImplementedException(); }
-		public void StartAsyncConnectThread() { throw new NotImplementedException(); }
+		public void Init(IApplication app) { current_ = app; }
+		public static IApplication GetCurrentApp() { return current_; }
+		protected virtual void OnCreate() { }
+		protected virtual void OnUpdate() { }
+		protected virtual void OnDraw() { }
+		protected virtual void OnResume() { }
+		protected virtual void OnSuspend() { }
+		protected virtual void OnDestroy() { }
+		public virtual FormManagerBase GetFormManager() {
+			if (formMan_ == null) {
+				formMan_ = new FormManagerBase();
+			}
+			return formMan_;
+		}
+		public void SetViewport(int w, int h) {
+			GameView view = GameView.GetInstance();
+			view.width_ = w;
+			view.height_ = h;
+		}
+		/** Ends the app; the host loop stops when IsTerminated() is true. */
+		public void Terminate() { terminated_ = true; }
+		public bool IsTerminated() { return terminated_; }
+		/** There is one thread here: t runs at once. */
+		public void RunOnUiThread(ThreadStart t, bool wait) { t(); }
+		/** Would send queued data to the server; there is no server here. */
+		public void StartAsyncConnectThread() { }
+
+		// The engine's messages, called by the host as Unity would.
+		public void Start() { OnCreate(); }
+		public void Update() {
+			OnUpdate();
+			OnDraw();
+		}
+		public void OnApplicationPause(bool paused) {
+			if (paused) {
+				OnSuspend();
+			} else {
+				OnResume();
+			}
+		}
+		public void OnApplicationQuit() { OnDestroy(); }
 	}
 }

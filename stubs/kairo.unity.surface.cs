@@ -1,43 +1,64 @@
-using System;
-using System.Collections;
+// Stand-in for the framework's game view and touch layer: game size and the touch areas a frame registers (there is no touch screen here).
 using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using Canvas = kairo.unity.ui.Canvas;
 using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace kairo.unity.surface {
 	public class GameView {
-		public static GameView GetInstance() { throw new NotImplementedException(); }
-		public int GetGameWidth() { throw new NotImplementedException(); }
-		public int GetGameHeight() { throw new NotImplementedException(); }
-		public int GetSidePadX() { throw new NotImplementedException(); }
-		public static void AddTouch(int id, TouchOption opt) { throw new NotImplementedException(); }
-		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h) { throw new NotImplementedException(); }
-		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h, int value) { throw new NotImplementedException(); }
-		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h, int value, TouchOption opt) { throw new NotImplementedException(); }
-		public static void AddTouch(Graphics g, int id, int x, int y, Seb seb, int frame, int value, TouchOption opt) { throw new NotImplementedException(); }
-		public TouchEffect AddEffect(int type, int x, int y, int dir, TouchComponent com) { throw new NotImplementedException(); }
-		public TouchComponent GetComponent(int id, int value) { throw new NotImplementedException(); }
+		private static GameView instance_;
+		internal int width_ = 240, height_ = 280;
+		/** The touch areas registered since the frame began (cleared by Canvas.BeginPaint). */
+		internal readonly List<TouchComponent> touches_ = new List<TouchComponent>();
+
+		public static GameView GetInstance() {
+			if (instance_ == null) {
+				instance_ = new GameView();
+			}
+			return instance_;
+		}
+		public int GetGameWidth() { return width_; }
+		public int GetGameHeight() { return height_; }
+		/** The screen is exactly the game width: no side padding. */
+		public int GetSidePadX() { return 0; }
+		private static void Add(Graphics g, int id, int x, int y, int w, int h, int value, TouchOption opt) {
+			TouchComponent c = new TouchComponent();
+			c.id = id;
+			c.value = value;
+			c.paintX = x + (g == null ? 0 : (int) g.ox_);
+			c.paintY = y + (g == null ? 0 : (int) g.oy_);
+			c.width = w;
+			c.height = h;
+			c.option = opt;
+			GetInstance().touches_.Add(c);
+		}
+		/** A touch area over the whole view. */
+		public static void AddTouch(int id, TouchOption opt) { Add(null, id, 0, 0, GetInstance().width_, GetInstance().height_, 0, opt); }
+		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h) { Add(g, id, x, y, w, h, 0, null); }
+		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h, int value) { Add(g, id, x, y, w, h, value, null); }
+		public static void AddTouch(Graphics g, int id, int x, int y, int w, int h, int value, TouchOption opt) { Add(g, id, x, y, w, h, value, opt); }
+		/** The area of the sprite frame's bounding box. */
+		public static void AddTouch(Graphics g, int id, int x, int y, Seb seb, int frame, int value, TouchOption opt) {
+			short[] r = seb.GetBoundingRect(frame);
+			Add(g, id, x + r[0], y + r[1], r[2], r[3], value, opt);
+		}
+		public TouchEffect AddEffect(int type, int x, int y, int dir, TouchComponent com) {
+			TouchEffect e = new TouchEffect();
+			e.type_ = type;
+			e.x_ = x;
+			e.y_ = y;
+			e.dir_ = dir;
+			e.component_ = com;
+			return e;
+		}
+		/** The component registered this frame with that id and value, or null. */
+		public TouchComponent GetComponent(int id, int value) {
+			foreach (TouchComponent c in touches_) {
+				if (c.id == id && c.value == value) {
+					return c;
+				}
+			}
+			return null;
+		}
 	}
 
 	public class TouchComponent {
@@ -45,9 +66,14 @@ namespace kairo.unity.surface {
 		public int value;
 		public int paintX;
 		public int paintY;
+		public int width;
+		public int height;
+		public TouchOption option;
 	}
 
 	public class TouchEffect {
+		public int type_, x_, y_, dir_;
+		public TouchComponent component_;
 		public int vx_;
 	}
 
@@ -57,12 +83,26 @@ namespace kairo.unity.surface {
 	}
 
 	public class TouchOption {
-		public static TouchOption Create() { throw new NotImplementedException(); }
-		public static TouchOption Create(int flags) { throw new NotImplementedException(); }
-		public TouchOption Margin(int l, int r, int t, int b) { throw new NotImplementedException(); }
+		public int flags_;
+		/** Extra hit margin: left, right, top, bottom. */
+		public int[] margin_ = new int[4];
+
+		public static TouchOption Create() { return new TouchOption(); }
+		public static TouchOption Create(int flags) {
+			TouchOption o = new TouchOption();
+			o.flags_ = flags;
+			return o;
+		}
+		public TouchOption Margin(int l, int r, int t, int b) {
+			margin_ = new int[] { l, r, t, b };
+			return this;
+		}
 	}
 
+	/** The on-screen pad; its mode is 0 (no pad shown). */
 	public class TouchPad {
-		public int GetMode() { throw new NotImplementedException(); }
+		public int mode_;
+
+		public int GetMode() { return mode_; }
 	}
 }
