@@ -1,49 +1,37 @@
+// A person on an island map: the player, a resident or a companion living there.
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
 using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
 using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
 using data;
-using ext.util;
-using form;
-using game;
 using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace game {
 	public class Human {
-		public Human() { }
 		public Enemy enemyModel_;
+		public int charId_ = -1;		// 住民のキャラ (charList_ の番号)、-1 = 住民ではない
 		public float x_;
 		public float y_;
-		public void Save(ByteArrayOutputStream o) { throw new NotImplementedException(); }
-		public void Load(ByteArrayInputStream i) { throw new NotImplementedException(); }
-		public void DeserializeFinal() { throw new NotImplementedException(); }
+		private int enemyIndex_ = -1;	// ロード中の仲間の番号 (player_.enemyBox_)
+
+		public Human() { }
+
+		public void Save(ByteArrayOutputStream o) {
+			StreamUtil.WriteInt(o, charId_);
+			StreamUtil.WriteInt(o, enemyModel_ == null ? -1 : AppData.GetInstance().player_.enemyBox_.IndexOf(enemyModel_));
+			StreamUtil.WriteInt(o, BitConverter.SingleToInt32Bits(x_));
+			StreamUtil.WriteInt(o, BitConverter.SingleToInt32Bits(y_));
+		}
+
+		public void Load(ByteArrayInputStream i) {
+			charId_ = StreamUtil.ReadInt(i);
+			enemyIndex_ = StreamUtil.ReadInt(i);
+			x_ = BitConverter.Int32BitsToSingle(StreamUtil.ReadInt(i));
+			y_ = BitConverter.Int32BitsToSingle(StreamUtil.ReadInt(i));
+		}
+
+		// 仲間はプレイヤーのロード後に結び付ける
+		public void DeserializeFinal() {
+			enemyModel_ = enemyIndex_ < 0 ? null : (Enemy) AppData.GetInstance().player_.enemyBox_.ElementAt(enemyIndex_);
+		}
 	}
 }

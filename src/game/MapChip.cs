@@ -1,49 +1,50 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
+// One square of an island map: its place, its area and the building standing on it.
 using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace game {
 	public class MapChip {
-		public int GetDrawX() { throw new NotImplementedException(); }
-		public int GetDrawY() { throw new NotImplementedException(); }
-		public int GetDrawHeightY() { throw new NotImplementedException(); }
-		public int GetHeight() { throw new NotImplementedException(); }
-		public int GetAX() { throw new NotImplementedException(); }
-		public int GetAY() { throw new NotImplementedException(); }
-		public ChipModel GetModel() { throw new NotImplementedException(); }
+		public Area area_;			// null = どのエリアにも属さない島の土地
+		public ChipModel model_;	// null = 建物なし
+		public int height_;
+		private int ax_;
+		private int ay_;
+		private int drawX_;
+		private int drawY_;
+
+		public MapChip(int ax, int ay, int drawX, int drawY, Area area) {
+			ax_ = ax;
+			ay_ = ay;
+			drawX_ = drawX;
+			drawY_ = drawY;
+			area_ = area;
+		}
+
+		public int GetDrawX() {
+			return drawX_;
+		}
+
+		public int GetDrawY() {
+			return drawY_;
+		}
+
+		public int GetDrawHeightY() {
+			return drawY_ - height_;
+		}
+
+		public int GetHeight() {
+			return height_;
+		}
+
+		public int GetAX() {
+			return ax_;
+		}
+
+		public int GetAY() {
+			return ay_;
+		}
+
+		public ChipModel GetModel() {
+			return model_;
+		}
 	}
 }

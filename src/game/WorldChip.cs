@@ -1,43 +1,21 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
+// An island on the world map.
 using data;
-using ext.util;
-using form;
-using game;
 using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace game {
 	public class WorldChip {
-		public Island GetIsland() { throw new NotImplementedException(); }
+		public int islandId_;
+		public int x_;
+		public int y_;
+
+		public WorldChip(int islandId, int x, int y) {
+			islandId_ = islandId;
+			x_ = x;
+			y_ = y;
+		}
+
+		public Island GetIsland() {
+			return AppData.GetInstance().islandList_[islandId_];
+		}
 	}
 }
