@@ -1,7 +1,6 @@
 // The player's state: points, money, event flags, companions, maps, the game clock and the medal history.
 using System;
 using java.io;
-using java.util;
 using kairo.unity.io;
 using kairo.unity.measure;
 using kairo.unity.util;
@@ -50,8 +49,7 @@ namespace game {
 			marketHistory_ = new Vector();
 			coinHistory_ = new FastVector<long[]>();
 			human_ = new Human();
-			Island home = GetHomeIsland();
-			searchIslandIndex_ = home == null ? -1 : home.id_;
+			searchIslandIndex_ = GetHomeIsland().id_;
 		}
 
 		private static AppData Apdat() {
@@ -408,9 +406,8 @@ namespace game {
 		// マップの情報はエリアなどのデータが読み込まれてから作り直す
 		public void LoadFinal() {
 			int[] home = cursor_[0];
-			GetHomeMap();
-			cursor_[0] = home;
 			UpdataMapInfo();
+			cursor_[0] = home;
 			human_.DeserializeFinal();
 		}
 
