@@ -632,7 +632,15 @@ namespace main
 
 		public void SendSaveData(string text, int type, Exception th)
 		{
-
+			string err = th == null ? null : th.ToString();
+			sendState_ = 1;
+			Draw(err);
+			byte[] save = RecordStore.ReadRecord(RS_SYSTEM, RSSYS_SAVE1 + currentSaveSlot_);
+			Property data = new Property(null, new int[] {type}, new long[0],
+				new string[] {text ?? "", err ?? ""}, new byte[][] {save ?? new byte[0]});
+			Post(kairo.common.cfg.Config.URL_SITE + "?type=" + type, "save", "" + currentSaveSlot_,
+				"" + ClockTime.GetTime(), data.ToByteArray());
+			sendState_ = 0;
 		}
 
 		private void Draw(string err)

@@ -1,46 +1,24 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
-
 namespace market {
 	public static class MarketConvert {
-		public static MarketConvertData GetMarketConvertData(int type, int id) { throw new NotImplementedException(); }
+		// The product of the market item list with this developer payload (type, id).
+		public static MarketConvertData GetMarketConvertData(int type, int id) {
+			MarketItem item = MarketItem.GetMarketItem(type, id);
+			if (item != null) {
+				return new MarketConvertData(item.itemName_);
+			}
+			return new MarketConvertData(0 <= type && type < MarketItem.marketType.Length ? MarketItem.marketType[type] : "");
+		}
+
 		public class MarketConvertData {
-			public string GetName() { throw new NotImplementedException(); }
+			private string name_;
+
+			public MarketConvertData(string name) {
+				name_ = name;
+			}
+
+			public string GetName() {
+				return name_;
+			}
 		}
 
 	}

@@ -1,45 +1,22 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
 using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace system {
+	// One change of the medal count: the count before and after, and when it happened (ms).
 	public class CoinLogRecord {
 		public SecureLong Before { get; set; }
 		public SecureLong After { get; set; }
 		public SecureLong Time { get; set; }
+
+		public CoinLogRecord(long before, long after, long time) {
+			Before = Of(before);
+			After = Of(after);
+			Time = Of(time);
+		}
+
+		// SecureLong(long) of the framework.
+		private static SecureLong Of(long v) {
+			return (SecureLong)Activator.CreateInstance(typeof(SecureLong), v);
+		}
 	}
 }

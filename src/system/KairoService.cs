@@ -1,46 +1,40 @@
-using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
 using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
 using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace system {
+	// The kairo server's client. The server is a stand-in: the coin logs are kept here and sent nowhere.
 	public class KairoService {
-		public static KairoService GetInstance() { throw new NotImplementedException(); }
-		public void SendCoinLog(long[][] log, bool b) { throw new NotImplementedException(); }
-		public byte[] WriteGame() { throw new NotImplementedException(); }
-		public void LoadGame(byte[] data) { throw new NotImplementedException(); }
+		private static KairoService instance_;
+
+		// Every row handed to SendCoinLog, in order.
+		public List<long[]> sentLog_ = new List<long[]>();
+		// Rows sent over all sessions; kept in the game save.
+		private int sentCount_;
+
+		public static KairoService GetInstance() {
+			if (instance_ == null) {
+				instance_ = new KairoService();
+			}
+			return instance_;
+		}
+
+		public void SendCoinLog(long[][] log, bool b) {
+			sentLog_.AddRange(log);
+			sentCount_ += log.Length;
+		}
+
+		public byte[] WriteGame() {
+			ByteArrayOutputStream @out = new ByteArrayOutputStream();
+			StreamUtil.WriteInt(@out, sentCount_);
+			return @out.ToByteArray();
+		}
+
+		public void LoadGame(byte[] data) {
+			sentCount_ = 0;
+			if (data != null && data.Length > 0) {
+				sentCount_ = StreamUtil.ReadInt(new ByteArrayInputStream(data));
+			}
+		}
 	}
 }

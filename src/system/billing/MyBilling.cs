@@ -1,45 +1,39 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
+using System.Text;
 
 namespace system.billing {
+	// The order ids of the purchases already credited, kept in the game save.
 	public class MyBilling {
-		public static MyBilling GetInstance() { throw new NotImplementedException(); }
-		public byte[] WriteConsumeInfo() { throw new NotImplementedException(); }
-		public void LoadConsumeInfo(byte[] b) { throw new NotImplementedException(); }
+		private static MyBilling instance_;
+
+		private List<string> consumed_ = new List<string>();
+
+		public static MyBilling GetInstance() {
+			if (instance_ == null) {
+				instance_ = new MyBilling();
+			}
+			return instance_;
+		}
+
+		// Marks a paid order as credited; false when it was credited before.
+		public bool Consume(string orderID) {
+			if (consumed_.Contains(orderID)) {
+				return false;
+			}
+			consumed_.Add(orderID);
+			return true;
+		}
+
+		public byte[] WriteConsumeInfo() {
+			return Encoding.UTF8.GetBytes(string.Join("\n", consumed_));
+		}
+
+		public void LoadConsumeInfo(byte[] b) {
+			consumed_ = new List<string>();
+			if (b != null && b.Length > 0) {
+				consumed_.AddRange(Encoding.UTF8.GetString(b).Split('\n'));
+			}
+		}
 	}
 }

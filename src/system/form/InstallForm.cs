@@ -1,43 +1,39 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
 using form;
-using game;
 using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
 using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace system.form {
+	// The install bonus notice shown after a save; the bonus apps come from an ad service not present here.
 	public class InstallForm : global::form.MyFormBase {
-		public InstallForm(int n) : base(0) { }
+		public const int FORMID_INSTALL = 9;
+
+		public InstallForm(int n) : base(FORMID_INSTALL) {
+		}
+
+		public override bool Init() {
+			base.Init();
+			canvas_ = Canvas.GetInstance();
+			apdat_ = AppData.GetInstance();
+			formMan_ = FormManager.GetInstance();
+			SetSoftLabel(AppData.softLabels_[AppData.SOFT_KETTEI], AppData.softLabels_[AppData.SOFT_MODORU], null, null);
+			return true;
+		}
+
+		public override bool Update() {
+			base.Update();
+			if (canvas_.CheckKeyPulse(1048576) || apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
+				return Pop();
+			}
+			return true;
+		}
+
+		public override void Draw(Graphics g) {
+			g.SetColor(0, 0, 0);
+			g.FillRect(0f, 0f, 240f, 280f);
+			g.SetColor(255, 255, 255);
+			g.DrawString("インストールボーナス", 120f, 5f, 2);
+			g.DrawString("対象のアプリはありません", 120f, 130f, 2);
+		}
 	}
 }

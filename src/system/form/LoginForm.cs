@@ -1,47 +1,45 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
+using System.Text;
 using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
 using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
 using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace system.form {
+	// The user key and the sign-in page. The sign-in server is a stand-in: nothing is sent.
 	public class LoginForm {
-		public LoginForm(int n) { }
-		public static string GetKey() { throw new NotImplementedException(); }
-		public static void SetKey() { throw new NotImplementedException(); }
-		public static bool isOpenLoginPage() { throw new NotImplementedException(); }
-		public IEnumerator GetUsrObjIdFromSrv(string key) { throw new NotImplementedException(); }
+		// Store 0 record of the user key (after the save slots).
+		private const int RSSYS_USER_KEY = AppData.RSSYS_AUTO2 + 1;
+
+		// Set while a sign-in page is open; no page is opened here.
+		public static bool openLoginPage_;
+
+		public LoginForm(int n) {
+		}
+
+		public static string GetKey() {
+			byte[] data = RecordStore.ReadRecord(AppData.RS_SYSTEM, RSSYS_USER_KEY);
+			return data == null ? string.Empty : Encoding.UTF8.GetString(data);
+		}
+
+		public static void SetKey() {
+			RecordStore r = RecordStore.OpenRecordStore(AppData.RS_SYSTEM);
+			try {
+				r.WriteRecord(RSSYS_USER_KEY, new byte[][] { Encoding.UTF8.GetBytes(Guid.NewGuid().ToString("N")) });
+			} finally {
+				r.CloseRecordStore();
+			}
+		}
+
+		public static bool isOpenLoginPage() {
+			return openLoginPage_;
+		}
+
+		// Asks the sign-in server for the user object of the key: the stand-in answers nothing.
+		public IEnumerator GetUsrObjIdFromSrv(string key) {
+			yield return null;
+			Log.Info("sign-in server stand-in: nothing sent");
+			openLoginPage_ = false;
+		}
 	}
 }

@@ -1,43 +1,48 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
 using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
 using form;
-using game;
 using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
 using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace system.form {
+	// The error report: shows the error and sends it with the save data to the support server on SELECT.
 	public class SpForm : global::form.MyFormBase {
-		public SpForm(Exception e) : base(0) { }
+		public const int FORMID_SP = 10;
+
+		private Exception e_;
+
+		public SpForm(Exception e) : base(FORMID_SP) {
+			e_ = e;
+		}
+
+		public override bool Init() {
+			base.Init();
+			canvas_ = Canvas.GetInstance();
+			apdat_ = AppData.GetInstance();
+			formMan_ = FormManager.GetInstance();
+			SetSoftLabel(AppData.softLabels_[AppData.SOFT_KETTEI], AppData.softLabels_[AppData.SOFT_SYURYOU], null, null);
+			return true;
+		}
+
+		public override bool Update() {
+			base.Update();
+			if (canvas_.CheckKeyPulse(1048576)) {
+				apdat_.SendSaveData(apdat_.sysSave_ != null ? apdat_.sysSave_.strs[10] : "", 2, e_);
+				IApplication.GetCurrentApp().Terminate();
+			} else if (apdat_.IsPushSoftLabel(AppData.SOFT_SYURYOU)) {
+				IApplication.GetCurrentApp().Terminate();
+			}
+			return true;
+		}
+
+		public override void Draw(Graphics g) {
+			g.SetColor(0, 0, 0);
+			g.FillRect(0f, 0f, 240f, 280f);
+			g.SetColor(255, 255, 255);
+			g.DrawString("エラー情報の送信", 120f, 5f, 2);
+			g.DrawString(e_.Message, 120f, 100f, 2);
+			g.DrawString("決定キーで送信します", 120f, 200f, 2);
+		}
 	}
 }
