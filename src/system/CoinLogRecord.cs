@@ -1,4 +1,3 @@
-using System;
 using kairo.unity.measure;
 
 namespace system {
@@ -9,14 +8,9 @@ namespace system {
 		public SecureLong Time { get; set; }
 
 		public CoinLogRecord(long before, long after, long time) {
-			Before = Of(before);
-			After = Of(after);
-			Time = Of(time);
-		}
-
-		// SecureLong(long) of the framework.
-		private static SecureLong Of(long v) {
-			return (SecureLong)Activator.CreateInstance(typeof(SecureLong), v);
+			Before = new SecureLong(before);
+			After = new SecureLong(after);
+			Time = new SecureLong(time);
 		}
 	}
 }
