@@ -1,45 +1,24 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
+// The game's own settings (kairo.common.cfg.Config holds the framework's).
 using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace cfg {
 	public static class MyConfig {
-		public static bool SOUND_LOAD_OK;
-		public static string URL_NEW_HOST;
-		public static void ShowErrorDialog(string s) { throw new NotImplementedException(); }
+		//	サウンドを鳴らす (false なら PlayBgm などはすぐ戻る)
+		public static bool SOUND_LOAD_OK = true;
+		//	送信先の指定 (Post のクエリに付く)
+		public static string URL_NEW_HOST = "host=new";
+		//	紹介ページ
+		public static string URL_INTRODUCE = Config.URL_SITE + "introduce";
+		//	規約ページ
+		public static string URL_NOTES = Config.URL_SITE + "notes";
+
+		public static void ShowErrorDialog(string s) {
+			if (Config.DEBUG) {
+				Dialog dialog = new Dialog(0, "ｴﾗｰ");
+				dialog.SetText(s);
+				dialog.Show();
+			}
+		}
 	}
 }

@@ -1,46 +1,15 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
+// Battle screen: the state the menus hand to a battle (its flash, the cancel flag and the forces).
 using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
 using Vector = java.util.Vector;
 
 namespace form {
 	public class BattleForm : form.MyFormBase {
-		public BattleForm() : base(0) { }
+		//	白いフラッシュの残りフレーム (描く側が減らす)
 		public static int flash_;
 		public bool initCansel_;
-		public Vector[] force_;
+		//	[0] 味方, [1] 敵 (game.Fighter の Vector)
+		public Vector[] force_ = { new Vector(), new Vector() };
+
+		public BattleForm() : base(AppData.FORMID_BATTLE) { }
 	}
 }

@@ -1,45 +1,34 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
+// Small layout helpers shared by the screens.
 using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
 using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace ext.util {
 	public static class Lib {
-		public static int[] GetAnchorPos(int w, int h, int x, int y, int areaW, int areaH, int anchor) { throw new NotImplementedException(); }
-		public static void SetOffsetPos(Graphics g, int x, int y) { throw new NotImplementedException(); }
-		public static string GetNotesUrl() { throw new NotImplementedException(); }
+		/// <summary>
+		/// Top-left of a w x h box placed in the area x,y,areaW,areaH by the Graphics anchor bits
+		/// (2 centre, 4 right, 32 vertical centre, 64 bottom; none = top-left).
+		/// </summary>
+		public static int[] GetAnchorPos(int w, int h, int x, int y, int areaW, int areaH, int anchor) {
+			int[] pos = { x, y };
+			if ((anchor & 2) != 0) {
+				pos[0] += (areaW - w) / 2;
+			} else if ((anchor & 4) != 0) {
+				pos[0] += areaW - w;
+			}
+			if ((anchor & 32) != 0) {
+				pos[1] += (areaH - h) / 2;
+			} else if ((anchor & 64) != 0) {
+				pos[1] += areaH - h;
+			}
+			return pos;
+		}
+
+		public static void SetOffsetPos(Graphics g, int x, int y) {
+			g.SetOrigin(x, y);
+		}
+
+		public static string GetNotesUrl() {
+			return MyConfig.URL_NOTES;
+		}
 	}
 }
