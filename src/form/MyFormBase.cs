@@ -7,6 +7,7 @@ namespace form {
 		public AppData apdat_;
 
 		public MyFormBase(int id) {
+			id_ = id;
 			apdat_ = AppData.GetInstance();
 		}
 
