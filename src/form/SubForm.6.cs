@@ -310,6 +310,8 @@ namespace form {
 					processStep_ = 2;
 				});
 			} else if (processStep_ == 2) {
+				// A fresh game record from the defaults, as LoadGame makes one before InitGameData.
+				apdat_.save_ = new kairo.unity.util.Property(apdat_.defSaveP_, apdat_.defSaveI_, apdat_.defSaveL_, apdat_.defSaveS_, apdat_.defSaveB_);
 				apdat_.InitGameData();
 				apdat_.player_.GetHomeIsland().name_ = islandName_;
 				return formMan_.ChangeCurrentForm(apdat_.frmGame_, false);
