@@ -174,9 +174,13 @@ namespace kairo.unity.form {
 
 		// The engine's messages, called by the host as Unity would.
 		public void Start() { OnCreate(); }
+		// The application ends once its last form has gone.
 		public void Update() {
 			OnUpdate();
 			OnDraw();
+			if (GetFormManager().GetFormsNum() == 0) {
+				Terminate();
+			}
 		}
 		public void OnApplicationPause(bool paused) {
 			if (paused) {

@@ -54,7 +54,6 @@ namespace form {
 			case 1:
 			case 12:
 				result_ = -1;
-				select_ = 0;
 				if (type_ == 12 && selectButtons_.Length == 0) {
 					if (text_ == null) {
 						text_ = "サイトへ移動しますか？";
@@ -374,7 +373,7 @@ namespace form {
 
 		public SubForm MakeDialog(string text, string buttons, int mode) {
 			SubForm dialog = MakeDialog(text, buttons);
-			dialog.mode_ = mode;
+			dialog.select_ = mode;
 			return dialog;
 		}
 
