@@ -1,48 +1,45 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
+// A map chip type (ground, buildings, shops); the player's stock of it changes.
 using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace data {
 	public class ChipModel : data.BaseData {
-		public static int[] heightList;
+		// Pixel heights of the raised ground levels; index 0 = none.
+		public static int[] heightList = { 0, 8, 16, 24 };
 		public int heightType_;
 		public int seb_;
-		public void Add(int n) { throw new NotImplementedException(); }
-		public bool CheckType(int t) { throw new NotImplementedException(); }
-		public void Draw(Graphics g, int x, int y) { throw new NotImplementedException(); }
+		int type_;
+		public int num_;
+
+		// chip.txt: id, name, type, seb, heightType.
+		protected override void Read(string[] c) {
+			type_ = Int(c[2]);
+			seb_ = Int(c[3]);
+			heightType_ = Int(c[4]);
+		}
+
+		public override void NewGame() {
+			num_ = 0;
+		}
+
+		public override void Save(ByteArrayOutputStream o) {
+			Put(o, num_);
+		}
+
+		public override void Load(ByteArrayInputStream i) {
+			num_ = Get(i);
+		}
+
+		public void Add(int n) {
+			num_ += n;
+		}
+
+		public bool CheckType(int t) {
+			return type_ == t;
+		}
+
+		public void Draw(Graphics g, int x, int y) {
+			main.AppData.GetInstance().resChip_.DrawSeb(g, x, y, seb_);
+		}
 	}
 }

@@ -1,51 +1,71 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
+// A consumable item: the player's stock, and its crafting cost if it can be made.
 using java.io;
-using java.lang;
 using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace data {
 	public class Consumables : data.BaseData {
 		public int new_;
 		public int newDelete_;
+		// 1 = use-only (not used up).
 		public int limit_;
 		public string explain_;
-		public void DrawIcon(Graphics g, int x, int y) { throw new NotImplementedException(); }
-		public Vector GetCreatePoint() { throw new NotImplementedException(); }
-		public int GetNum() { throw new NotImplementedException(); }
-		public int IsCreate() { throw new NotImplementedException(); }
-		public void Add(int n) { throw new NotImplementedException(); }
+		int[][] create_;
+		int max_;
+		int num_;
+
+		// cons.txt: id, name, explain, limit, create ({point kind, amount per unit} rows), max.
+		protected override void Read(string[] c) {
+			explain_ = c[2];
+			limit_ = Int(c[3]);
+			create_ = Rows(c[4]);
+			max_ = Int(c[5]);
+		}
+
+		public override void NewGame() {
+			num_ = 0;
+			new_ = 0;
+			newDelete_ = 1;
+		}
+
+		public override void Save(ByteArrayOutputStream o) {
+			Put(o, num_, new_);
+		}
+
+		public override void Load(ByteArrayInputStream i) {
+			num_ = Get(i);
+			new_ = Get(i);
+		}
+
+		public void DrawIcon(Graphics g, int x, int y) {
+			main.AppData.GetInstance().resWindowItem_.DrawSeb(g, x, y, 1, id_);
+		}
+
+		public Vector GetCreatePoint() {
+			if (create_.Length == 0) {
+				return null;
+			}
+			Vector v = new Vector();
+			foreach (int[] r in create_) {
+				v.AddElement(new int[] { r[0], r[1] });
+			}
+			return v;
+		}
+
+		public int GetNum() {
+			return num_;
+		}
+
+		// 0 = can craft, 1 = not craftable, 2 = holding the most there can be.
+		public int IsCreate() {
+			if (create_.Length == 0) {
+				return 1;
+			}
+			return num_ < max_ ? 0 : 2;
+		}
+
+		public void Add(int n) {
+			num_ += n;
+		}
 	}
 }

@@ -1,44 +1,40 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
+// A scripted event: shows its story text once (pages split on |, <0>.. replaced by the args).
 using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
 using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace data {
 	public class FixEvent : data.BaseData {
-		public void ExeEvent() { throw new NotImplementedException(); }
-		public void ExeEvent(string arg) { throw new NotImplementedException(); }
+		string text_;
+		int done_;
+
+		protected override void Read(string[] c) {
+			text_ = c.Length > 2 ? c[2].Trim() : "";
+		}
+
+		public override void NewGame() {
+			done_ = 0;
+		}
+
+		public override void Save(ByteArrayOutputStream o) {
+			Put(o, done_);
+		}
+
+		public override void Load(ByteArrayInputStream i) {
+			done_ = Get(i);
+		}
+
+		public void ExeEvent() {
+			ExeEvent("");
+		}
+
+		public void ExeEvent(string arg) {
+			if (done_ != 0 || text_.Length == 0) {
+				return;
+			}
+			done_ = 1;
+			form.SubForm f = new form.SubForm(0);
+			f.textAry_ = Language.LT(text_, arg).Split('|');
+			main.AppData.GetInstance().Push(f);
+		}
 	}
 }

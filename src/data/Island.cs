@@ -1,40 +1,6 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
+// An island: shown/hidden on the world map, home or not, and its invest (development) steps.
 using java.io;
-using java.lang;
 using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace data {
 	public class Island : data.BaseData {
@@ -43,13 +9,106 @@ namespace data {
 		public int homeIsland_;
 		public int noHuman_;
 		public int colosseumFlag_;
+		// 0 = the invest is open.
 		public int[] investOk_;
+		// [invest][step][0] = money cost of the step.
 		public int[][][] investEnvent_;
 		public int[] investEnventStep_;
-		public bool CheckInvest() { throw new NotImplementedException(); }
-		public string GetName() { throw new NotImplementedException(); }
-		public Vector GetOpenInvest() { throw new NotImplementedException(); }
-		public bool IsInvestMax(int n) { throw new NotImplementedException(); }
-		public void StartFrontierEvent(bool isFirst) { throw new NotImplementedException(); }
+		string baseName_;
+		int hideDef_;
+		int[] investOkDef_;
+
+		// island.txt: id, name, home, noHuman, colosseum, hide, investOk (4), invest (steps split
+		// by ;, invests by |).
+		protected override void Read(string[] c) {
+			baseName_ = name_;
+			homeIsland_ = Int(c[2]);
+			noHuman_ = Int(c[3]);
+			colosseumFlag_ = Int(c[4]);
+			hideDef_ = Int(c[5]);
+			investOkDef_ = Ints(c[6]);
+			string[] inv = c[7].Trim().Split('|');
+			investEnvent_ = new int[investOkDef_.Length][][];
+			for (int n = 0; n < investEnvent_.Length; n++) {
+				investEnvent_[n] = n < inv.Length ? Rows(inv[n]) : new int[0][];
+			}
+		}
+
+		public override void NewGame() {
+			name_ = baseName_;
+			hide_ = (sbyte) hideDef_;
+			hideSea_ = (sbyte) hideDef_;
+			investOk_ = (int[]) investOkDef_.Clone();
+			investEnventStep_ = new int[investOk_.Length];
+		}
+
+		// The name is saved too: a new game names the home island.
+		public override void Save(ByteArrayOutputStream o) {
+			Put(o, hide_, hideSea_, name_.Length);
+			foreach (char ch in name_) {
+				Put(o, ch);
+			}
+			for (int n = 0; n < investOk_.Length; n++) {
+				Put(o, investOk_[n], investEnventStep_[n]);
+			}
+		}
+
+		public override void Load(ByteArrayInputStream i) {
+			hide_ = (sbyte) Get(i);
+			hideSea_ = (sbyte) Get(i);
+			char[] s = new char[Get(i)];
+			for (int n = 0; n < s.Length; n++) {
+				s[n] = (char) Get(i);
+			}
+			name_ = new string(s);
+			for (int n = 0; n < investOk_.Length; n++) {
+				investOk_[n] = Get(i);
+				investEnventStep_[n] = Get(i);
+			}
+		}
+
+		// True when an open invest still has a step left.
+		public bool CheckInvest() {
+			Vector v = GetOpenInvest();
+			for (int n = 0; n < v.Size(); n++) {
+				if (!IsInvestMax(((int[]) v.ElementAt(n))[0])) {
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public string GetName() {
+			return name_;
+		}
+
+		public Vector GetOpenInvest() {
+			Vector v = new Vector();
+			for (int n = 0; n < investOk_.Length; n++) {
+				if (investOk_[n] == 0 && 0 < investEnvent_[n].Length) {
+					v.AddElement(new int[] { n });
+				}
+			}
+			return v;
+		}
+
+		public bool IsInvestMax(int n) {
+			return investEnvent_[n].Length <= investEnventStep_[n];
+		}
+
+		// Opens the island for development: the first time it is also shown on the map; each
+		// call opens the next closed invest.
+		public void StartFrontierEvent(bool isFirst) {
+			if (isFirst) {
+				hide_ = 1;
+				hideSea_ = 1;
+			}
+			for (int n = 0; n < investOk_.Length; n++) {
+				if (investOk_[n] != 0 && 0 < investEnvent_[n].Length) {
+					investOk_[n] = 0;
+					return;
+				}
+			}
+		}
 	}
 }

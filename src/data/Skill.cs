@@ -1,44 +1,19 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
-
+// A skill companions learn: MP cost and the effect it plays.
 namespace data {
 	public class Skill : data.BaseData {
 		public int useMP_;
-		public SkillEffect GetEffectCopy() { throw new NotImplementedException(); }
+		int seb_;
+		int frames_;
+
+		// skill.txt: id, name, useMP, effect seb, effect frames.
+		protected override void Read(string[] c) {
+			useMP_ = Int(c[2]);
+			seb_ = Int(c[3]);
+			frames_ = Int(c[4]);
+		}
+
+		public SkillEffect GetEffectCopy() {
+			return new SkillEffect(seb_, frames_);
+		}
 	}
 }

@@ -1,45 +1,30 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
+// A playing skill effect: runs its sprite set for a number of frames.
 using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace data {
 	public class SkillEffect {
-		public void DrawEffect(Graphics g, int x, int y) { throw new NotImplementedException(); }
-		public void PushScript() { throw new NotImplementedException(); }
-		public bool Updata() { throw new NotImplementedException(); }
+		int seb_;
+		int frames_;
+		int frame_;
+
+		public SkillEffect(int seb, int frames) {
+			seb_ = seb;
+			frames_ = frames;
+		}
+
+		public void DrawEffect(Graphics g, int x, int y) {
+			main.AppData.GetInstance().resEffect_.DrawSeb(g, x, y, seb_, frame_);
+		}
+
+		// Starts the effect from its first frame.
+		public void PushScript() {
+			frame_ = 0;
+		}
+
+		// Advances one frame; true when finished.
+		public bool Updata() {
+			frame_++;
+			return frames_ <= frame_;
+		}
 	}
 }

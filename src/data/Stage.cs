@@ -1,41 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
-using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
-
+// A battle stage: the image numbers of its four background layers (-1 = none).
 namespace data {
 	public class Stage {
 		public static string[] typeName;
@@ -43,5 +6,13 @@ namespace data {
 		public int groundID_;
 		public int leftID_;
 		public int nearID_;
+
+		// Row of stage.txt: id, name, far, ground, left, near.
+		public Stage(string[] c) {
+			farID_ = int.Parse(c[2]);
+			groundID_ = int.Parse(c[3]);
+			leftID_ = int.Parse(c[4]);
+			nearID_ = int.Parse(c[5]);
+		}
 	}
 }

@@ -1,43 +1,28 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.Threading;
-using UnityEngine;
-using analytics;
+// A trophy: remembers the game date (year, month) it was cleared.
 using java.io;
-using java.lang;
-using java.util;
-using kairo.common.cfg;
-using kairo.unity.form;
-using kairo.unity.graph;
-using kairo.unity.graphics;
-using kairo.unity.io;
-using kairo.unity.measure;
-using kairo.unity.net;
-using kairo.unity.surface;
-using kairo.unity.ui;
-using kairo.unity.util;
-using kfw.panel;
-using native;
-using cfg;
-using data;
-using ext.util;
-using form;
-using game;
-using main;
-using market;
-using system;
-using system.billing;
-using system.form;
-using panel;
-using Canvas = kairo.unity.ui.Canvas;
-using Graphics = kairo.unity.ui.Graphics;
-using Font = kairo.unity.ui.Font;
-using Image = kairo.unity.ui.Image;
-using Vector = java.util.Vector;
 
 namespace data {
 	public class Trophy : data.BaseData {
-		public void SetClearTime(int y, int m) { throw new NotImplementedException(); }
+		public int year_;
+		public int month_;
+
+		public override void NewGame() {
+			year_ = 0;
+			month_ = 0;
+		}
+
+		public override void Save(ByteArrayOutputStream o) {
+			Put(o, year_, month_);
+		}
+
+		public override void Load(ByteArrayInputStream i) {
+			year_ = Get(i);
+			month_ = Get(i);
+		}
+
+		public void SetClearTime(int y, int m) {
+			year_ = y;
+			month_ = m;
+		}
 	}
 }

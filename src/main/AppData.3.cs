@@ -969,6 +969,50 @@ namespace main
 		}
 
 		public void LoadGameData() {
+			kairo.unity.io.JarInflater ji = new kairo.unity.io.JarInflater(kairo.unity.io.RecordStore.ReadRecord(1, RSRES_XLS));
+			try {
+				chipModel_ = (data.ChipModel[]) AdjustDataList(data.BaseData.LoadTable<data.ChipModel>(ji, "chip.txt"), 0);
+				charList_ = (data.Character[]) AdjustDataList(data.BaseData.LoadTable<data.Character>(ji, "char.txt"), 3);
+				survivalList_ = (data.Survival[]) AdjustDataList(data.BaseData.LoadTable<data.Survival>(ji, "survival.txt"), 4);
+				enemyList_ = (data.Enemy[]) AdjustDataList(data.BaseData.LoadTable<data.Enemy>(ji, "enemy.txt"), 5);
+				eventList_ = (data.FixEvent[]) AdjustDataList(data.BaseData.LoadTable<data.FixEvent>(ji, "event.txt"), 6);
+				courseList_ = (data.Course[]) AdjustDataList(data.BaseData.LoadTable<data.Course>(ji, "course.txt"), 8);
+				areaList_ = (data.Area[]) AdjustDataList(data.BaseData.LoadTable<data.Area>(ji, "area.txt"), 9);
+				islandList_ = data.BaseData.LoadTable<data.Island>(ji, "island.txt");
+				equipList_ = data.BaseData.LoadTable<data.Equip>(ji, "equip.txt");
+				consList_ = data.BaseData.LoadTable<data.Consumables>(ji, "cons.txt");
+				skillList_ = data.BaseData.LoadTable<data.Skill>(ji, "skill.txt");
+				trophyList_ = data.BaseData.LoadTable<data.Trophy>(ji, "trophy.txt");
+				researchList_ = data.BaseData.LoadTable<data.Research>(ji, "research.txt");
+				rebuildList_ = data.BaseData.LoadTable<data.Rebuild>(ji, "rebuild.txt");
+				vehicleList_ = new data.VehicleModel[0];
+				searchEventList_ = new data.SearchEvent[0];
+				groupList_ = new data.Group[0];
+				installList_ = new data.Install[0];
+				motionList_ = new data.Motion[0];
+				worldChipModelList_ = new data.WorldChipModel[0];
+				skillGroup_ = new data.SkillGroup[0];
+				clientList_ = new data.Client[0];
+				newsList_ = new data.News[0];
+				lineupList_ = new data.Lineup[0];
+				skillEffectList_ = new data.SkillEffect[0];
+				harvestList_ = new data.Harvest[0];
+				talkList_ = new data.Talk[0];
+				string[][] rows = data.BaseData.ReadTable(ji, "stage.txt");
+				stageList_ = new data.Stage[rows.Length];
+				data.Stage.typeName = new string[rows.Length];
+				for (int n = 0; n < rows.Length; n++) {
+					stageList_[n] = new data.Stage(rows[n]);
+					data.Stage.typeName[n] = rows[n][1];
+				}
+				rows = data.BaseData.ReadTable(ji, "help.txt");
+				helpText_ = new string[rows.Length];
+				for (int n = 0; n < rows.Length; n++) {
+					helpText_[n] = rows[n][0];
+				}
+			} finally {
+				ji.Close();
+			}
 		}
 
 		public bool IsSelectModeNormal() {
