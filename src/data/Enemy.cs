@@ -169,10 +169,9 @@ namespace data {
 			return personalityName_[personality_];
 		}
 
-		// Drawn height of a body size (0..2 = S/M/L); b = halved for the small view.
+		// Drawn height of a body size (0..2 = S/M/L).
 		public static int GetSizeHeight(int size, bool b) {
-			int h = 24 + size * 12;
-			return b ? h / 2 : h;
+			return 24 + size * 12;
 		}
 
 		public Vector GetSkillIndex() {
