@@ -87,11 +87,7 @@ namespace game {
 		public void AddCoinHistory(long time, SubForm.GET_COIN_TYPE t, int a, int b, bool c) {
 			coinHistory_.Add(new long[] { time, (long) t, a, b });
 			if (c) {
-				CoinLogRecord r = new CoinLogRecord();
-				r.Time = new SecureLong(time);
-				r.Before = new SecureLong(a);
-				r.After = new SecureLong(b);
-				coinLog_.AddElement(r);
+				coinLog_.AddElement(new CoinLogRecord(a, b, time));
 			}
 		}
 
