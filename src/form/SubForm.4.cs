@@ -540,7 +540,7 @@ namespace form {
 				else if(island.noHuman_ == 0) {
 					value1_ = 0;
 				}
-				else if (island.CheckInvest()) {
+				else if (!island.CheckInvest()) {
 					value1_ = 0;
 				}
 				else {

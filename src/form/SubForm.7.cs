@@ -201,14 +201,15 @@ namespace form {
 
 		/// <summary>
 		/// The uncover sequence (45) for an area. When the area lies on the other map, it starts
-		/// with the fade over to that map (step -2) and fades back at the end.
+		/// with the fade over to that map (step -2) and fades back at the end. With no search map
+		/// yet, an area off the home island stays on the home map (no parent chip there).
 		/// </summary>
 		public static SubForm CreateFindArea(Area a) {
 			AppData app = AppData.GetInstance();
 			SubForm f = new SubForm(45);
 			f.breakArea_ = a;
 			f.oldCurrentMapIndex_ = app.player_.currentMapIndex_;
-			f.reserveMapType_ = (a.GetIsLand() == app.player_.GetHomeIsland()) ? 0 : 1;
+			f.reserveMapType_ = (a.GetIsLand() == app.player_.GetHomeIsland() || app.player_.GetSearchMap() == null) ? 0 : 1;
 			f.processStep_ = (f.reserveMapType_ == f.oldCurrentMapIndex_) ? 0 : -2;
 			f.orgScale_ = app.frmGame_.scale_;
 			return f;

@@ -215,12 +215,13 @@ namespace game {
 			return currentMapIndex_ == 1 ? searchMap_ : GetHomeMap();
 		}
 
+		// 一行（human_）がいるマップ: 出発した後は探索マップ
 		public bool IsCharHomeMap() {
-			return currentMapIndex_ == 0;
+			return searchMap_ == null;
 		}
 
 		public bool IsCharSearchMap() {
-			return currentMapIndex_ == 1;
+			return searchMap_ != null;
 		}
 
 		public void GoSearchMap(int id) {
