@@ -208,6 +208,7 @@ namespace tests {
 		[Fact]
 		public void DebugEntryUncoversTheAreaAndPops() {
 			GameDriver d = Start();
+			d.Data.frmGame_.SetScale(50);
 			Config.DEBUG = true;
 			try {
 				d.Press(1);
@@ -220,16 +221,23 @@ namespace tests {
 			}
 			Assert.Equal(45, SubType(d.Top));
 			Area a = d.Data.areaList_[0];
+			GameForm game = d.Data.frmGame_;
+			Map home = d.Data.player_.GetHomeMap();
+			Assert.Equal(0, home.menuShop_.Size());
 			bool sign = false;
-			for (int i = 0; i < 400 && d.Top != d.Data.frmGame_; i++) {
+			int scale = 0;
+			for (int i = 0; i < 400 && d.Top != game; i++) {
 				d.Frame(0);
 				sign |= d.Drawn().Contains("浜辺");
-				Assert.Equal(0, a.hide_ == 1 && d.Top != d.Data.frmGame_ ? 1 : 0);
+				scale = System.Math.Max(scale, game.scale_);
 			}
 			Assert.True(sign);
-			Assert.Same(d.Data.frmGame_, d.Top);
+			Assert.Same(game, d.Top);
 			Assert.Equal(1, a.hide_);
 			Assert.Equal(0, a.drawObject_);
+			Assert.Equal(100, scale);
+			Assert.Equal(50, game.scale_);
+			Assert.Equal(3, home.menuShop_.Size());
 		}
 
 		[Fact]
