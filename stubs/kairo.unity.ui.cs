@@ -10,7 +10,9 @@ namespace kairo.unity.ui {
 		public const int RIGHT = 262144;
 		public const int UP = 131072;
 		public const int DOWN = 524288;
-		public const int SFT_L = 2097152;
+		// The confirm key of the status and equip screens ("ボタンで決定"): the select key, while the
+		// left soft key carries their own label (外す).
+		public const int SFT_L = 1048576;
 	}
 
 	/** The screen: key bits per frame (set by the host), soft labels and the one Graphics. */

@@ -171,7 +171,7 @@ namespace form {
 		}
 
 		/// <summary>
-		/// The parting screen (37) over the companions outside the battle party. With none, the
+		/// The parting screen (37) over the companions outside the battle party (force id 0 to 2). With none, the
 		/// notice is returned instead, since the status screen cannot be drawn without a
 		/// companion.
 		/// </summary>
@@ -179,7 +179,7 @@ namespace form {
 			Vector box = apdat_.player_.enemyBox_;
 			int num = 0;
 			for (int i = 0; i < box.Size(); i++) {
-				if (3 <= ((Enemy)box.ElementAt(i)).GetForceID()) {
+				if (!IsBattleMember((Enemy)box.ElementAt(i))) {
 					num++;
 				}
 			}
@@ -189,7 +189,7 @@ namespace form {
 			int[] list = new int[num];
 			num = 0;
 			for (int i = 0; i < box.Size(); i++) {
-				if (3 <= ((Enemy)box.ElementAt(i)).GetForceID()) {
+				if (!IsBattleMember((Enemy)box.ElementAt(i))) {
 					list[num++] = i;
 				}
 			}
@@ -197,6 +197,11 @@ namespace form {
 			f.list1_ = list;
 			f.mode_ = mode;
 			return f;
+		}
+
+		// In the battle party: in a force (id 0 and up) at a place below 3, as the departure counts it.
+		private static bool IsBattleMember(Enemy e) {
+			return e.IsForce() && e.GetForceID() < 3;
 		}
 
 		/// <summary>
@@ -270,6 +275,7 @@ namespace form {
 			if (dialog_ != null) {
 				int type = dialog_.type_;
 				int result = dialog_.result_;
+				Consumables consItem = dialog_.consItem_;
 				dialog_ = null;
 				if (type == 25 && result == 1) {
 					createNum_ = 1;
@@ -283,6 +289,10 @@ namespace form {
 					f.mode_ = 1;
 					return Push(f);
 				} else if (type == 24 || type == 26 || type == 32 || (type == 25 && result == 0)) {
+					if (type == 25) {
+						// Used (menu 25 reports 0 only for an item that is used up).
+						consItem.Add(-1);
+					}
 					// Counts changed: rebuild the rows and keep the cursor inside them.
 					ary1_ = UpdataItemList(value1_);
 					if (ary1_.Size() <= select_) {
@@ -489,6 +499,10 @@ namespace form {
 						list1_[i] = i;
 					}
 				}
+			} else if (type_ == 33 || type_ == 36 || type_ == 37) {
+				// The event art drawn behind the portrait on the first page.
+				resEvent_ = new ResourceManager("imgevent.inf", "sebevent.inf");
+				resEvent_.Load(RecordStore.ReadRecord(AppData.RS_RESOURCE, AppData.RSRES_EVENT), 3);
 			} else if (type_ == 23) {
 				foreach (Equip e in apdat_.equipList_) {
 					if (e != null) {
@@ -561,7 +575,7 @@ namespace form {
 					g.FillRect(17, y - 3, 189, 15);
 				}
 				AddTouch(g, 17, y - 3, 189, 15, Drug(0x140000 | i));
-				if (e.GetForceID() < 3) {
+				if (IsBattleMember(e)) {
 					g.SetColor(AppData.COLOR_FONT_BLUE);
 					g.DrawString("戦闘", 20, y);
 				}
