@@ -38,9 +38,16 @@ namespace kairo.unity.form {
 		public virtual void SetTouchValue(int type, int value) { }
 		/** Called per touched component; true = not consumed. No touch screen in the host. */
 		public virtual bool OnTouchEvent(TouchEvent e) { return true; }
+		/** Each form keeps its own soft labels; they show again when it is back on top. */
+		private string softL_ = "", softR_ = "";
 		public void SetSoftLabel(string l, string r) {
-			canvas_.softL_ = l ?? "";
-			canvas_.softR_ = r ?? "";
+			softL_ = l ?? "";
+			softR_ = r ?? "";
+			ShowSoftLabel();
+		}
+		internal void ShowSoftLabel() {
+			canvas_.softL_ = softL_;
+			canvas_.softR_ = softR_;
 		}
 		public void SetSoftLabel(string l, string r, string l2, string r2) { SetSoftLabel(l, r); }
 	}
@@ -82,6 +89,7 @@ namespace kairo.unity.form {
 			forms_.RemoveAt(i);
 			f.Finish();
 			if (wasTop && forms_.Count > 0) {
+				GetTopForm().ShowSoftLabel();
 				GetTopForm().Resume();
 			}
 			return false;

@@ -192,6 +192,20 @@ namespace tests {
 		}
 
 		[Fact]
+		public void NewCompanionViewShowsTheGivenEnemyAndTheChoice() {
+			GameDriver d = Start();
+			SubForm f = new SubForm(36);
+			f.targetEnemy_ = d.Data.enemyList_[3].GetGachaEnemy(2, 0);
+			d.Data.Push(f);
+			d.Press(0, RIGHT);
+			Assert.Contains("あたらしい仲間", d.Drawn());
+			Assert.Contains("ゴロン", d.Drawn());
+			d.Press(SELECT);
+			Assert.Same(d.Data.frmGame_, d.Top);
+			Assert.Equal(1, f.result_);
+		}
+
+		[Fact]
 		public void PartingRemovesACompanionOutsideTheParty() {
 			GameDriver d = Start();
 			Enemy party = AddCompanion(d, 0);
