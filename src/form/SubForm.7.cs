@@ -171,9 +171,9 @@ namespace form {
 		}
 
 		/// <summary>
-		/// The parting screen (37) over the companions outside the battle party (force id 0 to 2). With none, the
-		/// notice is returned instead, since the status screen cannot be drawn without a
-		/// companion.
+		/// The parting screen (37) over the companions outside the battle party (force id 0 to 2).
+		/// With none, the notice is returned instead, since the status screen cannot be drawn
+		/// without a companion.
 		/// </summary>
 		public SubForm CreateEnemyGoodBay(int mode) {
 			Vector box = apdat_.player_.enemyBox_;
