@@ -22,6 +22,8 @@ namespace kairo.unity.form {
 			view_ = GameView.GetInstance();
 		}
 
+		private string softL_, softR_;
+
 		public int GetId() { return id_; }
 		/** Pushes f above the top form. True: the caller's Update keeps running. */
 		public bool Push(FormBase f) {
@@ -39,8 +41,16 @@ namespace kairo.unity.form {
 		/** Called per touched component; true = not consumed. No touch screen in the host. */
 		public virtual bool OnTouchEvent(TouchEvent e) { return true; }
 		public void SetSoftLabel(string l, string r) {
-			canvas_.softL_ = l ?? "";
-			canvas_.softR_ = r ?? "";
+			softL_ = l ?? "";
+			softR_ = r ?? "";
+			ShowSoftLabel();
+		}
+		/** Shows this form's own labels again (when it is back on top); none set: the labels stay. */
+		internal void ShowSoftLabel() {
+			if (softL_ != null) {
+				canvas_.softL_ = softL_;
+				canvas_.softR_ = softR_;
+			}
 		}
 		public void SetSoftLabel(string l, string r, string l2, string r2) { SetSoftLabel(l, r); }
 	}
@@ -72,7 +82,7 @@ namespace kairo.unity.form {
 			FormBase top = GetTopForm();
 			return top != null && Pop(top);
 		}
-		/** Removes f and calls its Finish(), then Resume() on the new top if f was the top. Returns false (the form has ended). */
+		/** Removes f and calls its Finish(), then shows the labels of the new top and calls its Resume() if f was the top. Returns false (the form has ended). */
 		public bool Pop(FormBase f) {
 			int i = forms_.IndexOf(f);
 			if (i < 0) {
@@ -82,6 +92,7 @@ namespace kairo.unity.form {
 			forms_.RemoveAt(i);
 			f.Finish();
 			if (wasTop && forms_.Count > 0) {
+				GetTopForm().ShowSoftLabel();
 				GetTopForm().Resume();
 			}
 			return false;
