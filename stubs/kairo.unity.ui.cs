@@ -245,7 +245,7 @@ namespace kairo.unity.ui {
 
 	/** A blank sprite set: MAX_FRAME frames of one layer, each a SIZE x SIZE cell of blank image 0. */
 	public class Seb {
-		internal const int SIZE = 16, MAX_FRAME = 8;
+		internal const int SIZE = 16, MAX_FRAME = 20;
 		private readonly ResourceManager man_;
 		private readonly string name_;
 		private int cur_;
