@@ -1980,7 +1980,7 @@ namespace form
 			{
 				ScrollUpdate(list_.Length, 12, focus_);
 			}
-			if (state_ == 7 || state_ == 7 || state_ == 9 || state_ == 10 || state_ == 12)
+			if (state_ == 7 || state_ == 8 || state_ == 9 || state_ == 10 || state_ == 12)
 			{
 				scrollValue_ = 0;
 			}
