@@ -86,8 +86,8 @@ namespace main {
 		public static JRandom random = new JRandom();
 		public object SaveGame_lock = new object();
 
-		//	引継ぎデータ (RS_SYSTEM のセーブ枠の後ろ)
-		private const int RSSYS_NEXT_GAME = 5;
+		//	引継ぎデータ (RS_SYSTEM のセーブ枠とユーザーキー (LoginForm) の後ろ)
+		private const int RSSYS_NEXT_GAME = RSSYS_AUTO2 + 2;
 
 		private AppData() {
 			apdat_ = this;
