@@ -140,7 +140,7 @@ namespace kairo.unity.util {
 
 		public void DisposeBin() {
 			if (bins != null) {
-				Array.Fill(bins, null);
+				Array.Fill(bins, new byte[0]);
 			}
 		}
 	}

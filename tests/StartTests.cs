@@ -38,8 +38,14 @@ namespace tests {
 			d.Press(SOFT1);
 			d.Press(DOWN, DOWN, DOWN, SELECT);
 			Assert.Equal(3, SubType(d.Top));
-			d.Press(SELECT);
-			d.Until(() => d.Drawn().Contains("ゲームセーブ完了"));
+			// With DEBUG on the save also logs its size over every block.
+			kairo.common.cfg.Config.DEBUG = true;
+			try {
+				d.Press(SELECT);
+				d.Until(() => d.Drawn().Contains("ゲームセーブ完了"));
+			} finally {
+				kairo.common.cfg.Config.DEBUG = false;
+			}
 
 			GameDriver d2 = new GameDriver(d.dir_);
 			d2.Until(() => SubType(d2.Top) == 13);
