@@ -1,3 +1,4 @@
+// The market: the medal products of the market item list, purchases through the store and the purchase history.
 using System;
 using java.util;
 using kairo.unity.io;

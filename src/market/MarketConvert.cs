@@ -1,3 +1,4 @@
+// Names of the market products, looked up by their developer payload (type, id).
 namespace market {
 	public static class MarketConvert {
 		// The product of the market item list with this developer payload (type, id).

@@ -1,7 +1,7 @@
+// One change of the medal count: the count before and after, and when it happened (ms).
 using kairo.unity.measure;
 
 namespace system {
-	// One change of the medal count: the count before and after, and when it happened (ms).
 	public class CoinLogRecord {
 		public SecureLong Before { get; set; }
 		public SecureLong After { get; set; }

@@ -1,9 +1,9 @@
+// The kairo server's client. The server is a stand-in: the coin logs are kept here and sent nowhere.
 using System.Collections.Generic;
 using java.io;
 using kairo.unity.io;
 
 namespace system {
-	// The kairo server's client. The server is a stand-in: the coin logs are kept here and sent nowhere.
 	public class KairoService {
 		private static KairoService instance_;
 

@@ -1,9 +1,9 @@
+// The order ids of the purchases already credited, kept in the game save.
 using System;
 using System.Collections.Generic;
 using System.Text;
 
 namespace system.billing {
-	// The order ids of the purchases already credited, kept in the game save.
 	public class MyBilling {
 		private static MyBilling instance_;
 

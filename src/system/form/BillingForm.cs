@@ -1,3 +1,4 @@
+// The medal shop (types 9, 10) and the purchase history (type 5).
 using System.Collections.Generic;
 using java.lang;
 using java.util;
@@ -9,7 +10,6 @@ using market;
 using Graphics = kairo.unity.ui.Graphics;
 
 namespace system.form {
-	// The medal shop (types 9, 10) and the purchase history (type 5).
 	public class BillingForm : global::form.MyFormBase {
 		public const int FORMID_BILLING = 8;
 		public const int TYPE_HISTORY = 5;

@@ -1,10 +1,10 @@
+// The install bonus notice shown after a save; the bonus apps come from an ad service not present here.
 using kairo.unity.ui;
 using form;
 using main;
 using Graphics = kairo.unity.ui.Graphics;
 
 namespace system.form {
-	// The install bonus notice shown after a save; the bonus apps come from an ad service not present here.
 	public class InstallForm : global::form.MyFormBase {
 		public const int FORMID_INSTALL = 9;
 

@@ -1,3 +1,4 @@
+// The user key and the sign-in page. The sign-in server is a stand-in: nothing is sent.
 using System;
 using System.Collections;
 using System.Text;
@@ -6,7 +7,6 @@ using kairo.unity.util;
 using main;
 
 namespace system.form {
-	// The user key and the sign-in page. The sign-in server is a stand-in: nothing is sent.
 	public class LoginForm {
 		// Store 0 record of the user key (after the save slots).
 		private const int RSSYS_USER_KEY = AppData.RSSYS_AUTO2 + 1;

@@ -1,5 +1,5 @@
+// The ranking server's client. The server is a stand-in: the last values are kept and sent nowhere.
 namespace system.form {
-	// The ranking server's client. The server is a stand-in: the last values are kept and sent nowhere.
 	public static class RankingForm {
 		public static int lastType_;
 		public static string lastId_;

@@ -1,3 +1,4 @@
+// The error report: shows the error and sends it with the save data to the support server on SELECT.
 using System;
 using kairo.unity.form;
 using kairo.unity.ui;
@@ -6,7 +7,6 @@ using main;
 using Graphics = kairo.unity.ui.Graphics;
 
 namespace system.form {
-	// The error report: shows the error and sends it with the save data to the support server on SELECT.
 	public class SpForm : global::form.MyFormBase {
 		public const int FORMID_SP = 10;
 

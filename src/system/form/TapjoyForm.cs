@@ -1,7 +1,7 @@
+// The offerwall of the ad service. The service is a stand-in: nothing opens; the calls are counted.
 using kairo.unity.util;
 
 namespace system.form {
-	// The offerwall of the ad service. The service is a stand-in: nothing opens; the calls are counted.
 	public static class TapjoyForm {
 		public static int shown_;
 
