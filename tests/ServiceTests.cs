@@ -62,11 +62,11 @@ namespace tests {
 		public void PaidPurchaseCreditsItsMedalsAndIsListedInThePurchaseHistory() {
 			GameDriver d = new GameDriver();
 			d.NewGame();
-			store.Store.paid_ = true;
+			store.Store.testAnswer_ = productID => productID + ".1";
 			try {
 				Buy(d, 1);
 			} finally {
-				store.Store.paid_ = false;
+				store.Store.testAnswer_ = null;
 			}
 			Assert.Contains("メダルを35枚手に入れました", d.Drawn());
 			Assert.Equal(35, d.Data.player_.GetResearchPoint(Player.POINT.GOLD));
