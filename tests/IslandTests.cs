@@ -25,13 +25,16 @@ namespace tests {
 			d.Data.player_.AddResearchPoint(1, Player.POINT.GOLD, n, SubForm.GET_COIN_TYPE.IN_GAME);
 		}
 
-		// Pushes the island info of an island on the game screen, as the world map does.
+		// Opens the island info as a player does: the game screen's マップ key, RIGHT up to the
+		// island, SELECT. The island is found first, as the debug entries find it.
 		static SubForm OpenIsland(GameDriver d, int id) {
-			foreach (WorldChip c in d.Data.worldMap_.chips_) {
-				if (c.islandId_ == id) {
-					d.Data.frmGame_.Push(SubForm.CreateIslnadInfo(c));
-				}
+			Island island = d.Data.islandList_[id];
+			island.hide_ = 1;
+			d.Press(SOFT2);
+			for (int i = 0; i < 4 && !d.Drawn().Contains("⇒|" + island.GetName()); i++) {
+				d.Press(RIGHT);
 			}
+			d.Press(SELECT);
 			d.Frame(0);
 			return (SubForm) d.Top;
 		}
@@ -41,6 +44,24 @@ namespace tests {
 			for (int i = 0; i < 40 && (SubType(d.Top) == 0 || SubType(d.Top) == 4); i++) {
 				d.Press(SELECT);
 			}
+		}
+
+		[Fact]
+		public void WorldMapOffersOnlyFoundIslandsAndGoesBack() {
+			GameDriver d = Start(false);
+			GameForm game = d.Data.frmGame_;
+			d.Press(SOFT2);
+			Assert.Equal(1, game.mode_);
+			Assert.Contains("⇒|わたしの島", d.Drawn());
+			Assert.DoesNotContain("ヤシの島", d.Drawn());
+			d.Press(RIGHT, SELECT);
+			Assert.Equal(0, ((SubForm) d.Top).wChip_.islandId_);
+			d.Press(SOFT2);
+			Assert.Same(game, d.Top);
+			d.Press(SOFT2);
+			Assert.Equal(0, game.mode_);
+			d.Press(SOFT1);
+			Assert.Equal(2, SubType(d.Top));
 		}
 
 		[Fact]
@@ -96,6 +117,9 @@ namespace tests {
 			d.Press(SELECT);
 			Assert.Equal("出発できる仲間がいません。", ((SubForm) d.Top).textAry_[0]);
 			Assert.Equal(5, p.GetResearchPoint(Player.POINT.GOLD));
+			Dismiss(d);
+			d.Press(SOFT2);
+			Assert.Same(d.Data.frmGame_, d.Top);
 
 			d = Start();
 			p = d.Data.player_;
@@ -238,6 +262,25 @@ namespace tests {
 			Assert.Equal(100, scale);
 			Assert.Equal(50, game.scale_);
 			Assert.Equal(3, home.menuShop_.Size());
+		}
+
+		[Fact]
+		public void ActionMenuEntriesOfTheUncoveredBuildingsLeaveTheGameUsable() {
+			GameDriver d = Start(false);
+			GameForm game = d.Data.frmGame_;
+			game.Push(SubForm.CreateFindArea(d.Data.areaList_[0]));
+			d.Until(() => d.Top == game, 400);
+			d.Press(SOFT1, DOWN, SELECT);
+			for (int i = 0; i < 4; i++) {
+				Assert.Equal(SubForm.TYPE_ACTION_MENU, SubType(d.Top));
+				for (int k = 0; k < i; k++) {
+					d.Press(DOWN);
+				}
+				d.Press(SELECT);
+				Dismiss(d);
+				Assert.Same(game, d.Top);
+				d.Press(SOFT1, SELECT);
+			}
 		}
 
 		[Fact]

@@ -1,8 +1,9 @@
-// Game screen: shows money, date and points, opens the main menu and holds the view state the screens use.
+// Game screen: shows money, date and points, opens the main menu and the world map, and holds the view state the screens use.
 using System;
 using kairo.common.cfg;
 using game;
 using main;
+using Vector = java.util.Vector;
 using Graphics = kairo.unity.ui.Graphics;
 
 namespace form {
@@ -18,7 +19,10 @@ namespace form {
 		//	表示領域の左上のマップ座標
 		public int camX_;
 		public int camY_;
+		//	0 = 島の画面, 1 = ワールドマップ
 		public int mode_;
+		//	ワールドマップで選んでいる島 (見つけた島の中の順番)
+		private int mapFocus_;
 		//	cameraMode_ 1 のときカメラが追う相手
 		public Human focus_;
 		public int cameraMode_;
@@ -47,17 +51,55 @@ namespace form {
 				camX_ = (int) focus_.x_ - GetGameWidth() / 2;
 				camY_ = (int) focus_.y_ - GetGameHeight() / 2;
 			}
-			SetSoftLabel(AppData.softLabels_[AppData.SOFT_MENU], AppData.softLabels_[AppData.SOFT_NONE]);
+			if (mode_ == 1) {
+				SetSoftLabel(AppData.softLabels_[AppData.SOFT_NONE], AppData.softLabels_[AppData.SOFT_MODORU]);
+				return state_ != 0 || UpdateWorldMap();
+			}
+			SetSoftLabel(AppData.softLabels_[AppData.SOFT_MENU], AppData.softLabels_[AppData.SOFT_MAP]);
 			if (state_ != 0) {
 				return true;
 			}
 			if (apdat_.IsPushSoftLabel(AppData.SOFT_MENU)) {
 				return Push(new SubForm(2, 0, 0));
 			}
+			if (apdat_.IsPushSoftLabel(AppData.SOFT_MAP)) {
+				mode_ = 1;
+				mapFocus_ = 0;
+				return true;
+			}
 			if (Config.DEBUG && canvas_.CheckKeyPulse(1)) {
 				return Push(new DebugForm());
 			}
 			return true;
+		}
+
+		//	左右で島を選び、決定で島の情報を開く。戻るで島の画面へ
+		private bool UpdateWorldMap() {
+			Vector found = GetFoundIslands();
+			int n = found.Size();
+			if (canvas_.CheckKeyRepeat(65536)) {
+				mapFocus_ = (mapFocus_ - 1 + n) % n;
+			}
+			if (canvas_.CheckKeyRepeat(262144)) {
+				mapFocus_ = (mapFocus_ + 1) % n;
+			}
+			if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
+				mode_ = 0;
+			} else if (canvas_.CheckKeyPulse(1048576)) {
+				return Push(SubForm.CreateIslnadInfo((WorldChip) found.ElementAt(mapFocus_)));
+			}
+			return true;
+		}
+
+		//	見つけた島 (hide_ が 1) の WorldChip
+		private Vector GetFoundIslands() {
+			Vector v = new Vector();
+			foreach (WorldChip c in apdat_.worldMap_.chips_) {
+				if (c.GetIsland().hide_ == 1) {
+					v.AddElement(c);
+				}
+			}
+			return v;
 		}
 
 		public override void Draw(Graphics g) {
@@ -66,7 +108,7 @@ namespace form {
 			int[] sky = GetBackColor();
 			g.SetColor(sky[0], sky[1], sky[2]);
 			g.FillRect(VIEW_X, VIEW_Y, VIEW_W, VIEW_H);
-			if (playerCursor_) {
+			if (playerCursor_ && mode_ == 0) {
 				int[] c = player.GetCursor();
 				apdat_.resCom_.DrawSeb(g, VIEW_X + (c[0] - camX_) * scale_ / 100, VIEW_Y + (c[1] - camY_) * scale_ / 100, AppData.RESCOM_SEB_CURSOR, 0);
 			}
@@ -76,10 +118,21 @@ namespace form {
 			g.DrawString(LT("所持金 <0>", AppData.CommaSeparate(player.GetMoney())), 4, 2);
 			g.DrawString(LT("<0>年 <1>月", apdat_.save_.ints[AppData.SAVEI_YEAR] + "\t" + (apdat_.save_.ints[AppData.SAVEI_MONTH] + 1)), 4, 20);
 			g.SetColor(255, 255, 255);
-			int y = VIEW_Y + 4;
-			foreach (Player.POINT p in Enum.GetValues(typeof(Player.POINT))) {
-				g.DrawString(Player.GetPointName(p) + " " + player.GetResearchPoint(p), 4, y);
-				y += 16;
+			if (mode_ == 1) {
+				Vector found = GetFoundIslands();
+				for (int i = 0; i < found.Size(); i++) {
+					WorldChip c = (WorldChip) found.ElementAt(i);
+					if (i == mapFocus_) {
+						g.DrawString("⇒", VIEW_X + c.x_ - 40, VIEW_Y + c.y_, 4);
+					}
+					g.DrawString(c.GetIsland().GetName(), VIEW_X + c.x_, VIEW_Y + c.y_, 2);
+				}
+			} else {
+				int y = VIEW_Y + 4;
+				foreach (Player.POINT p in Enum.GetValues(typeof(Player.POINT))) {
+					g.DrawString(Player.GetPointName(p) + " " + player.GetResearchPoint(p), 4, y);
+					y += 16;
+				}
 			}
 			refreshTopBar_ = false;
 		}

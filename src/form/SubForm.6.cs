@@ -112,6 +112,7 @@ namespace form {
 				break;
 			case 46:
 				InitIslandInfo();
+				SetSoftlabel();
 				break;
 			default:
 				InitGameScreens();

@@ -555,10 +555,9 @@ namespace form
 				int[] array11 = this.FrameMenu ();
 				if (array11 != null) {
 					int num17 = array11 [0];
-					// The shop entries depend on the home map's menuShop_ chips. Type 31 allows
-					// form 51, type 29 allows form 43 and type 30 allows form 52. The research
-					// entry needs at least one reseachHousePos_. When the needed chip is missing,
-					// an event runs instead.
+					// The shop entries depend on the home map's menuShop_ chips (types 29, 30 and
+					// 31), the research entry on at least one reseachHousePos_. When the needed
+					// chip is missing, an event runs instead.
 					java.util.Vector menuShop_ = this.apdat_.player_.GetHomeMap ().menuShop_;
 					bool flag7 = 0 < this.apdat_.player_.GetHomeMap ().reseachHousePos_.Size ();
 					bool flag8 = false;
@@ -578,19 +577,16 @@ namespace form
 					}
 					if (num17 == 21) {
 						if (flag9) {
-							base.Push (new SubForm (43));
 						} else {
 							this.apdat_.eventList_ [103].ExeEvent ();
 						}
 					} else if (num17 == 22) {						
 						if (flag10) {
-							base.Push (new SubForm (52));
 						} else {
 							this.apdat_.eventList_ [104].ExeEvent ();
 						}
 					} else if (num17 == 20) {
 						if (flag8) {
-							base.Push (new SubForm (51));
 						} else {
 							this.apdat_.eventList_ [105].ExeEvent ();
 						}
@@ -598,7 +594,6 @@ namespace form
 						//研究所
 						if (flag7) {
 							this.apdat_.eventList_ [140].ExeEvent ();
-							base.Push (new SubForm (17));
 						} else {
 							this.apdat_.eventList_ [30].ExeEvent ();
 						}
