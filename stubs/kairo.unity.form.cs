@@ -38,7 +38,7 @@ namespace kairo.unity.form {
 		public virtual bool Resume() { return true; }
 		public virtual bool Finish() { return true; }
 		public virtual void SetTouchValue(int type, int value) { }
-		/** Called per touched component; true = not consumed. No touch screen in the host. */
+		/** Called per touched component; true = not consumed. */
 		public virtual bool OnTouchEvent(TouchEvent e) { return true; }
 		public void SetSoftLabel(string l, string r) {
 			softL_ = l ?? "";
@@ -192,6 +192,19 @@ namespace kairo.unity.form {
 			if (GetFormManager().GetFormsNum() == 0) {
 				Terminate();
 			}
+		}
+		/** A tap released at x, y on the frame last drawn: the top form's OnTouchEvent first, then, not consumed, a value area
+		 * calls SetTouchValue(value, value & 0xffff). True: it was a tap area, the select key for this frame. */
+		public bool Tap(int x, int y) {
+			TouchComponent c = GameView.GetInstance().GetComponentAt(x, y);
+			FormBase top = GetFormManager().GetTopForm();
+			if (c == null || !top.OnTouchEvent(new TouchEvent { component = c, type = 5 })) {
+				return false;
+			}
+			if (c.id == GameView.TOUCH_VALUE) {
+				top.SetTouchValue(c.value, c.value & 0xffff);
+			}
+			return c.id == GameView.TOUCH_TAP;
 		}
 		public void OnApplicationPause(bool paused) {
 			if (paused) {

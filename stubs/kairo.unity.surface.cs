@@ -1,10 +1,12 @@
-// Stand-in for the framework's game view and touch layer: game size and the touch areas a frame registers (there is no touch screen here).
+// Stand-in for the framework's game view and touch layer: game size and the touch areas a frame registers (the host's taps land on them).
 using System.Collections.Generic;
 using kairo.unity.ui;
 using Graphics = kairo.unity.ui.Graphics;
 
 namespace kairo.unity.surface {
 	public class GameView {
+		/** Touch ids the framework acts on: a tap area is the select key, a value area sends its value to SetTouchValue. */
+		public const int TOUCH_TAP = 4, TOUCH_VALUE = 11;
 		private static GameView instance_;
 		internal int width_ = 240, height_ = 280;
 		/** The touch areas registered since the frame began (cleared by Canvas.BeginPaint). */
@@ -49,6 +51,13 @@ namespace kairo.unity.surface {
 			e.dir_ = dir;
 			e.component_ = com;
 			return e;
+		}
+		/** The area registered last that holds x, y (its hit margins included), or null. */
+		public TouchComponent GetComponentAt(int x, int y) {
+			return touches_.FindLast(c => {
+				int[] m = c.option == null ? new int[4] : c.option.margin_;
+				return c.paintX - m[0] <= x && x < c.paintX + c.width + m[1] && c.paintY - m[2] <= y && y < c.paintY + c.height + m[3];
+			});
 		}
 		/** The component registered this frame with that id and value, or null. */
 		public TouchComponent GetComponent(int id, int value) {

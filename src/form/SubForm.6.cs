@@ -26,8 +26,6 @@ namespace form {
 		private const int MENU_ROW = 19;
 		private const int MENU_W = 70;
 		private const int LINE_H = 16;
-		private const int TOUCH_TAP = 4;
-		private const int TOUCH_VALUE = 11;
 		private static readonly int[] CONFIG_SLOTS = new int[] {
 			AppData.SAVEI_QUALITY, AppData.SAVEI_GAME_SPEED, AppData.SYSSAVEI_BGM_LEVEL,
 			AppData.SYSSAVEI_SE_LEVEL, AppData.SYSSAVEI_SCREEN_ORIENTATION
@@ -413,9 +411,9 @@ namespace form {
 				return;
 			}
 			if (action.Length == 0) {
-				GameView.AddTouch(g, TOUCH_TAP, x, y, w, h);
+				GameView.AddTouch(g, GameView.TOUCH_TAP, x, y, w, h);
 			} else {
-				GameView.AddTouch(g, TOUCH_VALUE, x, y, w, h, action[0]);
+				GameView.AddTouch(g, GameView.TOUCH_VALUE, x, y, w, h, action[0]);
 			}
 		}
 
