@@ -1,6 +1,6 @@
 // The start: does Unity's part. Each line of standard input is one frame's keys (names separated by
-// spaces, empty = none) and taps `x,y`; after each frame it prints the soft labels and the strings drawn,
-// when they change.
+// spaces, empty = none), taps `x,y` and PAUSE / RESUME (the app losing and getting back the focus); after
+// each frame it prints the soft labels and the strings drawn, when they change.
 using System;
 using System.Collections.Generic;
 using kairo.unity.ui;
@@ -23,6 +23,8 @@ static class Program {
 					bits |= b;
 				} else if (k.Length == 1 && k[0] >= '0' && k[0] <= '9') {
 					bits |= 1 << (k[0] - '0');
+				} else if (k == "PAUSE" || k == "RESUME") {
+					app.OnApplicationPause(k == "PAUSE");
 				} else if (k.Split(',') is [string x, string y] && int.TryParse(x, out int tx) && int.TryParse(y, out int ty)) {
 					bits |= app.Tap(tx, ty) ? KEYS["SELECT"] : 0;
 				} else {

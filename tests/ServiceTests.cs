@@ -131,6 +131,17 @@ namespace tests {
 		}
 
 		[Fact]
+		public void PauseDispatchesTheAnalyticsAndResumeChecksTheSignInPage() {
+			GameDriver d = new GameDriver();
+			int sent = analytics.AnalyticsTracker.dispatchCount_;
+			d.app_.OnApplicationPause(true);
+			Assert.Equal(sent + 1, analytics.AnalyticsTracker.dispatchCount_);
+			LoginForm.openLoginPage_ = true;
+			d.app_.OnApplicationPause(false);
+			Assert.False(LoginForm.isOpenLoginPage());
+		}
+
+		[Fact]
 		public void DebugMenuEditsTheGameAsItShows() {
 			Config.DEBUG = true;
 			try {
