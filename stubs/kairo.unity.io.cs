@@ -38,6 +38,7 @@ namespace kairo.unity.io {
 	// Store 0 (saves) and 2 (market) are files in GAME_DATA_DIR (default savedata/); store 1 (resources)
 	// is read-only: record n is a zip made in memory from the files of res/<n>/ beside the program.
 	public class RecordStore {
+		private static RecordStoreListener listener_;
 		private readonly int id_;
 		private RecordStore(int id) { id_ = id; }
 		public static RecordStore OpenRecordStore(int id) { return new RecordStore(id); }
@@ -72,17 +73,34 @@ namespace kairo.unity.io {
 
 		public byte[] ReadRecord(int rec) { return ReadRecord(id_, rec); }
 
-		// Writes the blocks one after another as the record's content.
+		public static void SetListener(RecordStoreListener l) { listener_ = l; }
+
+		// Writes the blocks one after another as the record's content. A failed write goes to the listener with a
+		// stream whose Flush writes the record again; the error stands when there is none or it answers false.
 		public void WriteRecord(int rec, byte[][] data) {
 			if (id_ == 1) {
 				throw new IOException("record store 1 is read-only");
 			}
-			string path = DataPath(id_, rec);
-			Directory.CreateDirectory(Path.GetDirectoryName(path));
-			using (FileStream f = File.Create(path)) {
-				foreach (byte[] b in data) {
-					f.Write(b, 0, b.Length);
+			RecordOutput o = new RecordOutput(DataPath(id_, rec));
+			foreach (byte[] b in data) {
+				o.Write(b, 0, b.Length);
+			}
+			try {
+				o.Flush();
+			} catch (Exception e) {
+				if (listener_ == null || !listener_.OnWriteRecordError(new DataOutputStream(o), e)) {
+					throw;
 				}
+			}
+		}
+
+		// A record's bytes, written to its file on each Flush.
+		private class RecordOutput : MemoryStream {
+			private readonly string path_;
+			public RecordOutput(string path) { path_ = path; }
+			public override void Flush() {
+				Directory.CreateDirectory(Path.GetDirectoryName(path_));
+				File.WriteAllBytes(path_, ToArray());
 			}
 		}
 

@@ -1,4 +1,5 @@
 // Tests of the start: boot, title, new game, save and continue, delete, config and quit.
+using System.IO;
 using form;
 using game;
 using main;
@@ -66,6 +67,22 @@ namespace tests {
 			Assert.Equal(7, p2.GetResearchPoint(Player.POINT.WOOD));
 			Assert.Equal(5, d2.Data.save_.ints[2]);
 			Assert.Equal("緑島", p2.GetHomeIsland().GetName());
+		}
+
+		[Fact]
+		public void SaveWhenTheDataFolderIsGoneGoesToRecordStoreResumeAndFails() {
+			GameDriver d = new GameDriver();
+			d.NewGame();
+			d.Press(SOFT1);
+			d.Press(DOWN, DOWN, DOWN, SELECT);
+			// A file where the data folder was: nothing can be written there, even as root.
+			Directory.Delete(d.dir_, true);
+			File.WriteAllText(d.dir_, "");
+			kairo.unity.ui.Seb[] seb = d.Data.resCom_.seb;
+			d.Press(SELECT);
+			d.Until(() => d.Drawn().Contains("セーブに失敗しました"));
+			Assert.NotNull(d.Data.resCom_.seb);
+			Assert.NotSame(seb, d.Data.resCom_.seb);
 		}
 
 		[Fact]

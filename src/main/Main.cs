@@ -47,6 +47,7 @@ namespace main {
 	        base.OnCreate();
 	        AppPlugin.Init (kairo.unity.util.Language.Get(), Config.PRINT, Config.BASE64_PUBLIC_KEY);
 	        SetViewport (240, 280);
+	        RecordStore.SetListener (new RecordStoreResume ());
 	        
 	        AppData app = AppData.GetInstance ();
 
