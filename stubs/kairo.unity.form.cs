@@ -194,14 +194,14 @@ namespace kairo.unity.form {
 			}
 		}
 		/** A tap released at x, y on the frame last drawn: the top form's OnTouchEvent first, then, not consumed, a value area
-		 * calls SetTouchValue(value, value & 0xffff). True: it was a tap area, the select key for this frame. */
+		 * or a tab calls SetTouchValue(value, value & 0xffff). True: it was a tap area, the select key for this frame. */
 		public bool Tap(int x, int y) {
 			TouchComponent c = GameView.GetInstance().GetComponentAt(x, y);
 			FormBase top = GetFormManager().GetTopForm();
 			if (c == null || !top.OnTouchEvent(new TouchEvent { component = c, type = 5 })) {
 				return false;
 			}
-			if (c.id == GameView.TOUCH_VALUE) {
+			if (c.id == GameView.TOUCH_VALUE || c.id == GameView.TOUCH_TAB) {
 				top.SetTouchValue(c.value, c.value & 0xffff);
 			}
 			return c.id == GameView.TOUCH_TAP;

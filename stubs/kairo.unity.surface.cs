@@ -5,8 +5,9 @@ using Graphics = kairo.unity.ui.Graphics;
 
 namespace kairo.unity.surface {
 	public class GameView {
-		/** Touch ids the framework acts on: a tap area is the select key, a value area sends its value to SetTouchValue. */
-		public const int TOUCH_TAP = 4, TOUCH_VALUE = 11;
+		/** Touch ids the framework acts on: a tap area is the select key, a value area and a tab (the item list's)
+		 * send their value to SetTouchValue. */
+		public const int TOUCH_TAP = 4, TOUCH_VALUE = 11, TOUCH_TAB = 24;
 		private static GameView instance_;
 		internal int width_ = 240, height_ = 280;
 		/** The touch areas registered since the frame began (cleared by Canvas.BeginPaint). */

@@ -54,6 +54,15 @@ namespace tests {
 		}
 
 		[Fact]
+		public void TapOnATabSwitchesTheList() {
+			GameDriver d = new GameDriver();
+			d.NewGame();
+			OpenItems(d, 0);
+			Assert.False(d.app_.Tap(125, 90));
+			Assert.Equal(2, ((SubForm) d.Top).value1_);
+		}
+
+		[Fact]
 		public void SurvivalLevelUpPaysOnlyOnConfirm() {
 			GameDriver d = Start();
 			Points(d, Player.POINT.WOOD, 10);

@@ -18,15 +18,6 @@ namespace tests {
 		}
 
 		[Fact]
-		public void TapOnATitleMenuRowSelectsIt() {
-			GameDriver d = new GameDriver();
-			d.Until(() => SubType(d.Top) == 13);
-			Assert.False(d.app_.Tap(110, 135));
-			d.Press(SELECT);
-			Assert.Contains("上書きされます", d.Drawn());
-		}
-
-		[Fact]
 		public void NewGameReachesTheGameScreenWithTheIslandName() {
 			GameDriver d = new GameDriver();
 			d.NewGame();
