@@ -60,6 +60,21 @@ namespace tests {
 			return f is form.SubForm ? ((form.SubForm) f).type_ : -1;
 		}
 
+		public static data.Enemy AddCompanion(GameDriver d, int id) {
+			data.Enemy e = d.Data.enemyList_[id].GetGachaEnemy(1, 4);
+			d.Data.player_.AddEnemyBox(e);
+			return e;
+		}
+
+		// From the game screen (main menu on 仲間): 戦闘ﾒﾝﾊﾞｰ, the companion of the row, 戦闘に参加, 戻る.
+		public static void JoinParty(GameDriver d, int row) {
+			d.Press(SOFT1, SELECT, SELECT);
+			for (int i = 0; i < row; i++) {
+				d.Press(DOWN);
+			}
+			d.Press(SELECT, SELECT, SOFT2);
+		}
+
 		// From the title menu: new game (with the overwrite confirmation), up to the game screen.
 		public void NewGame() {
 			Until(() => SubType(Top) == 13);

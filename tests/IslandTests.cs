@@ -14,9 +14,8 @@ namespace tests {
 			GameDriver d = new GameDriver();
 			d.NewGame();
 			if (party) {
-				Enemy e = d.Data.enemyList_[0].GetGachaEnemy(1, 4);
-				e.forceID_ = 0;
-				d.Data.player_.AddEnemyBox(e);
+				AddCompanion(d, 0);
+				JoinParty(d, 0);
 			}
 			return d;
 		}
@@ -82,9 +81,20 @@ namespace tests {
 			d.Until(() => d.Top == d.Data.frmGame_);
 		}
 
+		// The companion joins on the battle party screen (companion menu 戦闘ﾒﾝﾊﾞｰ, menu 戦闘に参加);
+		// the colosseum island then needs no medals.
 		[Fact]
-		public void ColosseumIslandDepartsWithoutMedals() {
-			GameDriver d = Start();
+		public void CompanionJoinedOnTheBattleScreenDepartsToTheColosseumWithoutMedals() {
+			GameDriver d = Start(false);
+			Enemy e = AddCompanion(d, 0);
+			d.Press(SOFT1, SELECT);
+			Assert.Contains("戦闘ﾒﾝﾊﾞｰ", d.Drawn());
+			d.Press(SELECT, SELECT);
+			Assert.Contains("戦闘に参加", d.Drawn());
+			d.Press(SELECT);
+			Assert.Equal(19, SubType(d.Top));
+			Assert.Equal(0, e.GetForceID());
+			d.Press(SOFT2);
 			OpenIsland(d, 2);
 			d.Press(SELECT, SELECT);
 			Assert.Equal(28, SubType(d.Top));

@@ -47,12 +47,6 @@ namespace tests {
 			}
 		}
 
-		static Enemy AddCompanion(GameDriver d, int id) {
-			Enemy e = d.Data.enemyList_[id].GetGachaEnemy(1, 4);
-			d.Data.player_.AddEnemyBox(e);
-			return e;
-		}
-
 		[Fact]
 		public void TapOnATabSwitchesTheList() {
 			GameDriver d = new GameDriver();
@@ -178,7 +172,7 @@ namespace tests {
 			Enemy e = AddCompanion(d, 1);
 			d.Data.equipList_[0].Add(1);
 			d.Data.equipList_[1].Add(1);
-			d.Press(SOFT1, SELECT, SELECT);
+			d.Press(SOFT1, SELECT, DOWN, SELECT);
 			d.Until(() => SubType(d.Top) == 21);
 			d.Press(SELECT);
 			Assert.Equal(33, SubType(d.Top));
@@ -218,13 +212,36 @@ namespace tests {
 		public void PartingRemovesACompanionOutsideTheParty() {
 			GameDriver d = Start();
 			Enemy party = AddCompanion(d, 0);
-			party.forceID_ = 0;
 			Enemy other = AddCompanion(d, 2);
-			d.Press(SOFT1, SELECT, DOWN, SELECT);
+			JoinParty(d, 0);
+			d.Press(SOFT1, SELECT, UP, SELECT);
 			Assert.Equal(37, SubType(d.Top));
 			d.Press(SELECT, LEFT, SELECT);
 			Assert.Equal(new object[] { party }, d.Data.player_.enemyBox_.ToArray());
 			Assert.Contains("モクモクは", Story(d));
+		}
+
+		// Battle party: 入替え on a member lets the next chosen companion take its place (an outsider
+		// joins, the member leaves; two members swap); 戦闘に参加 gives the lowest free place and
+		// leaves a member where it is.
+		[Fact]
+		public void ReplacingOnTheBattleScreenAndJoiningAtTheLowestFreePlace() {
+			GameDriver d = Start();
+			Enemy a = AddCompanion(d, 0), b = AddCompanion(d, 1), c = AddCompanion(d, 2), e = AddCompanion(d, 3);
+			JoinParty(d, 0);
+			JoinParty(d, 1);
+			d.Press(SOFT1, SELECT, SELECT, SELECT, DOWN, SELECT);
+			Assert.Equal(19, SubType(d.Top));
+			Assert.Contains("入替え", d.Drawn());
+			d.Press(DOWN, DOWN, SELECT);
+			Assert.Equal(new[] { -1, 1, 0 }, new[] { a.forceID_, b.forceID_, c.forceID_ });
+			d.Press(SELECT, DOWN, SELECT, UP, SELECT);
+			Assert.Equal(new[] { 0, 1 }, new[] { b.forceID_, c.forceID_ });
+			d.Press(SOFT2);
+			JoinParty(d, 0);
+			JoinParty(d, 3);
+			JoinParty(d, 1);
+			Assert.Equal(new[] { 2, 0, 1, 3 }, new[] { a.forceID_, b.forceID_, c.forceID_, e.forceID_ });
 		}
 
 		[Fact]
@@ -237,10 +254,10 @@ namespace tests {
 			}
 			AddCompanion(d, 0);
 			AddCompanion(d, 1);
-			d.Press(SOFT1, SELECT, DOWN, SELECT, SELECT, SELECT);
+			d.Press(SOFT1, SELECT, UP, SELECT, SELECT, SELECT);
 			Dismiss(d);
 			Assert.Equal(30, p.GetMasterSize());
-			d.Press(SOFT1, SELECT, DOWN, SELECT, SELECT, SELECT);
+			d.Press(SOFT1, SELECT, UP, SELECT, SELECT, SELECT);
 			Assert.Equal(30, p.GetMasterSize());
 			Assert.Equal(1, p.enemyBox_.Size());
 			Assert.Contains("これ以上", Story(d));

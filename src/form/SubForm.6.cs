@@ -84,6 +84,7 @@ namespace form {
 			case 13:
 			case 18:
 			case 25:
+			case 27:
 			case 31:
 			case 42:
 			case 48:
@@ -125,7 +126,8 @@ namespace form {
 			case 2: return new int[] { 11, 12, 13, 0, 45 };
 			case 3: return new int[] { 1, 41, 2, 3, 44, 5, 9 };
 			case 13: return new int[] { 6, 7, 8 };
-			case 18: return new int[] { 16, 18 };
+			case 18: return new int[] { 15, 16, 18 };
+			case 27: return new int[] { 43, 33 };
 			case 25: return new int[] { 31, 32 };
 			case 31: return new int[] { 36, 37 };
 			case 48: return new int[] { 21, 22, 20, 19 };
@@ -157,6 +159,7 @@ namespace form {
 			case 13:
 			case 18:
 			case 25:
+			case 27:
 			case 31:
 			case 42:
 			case 48:
@@ -238,7 +241,7 @@ namespace form {
 			int x = 0;
 			int y = WINDOW_OFFSET_Y;
 			// These types are drawn inside a 240x240 area (see Draw), so they centre in it.
-			if (type_ == 13 || type_ == 25 || type_ == 31) {
+			if (type_ == 13 || type_ == 25 || type_ == 27 || type_ == 31) {
 				x = (240 - MENU_W) / 2;
 				y = (240 - h) / 2;
 			}

@@ -1,4 +1,4 @@
-// SubForm game screens: item list (23), companion list (21), level-up/create/combine/strengthen pop-ups (24/26/32/68), equip picker (34), island info (46), departure notice (28) and point-check dialog (78).
+// SubForm game screens: item list (23), companion list (21), battle party (19) and its menu (27), level-up/create/combine/strengthen pop-ups (24/26/32/68), equip picker (34), island info (46), departure notice (28) and point-check dialog (78).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -229,21 +229,27 @@ namespace form {
 			return true;
 		}
 
+		// UP/DOWN move focus_ over the rows of list1_ and scroll so that it stays in view.
+		private void FocusControl() {
+			int num = list1_.Length;
+			if (canvas_.CheckKeyRepeat(131072)) {
+				focus_ = (focus_ - 1 + num) % num;
+			}
+			if (canvas_.CheckKeyRepeat(524288)) {
+				focus_ = (focus_ + 1) % num;
+			}
+			if (focus_ < scrollValue_) {
+				scrollValue_ = focus_;
+			} else if (scrollValue_ + ENEMY_LIST_VIEW <= focus_) {
+				scrollValue_ = focus_ - ENEMY_LIST_VIEW + 1;
+			}
+		}
+
 		public bool ProEnemyList() {
 			SetSoftlabel();
 			int num = list1_.Length;
 			if (0 < num) {
-				if (canvas_.CheckKeyRepeat(131072)) {
-					focus_ = (focus_ - 1 + num) % num;
-				}
-				if (canvas_.CheckKeyRepeat(524288)) {
-					focus_ = (focus_ + 1) % num;
-				}
-				if (focus_ < scrollValue_) {
-					scrollValue_ = focus_;
-				} else if (scrollValue_ + ENEMY_LIST_VIEW <= focus_) {
-					scrollValue_ = focus_ - ENEMY_LIST_VIEW + 1;
-				}
+				FocusControl();
 				if (canvas_.CheckKeyPulse(1048576)) {
 					SubForm f = new SubForm(33);
 					f.list1_ = list1_;
@@ -261,6 +267,70 @@ namespace form {
 			}
 			if (apdat_.IsPushSoftLabel(3)) {
 				return Pop();
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The battle party (19): the companions, SELECT opens the menu 27 for the chosen one
+		/// (dialog_). After its 入替え, value2_ is the row of the force member to replace, and the
+		/// next companion chosen takes its place: the two swap force ids, so an outsider joins and
+		/// the member leaves.
+		/// </summary>
+		public bool ProBattleEdit() {
+			SetSoftlabel();
+			if (dialog_ != null) {
+				if (dialog_.result_ == 0) {
+					value2_ = focus_;
+				}
+				dialog_ = null;
+				return true;
+			}
+			if (0 < list1_.Length) {
+				FocusControl();
+				if (canvas_.CheckKeyPulse(1048576)) {
+					Enemy e = (Enemy)apdat_.player_.enemyBox_.ElementAt(list1_[focus_]);
+					if (0 <= value2_) {
+						Enemy member = (Enemy)apdat_.player_.enemyBox_.ElementAt(list1_[value2_]);
+						int id = e.forceID_;
+						e.forceID_ = member.forceID_;
+						member.forceID_ = id;
+						value2_ = -1;
+						return true;
+					}
+					dialog_ = new SubForm(27);
+					dialog_.targetEnemy_ = e;
+					return Push(dialog_);
+				}
+			}
+			if (apdat_.IsPushSoftLabel(3)) {
+				return Pop();
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The menu (27) for targetEnemy_: 戦闘に参加 gives a companion outside the force the lowest
+		/// free place (0 to 2 fight, a later one waits); 入替え on a force member sets result_ 0.
+		/// </summary>
+		public bool ProBattleEditChangeMenu() {
+			int[] menu = FrameMenu();
+			if (menu != null) {
+				result_ = -1;
+				if (menu[0] == 43 && !targetEnemy_.IsForce()) {
+					Vector force = apdat_.player_.GetForce();
+					int place = 0;
+					for (int i = 0; i < force.Size(); i++) {
+						if (((Enemy)force.ElementAt(i)).GetForceID() == place) {
+							place++;
+							i = -1;
+						}
+					}
+					targetEnemy_.forceID_ = place;
+				} else if (menu[0] == 33 && targetEnemy_.IsForce()) {
+					result_ = 0;
+				}
+				return apdat_.RemoveAllMenuForms();
 			}
 			return true;
 		}
@@ -493,13 +563,14 @@ namespace form {
 		}
 
 		private void InitGameScreens() {
-			if (type_ == 21) {
+			if (type_ == 21 || type_ == 19) {
 				if (list1_ == null) {
 					list1_ = new int[apdat_.player_.enemyBox_.Size()];
 					for (int i = 0; i < list1_.Length; i++) {
 						list1_[i] = i;
 					}
 				}
+				value2_ = -1;
 			} else if (type_ == 33 || type_ == 36 || type_ == 37) {
 				// The event art drawn behind the portrait on the first page.
 				resEvent_ = new ResourceManager("imgevent.inf", "sebevent.inf");
@@ -527,7 +598,7 @@ namespace form {
 		}
 
 		private void DrawGameScreens(Graphics g) {
-			if (type_ == 21) {
+			if (type_ == 21 || type_ == 19) {
 				DrawCompanionList(g);
 			} else if (type_ == 24 || type_ == 26 || type_ == 32 || type_ == TYPE_SMITH_EQUIP) {
 				DrawLvUpScreen(g);
@@ -560,7 +631,7 @@ namespace form {
 		}
 
 		private void DrawCompanionList(Graphics g) {
-			apdat_.DrawWindow(g, 223, 174, WINDOW_OFFSET_Y, "仲間一覧", true);
+			apdat_.DrawWindow(g, 223, 174, WINDOW_OFFSET_Y, (type_ == 19) ? MENU_STR[15] : "仲間一覧", true);
 			apdat_.DrawBox(g, 9, 22, 204, 128);
 			if (list1_.Length == 0) {
 				g.SetColor(AppData.COLOR_FONT_GRAY);
@@ -576,7 +647,13 @@ namespace form {
 					g.FillRect(17, y - 3, 189, 15);
 				}
 				AddTouch(g, 17, y - 3, 189, 15, Drug(0x140000 | i));
-				if (IsBattleMember(e)) {
+				if (type_ == 19 && e.IsForce()) {
+					// The party icon of the status screen (0 fighting, 1 waiting) and the place,
+					// or 入替え on the member waiting to be replaced.
+					apdat_.resWindowItem_.DrawSeb(g, 20, y, 3, (e.GetForceID() < 3) ? 0 : 1);
+					g.SetColor(AppData.COLOR_FONT_BLUE);
+					g.DrawString((i == value2_) ? MENU_STR[33] : "" + (e.GetForceID() + 1), 36, y, 2);
+				} else if (IsBattleMember(e)) {
 					g.SetColor(AppData.COLOR_FONT_BLUE);
 					g.DrawString("戦闘", 20, y);
 				}

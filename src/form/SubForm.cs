@@ -453,6 +453,8 @@ namespace form
 					}
 					return this.apdat_.RemoveAllMenuForms ();
 				}
+			} else if (this.type_ == 19) {
+				return this.ProBattleEdit ();
 			} else if (this.type_ == 21) {
 				return this.ProEnemyList ();
 			} else if (this.type_ == 23) {
@@ -490,6 +492,8 @@ namespace form
 					}
 					return this.apdat_.RemoveAllMenuForms ();
 				}
+			} else if (this.type_ == 27) {
+				return ProBattleEditChangeMenu ();
 			} else if (this.type_ == 28) {
 				return this.ProDepartureEvent ();
 			} else if (this.type_ == 31) {
