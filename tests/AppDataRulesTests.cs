@@ -43,6 +43,21 @@ namespace tests {
 		}
 
 		[Fact]
+		public void GetRandDrawsEveryValueOfANegativeRange() {
+			AppData.Randomize(1);
+			var seen = new System.Collections.Generic.HashSet<int>();
+			for (int i = 0; i < 100; i++) {
+				seen.Add(AppData.GetRand(-5, -10));
+			}
+			Assert.Equal(new[] { -10, -9, -8, -7, -6, -5 }, System.Linq.Enumerable.OrderBy(seen, v => v));
+		}
+
+		[Fact]
+		public void IntsToLongPutsHiAboveLo() {
+			Assert.Equal(0x1FFFFFFFFL, AppData.GetInstance().IntsToLong(1, -1));
+		}
+
+		[Fact]
 		public void Easing2ReachesV1AtHalfAndComesBack() {
 			Assert.Equal(0, AppData.Easing2(0, 100, 10, 0, 80));
 			Assert.Equal(100, AppData.Easing2(0, 100, 10, 5, 80));

@@ -605,7 +605,7 @@ namespace form
 					for (int num5 = 0; num5 < apdat_.chipModel_.Length; num5++)
 					{
 						ChipModel chipModel = apdat_.chipModel_[num5];
-						if (chipModel.CheckType(array[focus_ - 30]))
+						if (chipModel != null && chipModel.CheckType(array[focus_ - 30]))
 						{
 							chipModel.Add(1);
 							return base.Push(SubForm.MakeDialog(chipModel.name_ + "を\n追加しました"));
@@ -683,10 +683,13 @@ namespace form
 					}
 					for (int num23 = 0; num23 < apdat_.islandList_.Length; num23++)
 					{
-						apdat_.islandList_[num23].investOk_[0] = 0;
-						apdat_.islandList_[num23].investOk_[1] = 0;
-						apdat_.islandList_[num23].investOk_[2] = 0;
-						apdat_.islandList_[num23].investOk_[3] = 0;
+						if (apdat_.islandList_[num23] != null)
+						{
+							apdat_.islandList_[num23].investOk_[0] = 0;
+							apdat_.islandList_[num23].investOk_[1] = 0;
+							apdat_.islandList_[num23].investOk_[2] = 0;
+							apdat_.islandList_[num23].investOk_[3] = 0;
+						}
 					}
 					return base.Push(SubForm.MakeDialog("すべての投資を解禁しました"));
 				}

@@ -261,16 +261,6 @@ namespace main
 					}
 				}
 
-				int num6 = x + bbox[6] + num4;
-				if (drawSeb_tmp[0] < num6) {
-					drawSeb_tmp[0] = num6;
-				}
-
-				int num7 = y + bbox[7] + num5;
-				if (drawSeb_tmp[1] < num7) {
-					drawSeb_tmp[1] = num7;
-				}
-
 				int num8 = x + bbox[6];
 				int num9 = y + bbox[7];
 				// The first drawn sprite sets all four values. Later sprites only pull x,y toward
@@ -645,8 +635,8 @@ namespace main
 		}
 
 		/// <summary>
-		/// Argument order does not matter. Draws from 0..|high| and retries until the value lies in
-		/// [low, high]; for 5..8, 4 of the 9 outcomes are accepted.
+		/// Argument order does not matter. Draws with GetRand up to the larger of |low| and |high|
+		/// and retries until the value lies in [low, high], so -10..-5 gives all six values.
 		/// </summary>
 		public static int GetRand(int range1, int range2) {
 			if (range1 == range2) {
@@ -666,7 +656,7 @@ namespace main
 			}
 
 			while (true) {
-				num = GetRand(java.lang.JMath.Abs(num2) + 1);
+				num = GetRand(Math.Max(java.lang.JMath.Abs(num2), java.lang.JMath.Abs(num3)) + 1);
 				if (num3 <= num && num <= num2) {
 					break;
 				}
@@ -758,7 +748,7 @@ namespace main
 		}
 
 		public long IntsToLong(int hi, int lo) {
-			return (long) hi << 0 | (long) lo;
+			return (long) hi << 32 | (long) lo & 0xffffffffL;
 		}
 
 		/// <summary>
