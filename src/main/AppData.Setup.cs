@@ -1,4 +1,4 @@
-// AppData, the rest: the singleton set-up, save defaults, soft labels, colours, sound tables and the small draw helpers.
+// AppData set-up: the singleton, save defaults, soft labels, colours, sound tables and the small draw helpers.
 using System;
 using java.lang;
 using java.util;
