@@ -68,7 +68,7 @@ namespace main {
 	        try {
 	            string[] text = null;
 	            string[][] table = null;
-	            ji = new JarInflater (RecordStore.ReadRecord (1, 0));
+	            ji = new JarInflater (RecordStore.ReadRecord (AppData.RS_RESOURCE, AppData.RSRES_XLS));
 	            text = StringUtil.LoadStringArray (ji, "softkey.txt");
 	            if (text != null) {
 	                table = new string [text.Length] [];
@@ -167,9 +167,9 @@ namespace main {
 	                int retSend = dialog.Show ();
 	                if (retSend == 4) {
 	                    if (app.sysSave_ != null) {
-	                        app.sysSave_.strs [10] += e.StackTrace + "\n";
-	                        if (StringEx.Length (app.sysSave_.strs [10]) > 8192) {
-	                            app.sysSave_.strs [10] = StringEx.SubstringJ (app.sysSave_.strs [10], StringEx.Length (app.sysSave_.strs [10]) - 8192);
+	                        app.sysSave_.strs [AppData.SYSSAVES_ERROR] += e.StackTrace + "\n";
+	                        if (StringEx.Length (app.sysSave_.strs [AppData.SYSSAVES_ERROR]) > 8192) {
+	                            app.sysSave_.strs [AppData.SYSSAVES_ERROR] = StringEx.SubstringJ (app.sysSave_.strs [AppData.SYSSAVES_ERROR], StringEx.Length (app.sysSave_.strs [AppData.SYSSAVES_ERROR]) - 8192);
 	                        }
 	                    }
 	                    formManager.RemoveAllForms ();
@@ -182,9 +182,9 @@ namespace main {
 	                for (int i = 0; i < formManager.GetFormsNum (); i++) {
 	                    formName += formManager.GetForm (i) + "\n";
 	                }
-	                app.sysSave_.strs [10] += e + ":" + formName;
-	                if (StringEx.Length (app.sysSave_.strs [10]) > 1024) {
-	                    app.sysSave_.strs [10] = StringEx.SubstringJ (app.sysSave_.strs [10], StringEx.Length (app.sysSave_.strs [10]) - 1024);
+	                app.sysSave_.strs [AppData.SYSSAVES_ERROR] += e + ":" + formName;
+	                if (StringEx.Length (app.sysSave_.strs [AppData.SYSSAVES_ERROR]) > 1024) {
+	                    app.sysSave_.strs [AppData.SYSSAVES_ERROR] = StringEx.SubstringJ (app.sysSave_.strs [AppData.SYSSAVES_ERROR], StringEx.Length (app.sysSave_.strs [AppData.SYSSAVES_ERROR]) - 1024);
 	                }
 	                try {
 	                    app.SaveSystem ();
@@ -266,7 +266,7 @@ namespace main {
 	        jingleWait_ = wait;
 	        if (jingle_ == null) {
 	            // ジングル設定なしに戻る
-	            soundPlayer.SetVolume (0, app.sysSave_.ints [3] * 51);
+	            soundPlayer.SetVolume (0, app.sysSave_.ints [AppData.SYSSAVEI_BGM_LEVEL] * 51);
 	        } else {
 	            // ジングル設定あり 
 	            soundPlayer.SetVolume (0, 0);
