@@ -292,19 +292,17 @@ namespace main {
 	    
 	    public bool OnWriteRecordError (DataOutputStream dos, Exception err) {
 	        AppData app = AppData.GetInstance ();
-	        object[][] array;
-	        array = new object[][] {
-	            new object[]{app.resGame_, new int[] {6}},
-	            new object[]{app.resCom_, new int[] {1}}
+	        object[][] resources = new object[][] {
+	            new object[]{app.resGame_, new int[] {AppData.RSRES_GAME}},
+	            new object[]{app.resCom_, new int[] {AppData.RSRES_COM}}
 	        };
-	        int i = 1;
+	        int reloadCount = 1;
 	        try {
-	            for (int array_i = 0; array_i < array.Length; array_i++, i++) {
+	            for (int step = 0; step < resources.Length; step++, reloadCount++) {
 	                if (Config.PRINT) {
-	                    Log.Info ("書き込み失敗:step-" + array_i, null);
+	                    Log.Info ("書き込み失敗:step-" + step, null);
 	                }
-	                ResourceManager rm = (ResourceManager)(array [array_i] [0]);
-	                int[] ids = (int[])(array [array_i] [1]);
+	                ResourceManager rm = (ResourceManager) resources [step] [0];
 	                if (rm == null) {
 	                    continue;
 	                }
@@ -315,23 +313,23 @@ namespace main {
 	                    break;
 	                
 	                } catch (Exception) {
-	                    if (array_i == array.Length - 1) {
+	                    if (step == resources.Length - 1) {
 	                        return false;
 	                    }
 	                }
 	            }
 	        } finally {
-	            if (i > array.Length)
-	                i = array.Length;
-	            for (int array_i = 0; array_i < i; array_i++) {
-	                ResourceManager rm = (ResourceManager)(array [array_i] [0]);
-	                int[] ids = (int[])(array [array_i] [1]);
+	            if (reloadCount > resources.Length)
+	                reloadCount = resources.Length;
+	            for (int step = 0; step < reloadCount; step++) {
+	                ResourceManager rm = (ResourceManager) resources [step] [0];
+	                int[] ids = (int[]) resources [step] [1];
 	                if (rm == null) {
 	                    continue;
 	                }
 	                for (int j = 0; j < ids.Length; j++) {
 	                    try {
-	                        rm.Load (RecordStore.ReadRecord (1, ids [j]), 3);
+	                        rm.Load (RecordStore.ReadRecord (AppData.RS_RESOURCE, ids [j]), 3);
 	                    } catch (Exception) {
 	                    }
 	                }
