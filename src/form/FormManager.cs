@@ -40,7 +40,7 @@ namespace form {
 		protected override void PreUpdate() {
 			base.PreUpdate();
 			FormBase top = this.GetTopForm();
-			if (top.GetId() == 5) {
+			if (top.GetId() == AppData.FORMID_SUB) {
 				SubForm form = (SubForm) top;
 				if(top.GetId() == this.lastTopFormId_ 
 				   && form.type_ == 0 
