@@ -99,17 +99,17 @@ namespace market{
 				Vector<Object> opts = new Vector<Object>();
 				for (int i = 0; i < scriptOption.Length; i += 2) {
 					JInteger scr = new JInteger(CheckStrList(MarketItem.scr, scriptOption[i]));
-					String dat2 = scriptOption[i + 1];
+					String value = scriptOption[i + 1];
 					if (scr.IntValue() == SCR_TYPE) {
-						int type = CheckStrList(marketType, dat2);
+						int type = CheckStrList(marketType, value);
 						if (type < 0) {
 							throw new Exception("存在しないスクリプト\n[" + scriptOption[i] + "] " + scriptOption[i + 1]);
 						}
 						opts.Add(new System.Object[] { scr, new JInteger(type) });
 					} else if (scr.IntValue() == SCR_ID) {
-						opts.Add(new System.Object[] { scr, new JInteger(JInteger.ParseInt(dat2)) });
+						opts.Add(new System.Object[] { scr, new JInteger(JInteger.ParseInt(value)) });
                     } else if (scr.IntValue() == SCR_EXPLAIN) {
-						opts.Add(new System.Object[] { scr, dat2 });
+						opts.Add(new System.Object[] { scr, value });
 					} else {
 						throw new Exception("存在しないスクリプト\n[" + scriptOption[i] + "] " + scriptOption[i + 1]);
 					}
