@@ -198,13 +198,13 @@ namespace market{
 					items[i - 1] = AnalyzeMarketItem(lines[i]);
 				}
                 for (int i = 0; i < items.Length; i++) {
-					String develop = items[i].DeveloperPayload();
+					String payload = items[i].DeveloperPayload();
 					for (int j = 0; j < items.Length; j++) {
 						if (i == j) {
 							continue;
 						}
-						String develop2 = items[j].DeveloperPayload();
-						if (develop.Equals(develop2)) {
+						String otherPayload = items[j].DeveloperPayload();
+						if (payload.Equals(otherPayload)) {
 							throw new Exception("重複ID " + i + "行目と" + j + "行目");
 						}
 					}
@@ -223,9 +223,9 @@ namespace market{
 				return null;
 			}
 			for (int i = 0; i < items.Length; i++) {
-				MarketItem ms = items[i];
-				if (ms.GetIntOption(SCR_TYPE) == type && ms.GetIntOption(SCR_ID) == ID) {
-					return ms;
+				MarketItem item = items[i];
+				if (item.GetIntOption(SCR_TYPE) == type && item.GetIntOption(SCR_ID) == ID) {
+					return item;
 				}
 			}
 			return null;
