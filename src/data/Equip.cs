@@ -53,7 +53,7 @@ namespace data {
 		public bool CheckComp() {
 			main.AppData ap = main.AppData.GetInstance();
 			foreach (int[] r in compItem_) {
-				if (r[0] == 0 ? ap.equipList_[r[1]].GetNum() < r[2] : ap.player_.GetResearchPoint((game.Player.POINT) 1) < r[1]) {
+				if (r[0] == 0 ? ap.equipList_[r[1]].GetNum() < r[2] : ap.player_.GetResearchPoint(game.Player.POINT.WOOD) < r[1]) {
 					return false;
 				}
 			}
