@@ -231,13 +231,13 @@ namespace data {
 			e.Add(-1);
 		}
 
-		// A new companion of this kind at level a, rank up to b, with a random personality.
-		public Enemy GetGachaEnemy(int a, int b) {
+		// A new companion of this kind at level lv, rank up to maxRank, with a random personality.
+		public Enemy GetGachaEnemy(int lv, int maxRank) {
 			Enemy e = (Enemy) MemberwiseClone();
 			e.NewGame();
-			e.Lv_ = a;
-			e.exp_ = GetLvExp(a);
-			e.racialLv_ = rand_.Next(System.Math.Min(b, 4) + 1);
+			e.Lv_ = lv;
+			e.exp_ = GetLvExp(lv);
+			e.racialLv_ = rand_.Next(System.Math.Min(maxRank, 4) + 1);
 			e.personality_ = rand_.Next(personalityName_.Length);
 			e.battleHP_ = e.GetParam(0);
 			e.battleMP_ = e.GetParam(2);
