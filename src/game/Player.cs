@@ -83,11 +83,11 @@ namespace game {
 			money_ += v;
 		}
 
-		// 行: {時刻, 種別, 前, 後}。c が true ならコインログにも残す
-		public void AddCoinHistory(long time, SubForm.GET_COIN_TYPE t, int a, int b, bool c) {
-			coinHistory_.Add(new long[] { time, (long) t, a, b });
-			if (c) {
-				coinLog_.AddElement(new CoinLogRecord(a, b, time));
+		// 行: {時刻, 種別, 前, 後}。log が true ならコインログにも残す
+		public void AddCoinHistory(long time, SubForm.GET_COIN_TYPE t, int before, int after, bool log) {
+			coinHistory_.Add(new long[] { time, (long) t, before, after });
+			if (log) {
+				coinLog_.AddElement(new CoinLogRecord(before, after, time));
 			}
 		}
 
