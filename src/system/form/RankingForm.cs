@@ -5,10 +5,10 @@ namespace system.form {
 		public static string lastId_;
 		public static string lastScore_;
 
-		public static void DoProcRanking(int a, string b, string c) {
-			lastType_ = a;
-			lastId_ = b;
-			lastScore_ = c;
+		public static void DoProcRanking(int type, string id, string score) {
+			lastType_ = type;
+			lastId_ = id;
+			lastScore_ = score;
 		}
 	}
 }
