@@ -28,7 +28,7 @@ namespace system.form {
 		public override bool Update() {
 			base.Update();
 			if (canvas_.CheckKeyPulse(1048576)) {
-				apdat_.SendSaveData(apdat_.sysSave_ != null ? apdat_.sysSave_.strs[10] : "", 2, e_);
+				apdat_.SendSaveData(apdat_.sysSave_ != null ? apdat_.sysSave_.strs[AppData.SYSSAVES_ERROR] : "", 2, e_);
 				IApplication.GetCurrentApp().Terminate();
 			} else if (apdat_.IsPushSoftLabel(AppData.SOFT_SYURYOU)) {
 				IApplication.GetCurrentApp().Terminate();
