@@ -37,10 +37,10 @@ namespace form
                 }
                 for (int i = 0; i < item.Length; i++)
                 {
-                    int interval = TYPE_CHIP_INFO;
+                    int interval = 53;
                     apdat_.resCom_.DrawSeb(g, 6 + i * interval, 22, 2, value1_ == i ? 1 : 0);
 
-                    g.SetColor(value1_ == i ? Graphics.GetColorOfRGB(97, 92, TYPE_GAME_EVENT) : Graphics.GetColorOfRGB(221, 198, 33));
+                    g.SetColor(value1_ == i ? Graphics.GetColorOfRGB(97, 92, 55) : Graphics.GetColorOfRGB(221, 198, 33));
                     g.DrawString(item[i], 6 + i * interval + interval / 2, 22 + 4, 2);
                     int leftMargin = i == 0 ? 40 : 0;
                     int rightMargin = i == item.Length - 1 ? 40 : 0;
@@ -58,9 +58,9 @@ namespace form
                     g.PopFont();
                 }
 
-                int range = TYPE_CHIP_INFO;
+                int range = 53;
                 apdat_.resCom_.DrawSeb(g, (6 + value1_ * range - 1) - frame_ / 12 % 3, 31, 27, 0);
-                apdat_.resCom_.DrawSeb(g, 6 + value1_ * range + TYPE_GOLD_SHOP + frame_ / 12 % 3, 31, 27, 1);
+                apdat_.resCom_.DrawSeb(g, 6 + value1_ * range + 52 + frame_ / 12 % 3, 31, 27, 1);
 
                 apdat_.DrawBox(g, 9, 41, 204, 109);
                 if (processStep_ == 0) {
@@ -95,16 +95,16 @@ namespace form
                     if (i == select_)
                     {
                         g.SetColor(AppData.COLOR_COMMAND_BG);
-                        g.FillRect(17, TYPE_ACTION_MENU + pos, 189, 15);
+                        g.FillRect(17, 48 + pos, 189, 15);
                         if (processStep_ == 0 && apdat_.IsTopForm(this))
                         {
-                            apdat_.resCom_.DrawSeb(g, 213, TYPE_GAME_EVENT + pos, 5);
+                            apdat_.resCom_.DrawSeb(g, 213, 55 + pos, 5);
                         }
                     }
                     if (processStep_ == 0)
                     {
                         // The row index is ORed into the touch id, as with the tabs.
-                        surface.GameView.AddTouch(g, 11, 17, TYPE_ACTION_MENU + pos, 189, MENU_BATTLE_EDIT,
+                        surface.GameView.AddTouch(g, 11, 17, 48 + pos, 189, 15,
                          131072 | i, surface.TouchOption.Create(16));
                     }
                     bool flag = false;
@@ -119,15 +119,15 @@ namespace form
                         {
                             explain = item2.GetExplain();
                         }
-                        item2.DrawIcon(g, MENU_EQUIP_SHOP, TYPE_ACTION_MENU + pos);
+                        item2.DrawIcon(g, 20, 48 + pos);
                         g.SetColor(item2.GetNum() != 0 ? AppData.COLOR_FONT_BLACK : AppData.COLOR_FONT_GRAY);
-                        g.DrawString(item2.name_, 41, TYPE_ARRIVE_ISLAND + pos);
-                        apdat_.resCom_.DrawSeb(g, 134, TYPE_VIEW_CHANGE + pos, 30, 1);
+                        g.DrawString(item2.name_, 41, 50 + pos);
+                        apdat_.resCom_.DrawSeb(g, 134, 56 + pos, 30, 1);
                         if (1 < item2.GetSlotNum())
                         {
-                            apdat_.DrawNumImage(g, TYPE_FIND_ISLAND, item2.GetSlotNum(), 137, TYPE_GAME_EVENT + pos);
+                            apdat_.DrawNumImage(g, 57, item2.GetSlotNum(), 137, 55 + pos);
                         }
-                        apdat_.DrawNumImage(g, TYPE_ITEM_MENU, item2.GetNum(), 183, TYPE_ITEM_SHOP + pos, 0, 2);
+                        apdat_.DrawNumImage(g, 49, item2.GetNum(), 183, 51 + pos, 0, 2);
                     }
                     if (type == 1)
                     {
@@ -138,10 +138,10 @@ namespace form
                         {
                             explain = item2.explain_;
                         }
-                        item2.DrawIcon(g, MENU_EQUIP_SHOP, TYPE_ACTION_MENU + pos);
+                        item2.DrawIcon(g, 20, 48 + pos);
                         g.SetColor(item2.GetNum() != 0 ? AppData.COLOR_FONT_BLACK : AppData.COLOR_FONT_GRAY);
-                        g.DrawString(item2.name_, 41, TYPE_ARRIVE_ISLAND + pos);
-                        apdat_.DrawNumImage(g, TYPE_ITEM_MENU, item2.GetNum(), 183, TYPE_ITEM_SHOP + pos, 0, 2);
+                        g.DrawString(item2.name_, 41, 50 + pos);
+                        apdat_.DrawNumImage(g, 49, item2.GetNum(), 183, 51 + pos, 0, 2);
                     }
                     else if (type == 2)
                     {
@@ -152,29 +152,29 @@ namespace form
                         {
                             explain = item3.explain_;
                         }
-                        item3.DrawIcon(g, MENU_EQUIP_SHOP, TYPE_ACTION_MENU + pos);
+                        item3.DrawIcon(g, 20, 48 + pos);
                         g.SetColor(item3.break_ == 1 ? AppData.COLOR_FONT_BLACK : AppData.COLOR_FONT_GRAY);
-                        g.DrawString(item3.name_, 41, TYPE_ARRIVE_ISLAND + pos);
+                        g.DrawString(item3.name_, 41, 50 + pos);
                         if (item3.IsLvup())
                         {
                             g.SetColor(AppData.COLOR_FONT_GRAY);
-                            g.DrawString("Lv " + (item3.GetLv() + 1), 122, TYPE_ARRIVE_ISLAND + pos);
+                            g.DrawString("Lv " + (item3.GetLv() + 1), 122, 50 + pos);
                         }
                         if (!item3.IsNotLife())
                         {
                             if (item3.break_ == 1)
                             {
-                                apdat_.DrawMater(g, apdat_.resCom_, TYPE_INVEST_ISLAND, 170, TYPE_GOLD_SHOP + pos, item3.GetLifeRatio());
+                                apdat_.DrawMater(g, apdat_.resCom_, 47, 170, 52 + pos, item3.GetLifeRatio());
                             }
                             else
                             {
-                                g.DrawString("修理中", 164, TYPE_ARRIVE_ISLAND + pos);
+                                g.DrawString("修理中", 164, 50 + pos);
                             }
                         }
                     }
                     if (flag)
                     {
-                        apdat_.resCom_.DrawSeb(g, 4, TYPE_ACTION_MENU + pos + 4, MENU_EQUIP_SHOP);
+                        apdat_.resCom_.DrawSeb(g, 4, 48 + pos + 4, 20);
                     }
                     pos += intervalY;
                 }
@@ -224,8 +224,8 @@ namespace form
                     g.SetColor(AppData.COLOR_FONT_BLACK);
                     g.DrawString(name, areaWidth / 2, 4, 2);
                     // The icon sits just left of the centred name, half the text width plus
-                    // MENU_EQUIP_SHOP from the centre.
-                    int posX = areaWidth / 2 - g.GetFont(null).StringWidth(name) / 2 - MENU_EQUIP_SHOP;
+                    // 20 px from the centre.
+                    int posX = areaWidth / 2 - g.GetFont(null).StringWidth(name) / 2 - 20;
                     survival.DrawIcon(g, posX, 2);
 
                     int yGap = survival.IsNotLife() ? -intervalY : 0;
@@ -235,7 +235,7 @@ namespace form
                         g.DrawString("耐久度", 60, 22, 4);
                         g.SetColor(AppData.COLOR_FONT_BLACK);
                         g.DrawString(survival.life_, 85, 23, 4);
-                        apdat_.DrawMater(g, apdat_.resCom_, TYPE_INVEST_ISLAND, 88, 26, survival.GetLifeRatio());
+                        apdat_.DrawMater(g, apdat_.resCom_, 47, 88, 26, survival.GetLifeRatio());
                     }
 
                     apdat_.DrawBox(g, 9, 37 + yGap, areaWidth - 15, 16 + addY);
@@ -251,22 +251,22 @@ namespace form
                             g.FillRect(17, 46 + i * intervalY + yGap, 16, 16);
                             apdat_.resCom_.DrawSeb(g, 17, 46 + i * intervalY + yGap, 44, cost[costTag]);
 
-                            int nowColor = TYPE_ITEM_MENU;
+                            int nowColor = 49;
                             // cost[0] is the point kind and cost[1] the amount. The number turns
                             // red when the player holds less than that.
                             if (apdat_.player_.GetResearchPoint((Player.POINT)cost[costTag]) < cost[amount])
                             {
                                 nowColor = 45;
                             }
-                            apdat_.DrawNumImage(g, nowColor, cost[amount], 50, TYPE_ITEM_MENU + i * intervalY + yGap, 2, 2);
+                            apdat_.DrawNumImage(g, nowColor, cost[amount], 50, 49 + i * intervalY + yGap, 2, 2);
                         }
                         g.SetColor(AppData.COLOR_FONT_GRAY);
-                        g.DrawString("消費", 82, TYPE_ACTION_MENU + (addY - intervalY) / 2 + yGap);
+                        g.DrawString("消費", 82, 48 + (addY - intervalY) / 2 + yGap);
                     }
                     else
                     {
                         g.SetColor(AppData.COLOR_FONT_BLUE);
-                        g.DrawString("ﾚﾍﾞﾙは最大です", 66, TYPE_ACTION_MENU + yGap, 2);
+                        g.DrawString("ﾚﾍﾞﾙは最大です", 66, 48 + yGap, 2);
                     }
                     g.SetColor(AppData.COLOR_FONT_BLACK);
                     // At max level the only command closes the pop-up.
@@ -296,7 +296,7 @@ namespace form
 
                     g.SetColor(AppData.COLOR_FONT_BLACK);
                     g.DrawString(consumables.name_, areaWidth / 2, 4, 2);
-                    int posX = areaWidth / 2 - g.GetFont(null).StringWidth(consumables.name_) / 2 - MENU_EQUIP_SHOP;
+                    int posX = areaWidth / 2 - g.GetFont(null).StringWidth(consumables.name_) / 2 - 20;
                     consumables.DrawIcon(g, posX, 2);
 
                     int yGap = -16;
@@ -317,16 +317,16 @@ namespace form
                             g.FillRect(17, 46 + i * intervalY + yGap, 16, 16);
                             apdat_.resCom_.DrawSeb(g, 17, 46 + i * intervalY + yGap, 44, cost[costTag]);
 
-                            int nowColor = TYPE_ITEM_MENU;
+                            int nowColor = 49;
                             if (apdat_.player_.GetResearchPoint((Player.POINT)cost[costTag]) < cost[amount] * createNum_)
                             {
                                 craftMask = false;
                                 nowColor = 45;
                             }
-                            apdat_.DrawNumImage(g, nowColor, cost[amount] * createNum_, 50, TYPE_ITEM_MENU + i * intervalY + yGap, 2, 2);
+                            apdat_.DrawNumImage(g, nowColor, cost[amount] * createNum_, 50, 49 + i * intervalY + yGap, 2, 2);
                         }
                         g.SetColor(AppData.COLOR_FONT_GRAY);
-                        g.DrawString("消費", 82, TYPE_ACTION_MENU + (addY - intervalY) / 2 + yGap);
+                        g.DrawString("消費", 82, 48 + (addY - intervalY) / 2 + yGap);
                     }
 
                     int leftX = 11;
@@ -345,17 +345,17 @@ namespace form
                         int buttonW = 24 + 61 + 24;
                         surface.GameView.AddTouch(g, 21, buttonX, buttonY, 24, 24,
                             16,
-                            surface.TouchOption.Create().Margin(240, 10, MENU_EQUIP_SHOP, MENU_EQUIP_SHOP));
-                        surface.GameView.AddTouch(g, MENU_EQUIP_SHOP, buttonX + buttonW, buttonY, 24, 24,
+                            surface.TouchOption.Create().Margin(240, 10, 20, 20));
+                        surface.GameView.AddTouch(g, 20, buttonX + buttonW, buttonY, 24, 24,
                             18,
-                            surface.TouchOption.Create().Margin(10, 240, MENU_EQUIP_SHOP, MENU_EQUIP_SHOP));
+                            surface.TouchOption.Create().Margin(10, 240, 20, 20));
                     }
                     else
                     {
-                        AddTouch(g, leftX + 4, leftY, 115, MENU_BATTLE_EDIT, Drug(851968));
+                        AddTouch(g, leftX + 4, leftY, 115, 15, Drug(851968));
                     }
                     g.SetColor(AppData.COLOR_FONT_BLACK);
-                    apdat_.DrawNumImage(g, craftMask ? TYPE_ITEM_MENU : 45, createNum_, areaWidth / 2 - 16, leftY + 2, 0, 2);
+                    apdat_.DrawNumImage(g, craftMask ? 49 : 45, createNum_, areaWidth / 2 - 16, leftY + 2, 0, 2);
                     g.DrawString("個", areaWidth / 2 + 16, leftY + 2, 2);
 
                     DrawCommand(g, "作成する", areaWidth / 2, areaHeight - 18, 2, value2_ == 1, value2_ == 1, Drug(851969));
@@ -377,7 +377,7 @@ namespace form
                     // The base equipment name turns red when none are held.
                     g.SetColor(equip.GetNum() <= 0 ? Graphics.GetColorOfRGB(255, 0, 0) : AppData.COLOR_FONT_BLACK);
                     g.DrawString(equip.name_, areaWidth / 2, 4, 2);
-                    int posX = areaWidth / 2 - g.GetFont(null).StringWidth(equip.name_) / 2 - MENU_EQUIP_SHOP;
+                    int posX = areaWidth / 2 - g.GetFont(null).StringWidth(equip.name_) / 2 - 20;
                     equip.DrawIcon(g, posX, 2);
 
                     g.SetColor(AppData.COLOR_FONT_BLACK);
@@ -400,8 +400,8 @@ namespace form
                             }
                             g.SetColor(flag ? AppData.COLOR_FONT_BLACK : Graphics.GetColorOfRGB(255, 0, 0));
                             g.DrawString(craftEquip.name_, 33, 21 + i * intervalY + offsetY);
-                            apdat_.resCom_.DrawSeb(g, 102, 23 + i * intervalY + offsetY, flag ? TYPE_ITEM_MENU : 45, 13);
-                            apdat_.DrawNumImage(g, flag ? TYPE_ITEM_MENU : 45, cost[2], 113, 22 + i * intervalY + offsetY);
+                            apdat_.resCom_.DrawSeb(g, 102, 23 + i * intervalY + offsetY, flag ? 49 : 45, 13);
+                            apdat_.DrawNumImage(g, flag ? 49 : 45, cost[2], 113, 22 + i * intervalY + offsetY);
                         }
                         else if (cost[0] == 1)
                         {
@@ -414,8 +414,8 @@ namespace form
                             }
                             g.SetColor(flag ? AppData.COLOR_FONT_BLACK : Graphics.GetColorOfRGB(255, 0, 0));
                             g.DrawString(Player.GetPointName(Player.POINT.WOOD), 33, 21 + i * intervalY + offsetY);
-                            apdat_.resCom_.DrawSeb(g, 102, 23 + i * intervalY + offsetY, flag ? TYPE_ITEM_MENU : 45, 13);
-                            apdat_.DrawNumImage(g, flag ? TYPE_ITEM_MENU : 45, cost[1], 113, 22 + i * intervalY + offsetY);
+                            apdat_.resCom_.DrawSeb(g, 102, 23 + i * intervalY + offsetY, flag ? 49 : 45, 13);
+                            apdat_.DrawNumImage(g, flag ? 49 : 45, cost[1], 113, 22 + i * intervalY + offsetY);
                         }
                     }
                     offsetY = 21 + equip.compItem_.Length * intervalY + intervalY;
@@ -434,7 +434,7 @@ namespace form
                         g.FillRect(16, offsetY + 9, 113, 15);
                         apdat_.resCom_.DrawSeb(g, 131, offsetY + 16 + 2, 5);
                     }
-                    AddTouch(g, 16, offsetY + 9, 113, MENU_BATTLE_EDIT, Drug(851968));
+                    AddTouch(g, 16, offsetY + 9, 113, 15, Drug(851968));
 
                     g.SetColor(ok ? AppData.COLOR_FONT_BLUE : Graphics.GetColorOfRGB(255, 0, 0));
                     g.DrawString(result, areaWidth / 2, offsetY + 12 - 1, 2);
@@ -535,7 +535,7 @@ namespace form
             // Fall speed grows with the particle count and is capped at 12, so long queues still
             // clear in reasonable time. value2_ keeps the starting count.
             value1_ = 3;
-            value1_ += ary1_.Size() / MENU_EQUIP_SHOP;
+            value1_ += ary1_.Size() / 20;
             if (12 < value1_)
             {
                 value1_ = 12;
@@ -580,12 +580,12 @@ namespace form
                 
                 // Walks backwards so RemoveElementAt does not shift an unvisited entry into the
                 // current index and skip it. Each particle moves down by value1_ per frame and is
-                // dropped once past TYPE_REBUILD_PICTURE_BOOK.
+                // dropped once past 62.
                 for (int i = ary1_.Size() - 1; 0 <= i; i--)
                 {
                     int[] cost2 = (int[])ary1_.ElementAt(i);
                     cost2[1] += value1_;
-                    if (TYPE_REBUILD_PICTURE_BOOK < cost2[1])
+                    if (62 < cost2[1])
                     {
                         ary1_.RemoveElementAt(i);
                     }
@@ -631,11 +631,11 @@ namespace form
             else if (processStep_ == 2)
             {
                 value2_++;
-                // Step 2 is a short hold of MENU_EQUIP_SHOP frames that the skip key ends early.
-                if (MENU_EQUIP_SHOP < value2_ || item)
+                // Step 2 is a short hold of 20 frames that the skip key ends early.
+                if (20 < value2_ || item)
                 {
                     frame_ = 0;
-                    value2_ = MENU_EQUIP_SHOP;
+                    value2_ = 20;
                     processStep_ = 3;
                 }
             }
@@ -694,7 +694,7 @@ namespace form
                         {
                             apdat_.eventList_[526].ExeEvent(lvupSurvival_.GetSearchEffectValue() + "\t");
                         }
-                        else if (lvupSurvival_.searchPlace_ == MENU_BATTLE_EDIT)
+                        else if (lvupSurvival_.searchPlace_ == 15)
                         {
                             apdat_.eventList_[529].ExeEvent(lvupSurvival_.GetSearchEffectValue() + "\t");
                         }
@@ -736,14 +736,14 @@ namespace form
             else if (processStep_ == 4)
             {
                 frame_++;
-                // A skip during the first MENU_EQUIP_SHOP frames only jumps the animation ahead. A
+                // A skip during the first 20 frames only jumps the animation ahead. A
                 // later skip runs event 192 and closes. Without input this step only advances
                 // frames.
                 if (item)
                 {
-                    if (frame_ <= MENU_EQUIP_SHOP)
+                    if (frame_ <= 20)
                     {
-                        frame_ = MENU_EQUIP_SHOP;
+                        frame_ = 20;
                         return true;
                     }
                     apdat_.eventList_[192].ExeEvent();
