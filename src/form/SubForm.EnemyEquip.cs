@@ -97,7 +97,7 @@ namespace form
 							}
 							dialog_ = null;
 						}
-						SetSoftLabel(AppData.softLabels_[MENU_BATTLE_EDIT],AppData.softLabels_[3]);
+						SetSoftLabel(AppData.softLabels_[15],AppData.softLabels_[3]);
 						Enemy enemy2 =(Enemy)apdat_.player_.enemyBox_.ElementAt(list1_[focus_]);
 						int num2 = enemy2.GetEquip().Size();
 						if (mode_==0) {
@@ -138,7 +138,7 @@ namespace form
 							}
 							return Push(MakeDialog("装備できるものがありません"));
 						}
-						if (apdat_.IsPushSoftLabel(MENU_BATTLE_EDIT)) {
+						if (apdat_.IsPushSoftLabel(15)) {
 							enemy2.RemoveEquip(value1_);
 							return true;
 						}
@@ -369,8 +369,8 @@ namespace form
 					// gives 30, which counts as critical.
 					int ratio = wk[rtc1]*100/wk[rtc2];
 					bool critical = (ratio<=30);
-					apdat_.DrawNumImage(g , critical?TYPE_OPEN_ROAD:TYPE_ITEM_MENU , wk[rtc1] , 152 , 66+i2*18 , 0 , 4);
-					apdat_.resCom_.DrawSeb(g , 156 , 66+i2*18 , TYPE_ITEM_MENU , 16);
+					apdat_.DrawNumImage(g , critical?54:49 , wk[rtc1] , 152 , 66+i2*18 , 0 , 4);
+					apdat_.resCom_.DrawSeb(g , 156 , 66+i2*18 , 49 , 16);
 					apdat_.DrawNumImage(g ,  49 , wk[rtc2] , 166 , 66+i2*18);
 					
 					g.SetColor(11,108,74);
@@ -706,7 +706,7 @@ namespace form
 					}
 					return Pop();
 				}else if (isPushEnter) {
-					frame_ = MENU_EQUIP_SHOP;
+					frame_ = 20;
 				}
 			}
 			return true;
