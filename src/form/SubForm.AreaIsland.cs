@@ -116,9 +116,9 @@ namespace form {
 						return false;
 					}
 					// The pan ends at the parent chip plus (30, 15), the same point the sign
-					// effect is drawn at. MENU_BATTLE_EDIT supplies the 15.
+					// effect is drawn at.
 					int x = Graph.Easing(selectX_, parentMapChip.GetDrawX() + 30,             40, frame_, 80);
-					int y = Graph.Easing(selectY_, parentMapChip.GetDrawY() + MENU_BATTLE_EDIT, 40, frame_, 80);
+					int y = Graph.Easing(selectY_, parentMapChip.GetDrawY() + 15,             40, frame_, 80);
 					
 					apdat_.player_.SetCursor(x, y);
 					apdat_.frmGame_.SetCursor(x, y, false);
@@ -256,7 +256,7 @@ namespace form {
 						ary2_ = new java.util.Vector();
 						for (int i = 0; i < breakArea_.eventObj_.Length; i++) {
 							int x = parentMapChip.GetDrawX() + 30;
-							int y = parentMapChip.GetDrawHeightY() + MENU_BATTLE_EDIT;
+							int y = parentMapChip.GetDrawHeightY() + 15;
 							int spT = i * 10;
 							int effFrame = -1;
 							int state = 0;
@@ -487,7 +487,7 @@ namespace form {
 				if (processStep_ == 4) {
 					game.MapChip parentMapChip = apdat_.player_.GetCurrentMap().GetAreaParent(breakArea_, true);
 					int effMapX = parentMapChip.GetDrawX() + 30 + gameCamX;
-					int effMapY = parentMapChip.GetDrawY() + MENU_BATTLE_EDIT + gameCamY;
+					int effMapY = parentMapChip.GetDrawY() + 15 + gameCamY;
 					if (value4_ == 0) {
 						int per = 204 * value2_;
 						if (4096 < per) {
