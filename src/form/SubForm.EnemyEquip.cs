@@ -97,7 +97,7 @@ namespace form
 							}
 							dialog_ = null;
 						}
-						SetSoftLabel(AppData.softLabels_[15],AppData.softLabels_[3]);
+						SetSoftLabel(AppData.softLabels_[AppData.SOFT_HAZUSU],AppData.softLabels_[3]);
 						Enemy enemy2 =(Enemy)apdat_.player_.enemyBox_.ElementAt(list1_[focus_]);
 						int num2 = enemy2.GetEquip().Size();
 						if (mode_==0) {
@@ -138,7 +138,7 @@ namespace form
 							}
 							return Push(MakeDialog("装備できるものがありません"));
 						}
-						if (apdat_.IsPushSoftLabel(15)) {
+						if (apdat_.IsPushSoftLabel(AppData.SOFT_HAZUSU)) {
 							enemy2.RemoveEquip(value1_);
 							return true;
 						}
