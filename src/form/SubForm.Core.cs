@@ -87,8 +87,8 @@ namespace form {
 			case 27:
 			case 31:
 			case 42:
-			case 48:
-			case 49:
+			case TYPE_ACTION_MENU:
+			case TYPE_ITEM_MENU:
 				menuItems_ = GetMenuItems(type_);
 				result_ = -1;
 				select_ = type_ == 2 ? mainMenuSelect_ : 0;
@@ -130,8 +130,8 @@ namespace form {
 			case 27: return new int[] { 43, 33 };
 			case 25: return new int[] { 31, 32 };
 			case 31: return new int[] { 36, 37 };
-			case 48: return new int[] { 21, 22, 20, 19 };
-			case 49: return new int[] { 23, 24, 25 };
+			case TYPE_ACTION_MENU: return new int[] { 21, 22, 20, 19 };
+			case TYPE_ITEM_MENU: return new int[] { 23, 24, 25 };
 			}
 			return new int[0];
 		}
@@ -162,8 +162,8 @@ namespace form {
 			case 27:
 			case 31:
 			case 42:
-			case 48:
-			case 49:
+			case TYPE_ACTION_MENU:
+			case TYPE_ITEM_MENU:
 				DrawMenu(g);
 				break;
 			case 5:

@@ -192,10 +192,10 @@ namespace form
 						return Push (new SubForm (18, x, y));
 					} else if (no_id == 12) {
 						//行動
-						return Push (new SubForm (48, x, y));
+						return Push (new SubForm (TYPE_ACTION_MENU, x, y));
 					} else if (no_id == 13) {
 						//使用
-						return Push (new SubForm (49, x, y));
+						return Push (new SubForm (TYPE_ITEM_MENU, x, y));
 					} else if (no_id == 14) {
 						//ツール
 						return Push (new SubForm (42, x, y));
@@ -531,15 +531,15 @@ namespace form
 				if (array10 != null) {
 					int num13 = array10 [0];
 					if (num13 == 26) {
-						base.Push (new SubForm (61));
+						base.Push (new SubForm (TYPE_MY_ISLAND_INFO));
 					} else if (num13 == 27) {
-						base.Push (new SubForm (60));
+						base.Push (new SubForm (TYPE_MONEY_TABLE));
 					} else if (num13 == 28) {
 						base.Push (new SubForm (41));
 					} else if (num13 == 29) {
-						base.Push (new SubForm (62));
+						base.Push (new SubForm (TYPE_REBUILD_PICTURE_BOOK));
 					} else if (num13 == 30) {
-						base.Push (new SubForm (59));
+						base.Push (new SubForm (TYPE_TROPHY));
 					}
 					return this.apdat_.RemoveAllMenuForms ();
 				}
