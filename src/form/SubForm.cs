@@ -556,52 +556,52 @@ namespace form
 			} else if (this.type_ == 46) {
 				return ProIslandInfo ();
 			} else if (this.type_ == TYPE_ACTION_MENU) {
-				int[] array11 = this.FrameMenu ();
-				if (array11 != null) {
-					int num17 = array11 [0];
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
 					// The shop entries depend on the home map's menuShop_ chips (types 29, 30 and
 					// 31), the research entry on at least one reseachHousePos_. When the needed
 					// chip is missing, an event runs instead.
 					java.util.Vector menuShop_ = this.apdat_.player_.GetHomeMap ().menuShop_;
-					bool flag7 = 0 < this.apdat_.player_.GetHomeMap ().reseachHousePos_.Size ();
-					bool flag8 = false;
-					bool flag9 = false;
-					bool flag10 = false;
+					bool hasResearchHouse = 0 < this.apdat_.player_.GetHomeMap ().reseachHousePos_.Size ();
+					bool hasShop = false;
+					bool hasAgency = false;
+					bool hasExchange = false;
 					for (int i = 0; i < menuShop_.Size (); i++) {
 						MapChip mapChip = (MapChip)menuShop_.ElementAt (i);
 						if (mapChip.GetModel ().CheckType (31)) {
-							flag8 = true;
+							hasShop = true;
 						}
 						if (mapChip.GetModel ().CheckType (29)) {
-							flag9 = true;
+							hasAgency = true;
 						}
 						if (mapChip.GetModel ().CheckType (30)) {
-							flag10 = true;
+							hasExchange = true;
 						}
 					}
-					if (num17 == 21) {
-						if (flag9) {
+					if (menuId == 21) {
+						if (hasAgency) {
 						} else {
 							this.apdat_.eventList_ [103].ExeEvent ();
 						}
-					} else if (num17 == 22) {						
-						if (flag10) {
+					} else if (menuId == 22) {						
+						if (hasExchange) {
 						} else {
 							this.apdat_.eventList_ [104].ExeEvent ();
 						}
-					} else if (num17 == 20) {
-						if (flag8) {
+					} else if (menuId == MENU_EQUIP_SHOP) {
+						if (hasShop) {
 						} else {
 							this.apdat_.eventList_ [105].ExeEvent ();
 						}
-					} else if (num17 == 19) {
+					} else if (menuId == 19) {
 						//研究所
-						if (flag7) {
+						if (hasResearchHouse) {
 							this.apdat_.eventList_ [140].ExeEvent ();
 						} else {
 							this.apdat_.eventList_ [30].ExeEvent ();
 						}
-					} else if (num17 == 46) {
+					} else if (menuId == 46) {
 						//セーブ
 						base.Push (new SubForm (7));
 						return base.Push (new InstallForm (0));
