@@ -236,26 +236,26 @@ namespace form
 						}
 					}
 				}
-				int[] array2 = this.FrameMenu ();
-				if (array2 != null) {
-					int num4 = array2 [0];
-					if (num4 == 1) {
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
+					if (menuId == 1) {
 						this.Push (new SubForm (7));
-					} else if (num4 == 41) {
+					} else if (menuId == 41) {
 						this.Push (new BillingForm (5, true));
-					}else if (num4 == 2) {
+					}else if (menuId == 2) {
 						this.Push (new SubForm (5));
-					} else if (num4 == 3) {
+					} else if (menuId == 3) {
 						this.Push (new SubForm (6));
-					}else if (num4 == 44) {
+					}else if (menuId == 44) {
 						AppData.CallIntroduction (1);
-					} else if (num4 != 4) {
-						if (num4 == 5) {
+					} else if (menuId != 4) {
+						if (menuId == 5) {
 							this.dialog_ = this.MakeDialog ("ゲームを終了します", "はい\tいいえ", 1);
 							this.dialog_.dialogId_ = num;
 							return this.Push (this.dialog_);
 						}
-						if (num4 == 9) {
+						if (menuId == 9) {
 							this.dialog_ = this.MakeDialog ("ゲームを終了して\nタイトルへ戻ります", "はい\tいいえ", 1);
 							this.dialog_.dialogId_ = num2;
 							return this.Push (this.dialog_);
@@ -275,17 +275,17 @@ namespace form
 					} 
 					this.dialog_ = null;
 				}
-				int[] array3 = this.FrameMenu ();
-				if (array3 != null) {
-					int num5 = array3 [0];
-					if (num5 == 6) {
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
+					if (menuId == 6) {
 						this.result_ = 0;
 						return this.Pop ();
-					} else if (num5 == 7) {
+					} else if (menuId == 7) {
 						this.result_ = 1;
 						this.dialog_ = this.MakeDialog ("今のセーブデータに\n上書きされます", "はい\tいいえ", 1);
 						return this.Push (this.dialog_);
-					} else if (num5 == 8) {
+					} else if (menuId == 8) {
 						this.result_ = 2;
 						this.dialog_ = this.MakeDialog ("今のセーブデータは\n消えてしまいます", "はい\tいいえ", 1);
 						return this.Push (this.dialog_);
@@ -407,10 +407,10 @@ namespace form
 					return Pop ();
 				}
 			} else if (this.type_ == 18) {
-				int[] array5 = this.FrameMenu ();
-				if (array5 != null) {
-					int num6 = array5 [0];
-					if (num6 == 43) {
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
+					if (menuId == 43) {
 						// The player's battle form is handed to apdat_.frmBattle_ and the player's
 						// reference is cleared. initCansel_ is flagged and every fighter of
 						// force_[0] moves 25 down before the battle becomes the current form.
@@ -423,10 +423,10 @@ namespace form
 							fighter.y_ += 25;
 						}
 						formMan_.ChangeCurrentForm (apdat_.frmBattle_, false);
-					} else if (num6 == 42) {
+					} else if (menuId == 42) {
 						//操作
 						base.Push (new SubForm (TYPE_OPERATIONS));
-					} else if (num6 == 15) {
+					} else if (menuId == MENU_BATTLE_EDIT) {
 						// SEL_CHARA is 2 when the player is on a char search map, or when state_
 						// is not 0. Otherwise it is 0.
 						int SEL_CHARA = 0;
@@ -440,15 +440,15 @@ namespace form
 							SEL_CHARA = 2;
 						}
 						base.Push (this.CreateBattleEdit (SEL_CHARA));
-					} else if (num6 == 16) {
+					} else if (menuId == 16) {
 						apdat_.eventList_[132].ExeEvent();
 						SubForm bxv = new SubForm(21);
 						bxv.mode_ = -4;
 						base.Push(bxv);
-					} else if (num6 == 17) {
+					} else if (menuId == 17) {
 						apdat_.eventList_[133].ExeEvent();
 						base.Push (this.CreateMasterList (0));
-					} else if (num6 == 18) {
+					} else if (menuId == 18) {
 						base.Push (this.CreateEnemyGoodBay (1));
 					}
 					return this.apdat_.RemoveAllMenuForms ();
@@ -462,14 +462,14 @@ namespace form
 			} else if (this.type_ == 24 || this.type_ == 26 || this.type_ == 32 || this.type_ == TYPE_SMITH_EQUIP) {
 				return this.ProSurvivalLvUp ();
 			} else if (this.type_ == 25) {
-				int[] array8 = this.FrameMenu ();
-				if (array8 != null) {
-					int num10 = array8 [0];
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
 					// result_ stays -1 unless an action goes through. Using an item whose limit_
 					// is not 1 sets 0, and IsCreate returning 0 sets 1. An item with limit_ 1 only
 					// runs event 7.
 					this.result_ = -1;
-					if (num10 == 31) {
+					if (menuId == 31) {
 						if (this.consItem_.GetNum () > 0) {
 							if (this.consItem_.limit_ == 1) {
 								this.apdat_.eventList_ [7].ExeEvent (this.consItem_.name_);
@@ -480,11 +480,11 @@ namespace form
 						} else {
 							base.Push (this.MakeDialog (Language.LT ("<0>を\nもっていません", this.consItem_.name_)));
 						}
-					} else if (num10 == 32) {
-						int num11 = this.consItem_.IsCreate ();
-						if (num11 == 0) {
+					} else if (menuId == 32) {
+						int createState = this.consItem_.IsCreate ();
+						if (createState == 0) {
 							this.result_ = 1;
-						} else if (num11 == 1) {
+						} else if (createState == 1) {
 							base.Push (this.MakeDialog (Language.LT ("<0>は作成できません", this.consItem_.name_)));
 						} else {
 							base.Push (this.MakeDialog (Language.LT ("<0>を\nこれ以上作成できません", this.consItem_.name_)));
@@ -497,13 +497,13 @@ namespace form
 			} else if (this.type_ == 28) {
 				return this.ProDepartureEvent ();
 			} else if (this.type_ == 31) {
-				int[] array9 = this.FrameMenu ();
-				if (array9 != null) {
-					int num12 = array9 [0];
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
 					this.result_ = -1;
 					// Result 0 needs stock and CheckComp. Result 1 needs stock only. Without
 					// stock, a dialog is shown and result_ stays -1.
-					if (num12 == 36) {
+					if (menuId == 36) {
 						if (this.equipItem_.GetNum () <= 0) {
 							base.Push (this.MakeDialog (Language.LT ("<0>を持っていません", this.equipItem_.name_)));
 						} else if (this.equipItem_.CheckComp ()) {
@@ -511,7 +511,7 @@ namespace form
 						} else {
 							base.Push (this.MakeDialog ("この装備は合成できません"));
 						}
-					} else if (num12 == 37) {
+					} else if (menuId == 37) {
 						if (this.equipItem_.GetNum () <= 0) {
 							base.Push (this.MakeDialog (Language.LT ("<0>を持っていません", this.equipItem_.name_)));
 						} else {
@@ -527,18 +527,18 @@ namespace form
 			} else if (this.type_ == 14) {
 				return ProNewGame ();
 			} else if (this.type_ == 42) {
-				int[] array10 = this.FrameMenu ();
-				if (array10 != null) {
-					int num13 = array10 [0];
-					if (num13 == 26) {
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
+					if (menuId == 26) {
 						base.Push (new SubForm (TYPE_MY_ISLAND_INFO));
-					} else if (num13 == 27) {
+					} else if (menuId == 27) {
 						base.Push (new SubForm (TYPE_MONEY_TABLE));
-					} else if (num13 == 28) {
+					} else if (menuId == 28) {
 						base.Push (new SubForm (41));
-					} else if (num13 == 29) {
+					} else if (menuId == 29) {
 						base.Push (new SubForm (TYPE_REBUILD_PICTURE_BOOK));
-					} else if (num13 == 30) {
+					} else if (menuId == 30) {
 						base.Push (new SubForm (TYPE_TROPHY));
 					}
 					return this.apdat_.RemoveAllMenuForms ();
@@ -609,20 +609,20 @@ namespace form
 					return this.apdat_.RemoveAllMenuForms ();
 				}
 			} else if (this.type_ == TYPE_ITEM_MENU) {
-				int[] array14 = this.FrameMenu ();
-				if (array14 != null) {
-					int num30 = array14 [0];
+				int[] chosen = this.FrameMenu ();
+				if (chosen != null) {
+					int menuId = chosen [0];
 					// SEL_CHARA reaches item list 23 as value1_: 1, 2 or 3 for entries 23 to 25,
 					// and 0 for any other entry. Event 175 runs only when survival 8 exists.
 					int SEL_CHARA = 0;
-					if (num30 == 23) {
+					if (menuId == 23) {
 						SEL_CHARA = 1;
 						this.apdat_.eventList_ [130].ExeEvent ();
 					}
-					if (num30 == 24) {
+					if (menuId == 24) {
 						SEL_CHARA = 2;
 					}
-					if (num30 == 25) {
+					if (menuId == 25) {
 						SEL_CHARA = 3;
 						this.apdat_.eventList_ [134].ExeEvent ();
 						if (apdat_.player_.GetSurvival (8) != null) {
