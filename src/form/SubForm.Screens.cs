@@ -177,20 +177,20 @@ namespace form {
 		/// </summary>
 		public SubForm CreateEnemyGoodBay(int mode) {
 			Vector box = apdat_.player_.enemyBox_;
-			int num = 0;
+			int count = 0;
 			for (int i = 0; i < box.Size(); i++) {
 				if (!IsBattleMember((Enemy)box.ElementAt(i))) {
-					num++;
+					count++;
 				}
 			}
-			if (num == 0) {
+			if (count == 0) {
 				return MakeDialog("別れられる仲間は\n戦闘メンバー以外です");
 			}
-			int[] list = new int[num];
-			num = 0;
+			int[] list = new int[count];
+			count = 0;
 			for (int i = 0; i < box.Size(); i++) {
 				if (!IsBattleMember((Enemy)box.ElementAt(i))) {
-					list[num++] = i;
+					list[count++] = i;
 				}
 			}
 			SubForm f = new SubForm(37);
@@ -231,12 +231,12 @@ namespace form {
 
 		// UP/DOWN move focus_ over the rows of list1_ and scroll so that it stays in view.
 		private void FocusControl() {
-			int num = list1_.Length;
+			int count = list1_.Length;
 			if (canvas_.CheckKeyRepeat(131072)) {
-				focus_ = (focus_ - 1 + num) % num;
+				focus_ = (focus_ - 1 + count) % count;
 			}
 			if (canvas_.CheckKeyRepeat(524288)) {
-				focus_ = (focus_ + 1) % num;
+				focus_ = (focus_ + 1) % count;
 			}
 			if (focus_ < scrollValue_) {
 				scrollValue_ = focus_;
@@ -247,8 +247,8 @@ namespace form {
 
 		public bool ProEnemyList() {
 			SetSoftlabel();
-			int num = list1_.Length;
-			if (0 < num) {
+			int count = list1_.Length;
+			if (0 < count) {
 				FocusControl();
 				if (canvas_.CheckKeyPulse(1048576)) {
 					SubForm f = new SubForm(33);
@@ -265,7 +265,7 @@ namespace form {
 					return Push(f);
 				}
 			}
-			if (apdat_.IsPushSoftLabel(3)) {
+			if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 				return Pop();
 			}
 			return true;
@@ -303,7 +303,7 @@ namespace form {
 					return Push(dialog_);
 				}
 			}
-			if (apdat_.IsPushSoftLabel(3)) {
+			if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 				return Pop();
 			}
 			return true;
@@ -376,7 +376,7 @@ namespace form {
 				return true;
 			}
 			bool enter = canvas_.CheckKeyPulse(1048576);
-			bool back = apdat_.IsPushSoftLabel(3);
+			bool back = apdat_.IsPushSoftLabel(AppData.SOFT_MODORU);
 			if (processStep_ == 0) {
 				if (canvas_.CheckKeyRepeat(65536)) {
 					SetTouchValue(0x170000, (value1_ + 3) % 4);
@@ -556,7 +556,7 @@ namespace form {
 				}
 				return Pop();
 			}
-			if (apdat_.IsPushSoftLabel(3)) {
+			if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 				return Pop();
 			}
 			return true;
@@ -631,7 +631,7 @@ namespace form {
 		}
 
 		private void DrawCompanionList(Graphics g) {
-			apdat_.DrawWindow(g, 223, 174, WINDOW_OFFSET_Y, (type_ == 19) ? MENU_STR[15] : "仲間一覧", true);
+			apdat_.DrawWindow(g, 223, 174, WINDOW_OFFSET_Y, (type_ == 19) ? MENU_STR[MENU_BATTLE_EDIT] : "仲間一覧", true);
 			apdat_.DrawBox(g, 9, 22, 204, 128);
 			if (list1_.Length == 0) {
 				g.SetColor(AppData.COLOR_FONT_GRAY);
