@@ -361,7 +361,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num6 = 0; num6 < apdat_.areaList_.Length; num6++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaFocus_ = (areaFocus_ - 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaFocus_] != null)
@@ -372,7 +372,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num7 = 0; num7 < apdat_.areaList_.Length; num7++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaFocus_ = (areaFocus_ + 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaFocus_] != null)
@@ -392,7 +392,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num3 = 0; num3 < apdat_.areaList_.Length; num3++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							deleteAreaFocus_ = (deleteAreaFocus_ - 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[deleteAreaFocus_] != null)
@@ -403,7 +403,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num4 = 0; num4 < apdat_.areaList_.Length; num4++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							deleteAreaFocus_ = (deleteAreaFocus_ + 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[deleteAreaFocus_] != null)
@@ -439,7 +439,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num9 = 0; num9 < apdat_.islandList_.Length; num9++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideIslandFocus_ = (hideIslandFocus_ - 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideIslandFocus_] != null)
@@ -450,7 +450,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num10 = 0; num10 < apdat_.islandList_.Length; num10++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideIslandFocus_ = (hideIslandFocus_ + 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideIslandFocus_] != null)
@@ -470,7 +470,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num8 = 0; num8 < apdat_.islandList_.Length; num8++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideSeaIslanddFocus_ = (hideSeaIslanddFocus_ - 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideSeaIslanddFocus_] != null)
@@ -481,7 +481,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num11 = 0; num11 < apdat_.islandList_.Length; num11++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideSeaIslanddFocus_ = (hideSeaIslanddFocus_ + 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideSeaIslanddFocus_] != null)
@@ -568,25 +568,25 @@ namespace form
 					{
 						break;
 					}
-					for (int num12 = 0; num12 < apdat_.areaList_.Length; num12++)
+					for (int i = 0; i < apdat_.areaList_.Length; i++)
 					{
-						if (apdat_.areaList_[num12] != null)
+						if (apdat_.areaList_[i] != null)
 						{
-							apdat_.areaList_[num12].hide_ = 1;
-							apdat_.areaList_[num12].searchEnd_ = 0;
-							if (apdat_.areaList_[num12].break_ == 0)
+							apdat_.areaList_[i].hide_ = 1;
+							apdat_.areaList_[i].searchEnd_ = 0;
+							if (apdat_.areaList_[i].break_ == 0)
 							{
-								apdat_.areaList_[num12].forceBreak_ = 0;
+								apdat_.areaList_[i].forceBreak_ = 0;
 							}
 						}
 					}
-					for (int num13 = 0; num13 < apdat_.islandList_.Length; num13++)
+					for (int i = 0; i < apdat_.islandList_.Length; i++)
 					{
-						if (apdat_.islandList_[num13] != null)
+						if (apdat_.islandList_[i] != null)
 						{
-							apdat_.islandList_[num13].hide_ = 1;
-							apdat_.islandList_[num13].hideSea_ = 1;
-							apdat_.islandList_[num13].StartFrontierEvent(isFirst: true);
+							apdat_.islandList_[i].hide_ = 1;
+							apdat_.islandList_[i].hideSea_ = 1;
+							apdat_.islandList_[i].StartFrontierEvent(isFirst: true);
 						}
 					}
 					apdat_.player_.UpdataMapInfo();
@@ -602,9 +602,9 @@ namespace form
 					{
 						break;
 					}
-					for (int num5 = 0; num5 < apdat_.chipModel_.Length; num5++)
+					for (int i = 0; i < apdat_.chipModel_.Length; i++)
 					{
-						ChipModel chipModel = apdat_.chipModel_[num5];
+						ChipModel chipModel = apdat_.chipModel_[i];
 						if (chipModel != null && chipModel.CheckType(array[focus_ - 30]))
 						{
 							chipModel.Add(1);
@@ -619,14 +619,14 @@ namespace form
 					{
 						break;
 					}
-					for (int num16 = 0; num16 < apdat_.areaList_.Length; num16++)
+					for (int i = 0; i < apdat_.areaList_.Length; i++)
 					{
-						Area area = apdat_.areaList_[num16];
+						Area area = apdat_.areaList_[i];
 						if (area == null)
 						{
 							continue;
 						}
-						for (int num17 = 0; num17 < 99; num17++)
+						for (int j = 0; j < 99; j++)
 						{
 							if (area.lv_ >= 99)
 							{
@@ -657,9 +657,9 @@ namespace form
 					{
 						break;
 					}
-					for (int num18 = 0; num18 < apdat_.rebuildList_.Length; num18++)
+					for (int i = 0; i < apdat_.rebuildList_.Length; i++)
 					{
-						apdat_.rebuildList_[num18].find_ = 0;
+						apdat_.rebuildList_[i].find_ = 0;
 					}
 					return base.Push(SubForm.MakeDialog("すべての改築を発見しました"));
 				}
@@ -681,14 +681,14 @@ namespace form
 					{
 						break;
 					}
-					for (int num23 = 0; num23 < apdat_.islandList_.Length; num23++)
+					for (int i = 0; i < apdat_.islandList_.Length; i++)
 					{
-						if (apdat_.islandList_[num23] != null)
+						if (apdat_.islandList_[i] != null)
 						{
-							apdat_.islandList_[num23].investOk_[0] = 0;
-							apdat_.islandList_[num23].investOk_[1] = 0;
-							apdat_.islandList_[num23].investOk_[2] = 0;
-							apdat_.islandList_[num23].investOk_[3] = 0;
+							apdat_.islandList_[i].investOk_[0] = 0;
+							apdat_.islandList_[i].investOk_[1] = 0;
+							apdat_.islandList_[i].investOk_[2] = 0;
+							apdat_.islandList_[i].investOk_[3] = 0;
 						}
 					}
 					return base.Push(SubForm.MakeDialog("すべての投資を解禁しました"));
@@ -697,7 +697,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num15 = 0; num15 < apdat_.areaList_.Length; num15++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaHideFocus_ = (areaHideFocus_ - 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaHideFocus_] != null)
@@ -708,7 +708,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num20 = 0; num20 < apdat_.areaList_.Length; num20++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaHideFocus_ = (areaHideFocus_ + 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaHideFocus_] != null)
@@ -741,19 +741,19 @@ namespace form
 					{
 						break;
 					}
-					for (int num21 = 0; num21 < apdat_.areaList_.Length; num21++)
+					for (int i = 0; i < apdat_.areaList_.Length; i++)
 					{
-						if (apdat_.areaList_[num21] != null)
+						if (apdat_.areaList_[i] != null)
 						{
-							apdat_.areaList_[num21].forceBreak_ = 0;
+							apdat_.areaList_[i].forceBreak_ = 0;
 						}
 					}
-					for (int num22 = 0; num22 < apdat_.islandList_.Length; num22++)
+					for (int i = 0; i < apdat_.islandList_.Length; i++)
 					{
-						if (apdat_.islandList_[num22] != null)
+						if (apdat_.islandList_[i] != null)
 						{
-							apdat_.islandList_[num22].hide_ = 1;
-							apdat_.islandList_[num22].hideSea_ = 1;
+							apdat_.islandList_[i].hide_ = 1;
+							apdat_.islandList_[i].hideSea_ = 1;
 						}
 					}
 					return base.Push(SubForm.MakeDialog("すべてを破壊しました"));
@@ -803,9 +803,9 @@ namespace form
 					{
 						break;
 					}
-					for (int num19 = 0; num19 < apdat_.trophyList_.Length; num19++)
+					for (int i = 0; i < apdat_.trophyList_.Length; i++)
 					{
-						apdat_.trophyList_[num19].SetClearTime(apdat_.save_.ints[1], apdat_.save_.ints[2]);
+						apdat_.trophyList_[i].SetClearTime(apdat_.save_.ints[1], apdat_.save_.ints[2]);
 					}
 					break;
 				}
