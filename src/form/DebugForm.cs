@@ -597,7 +597,7 @@ namespace form
 				case 32:
 				case 33:
 				{
-					int[] array = new int[4] { 13, 31, 29, 30 };
+					int[] chipTypes = new int[4] { 13, 31, 29, 30 };
 					if (!canvas_.CheckKeyPulse(1048576))
 					{
 						break;
@@ -605,7 +605,7 @@ namespace form
 					for (int i = 0; i < apdat_.chipModel_.Length; i++)
 					{
 						ChipModel chipModel = apdat_.chipModel_[i];
-						if (chipModel != null && chipModel.CheckType(array[focus_ - 30]))
+						if (chipModel != null && chipModel.CheckType(chipTypes[focus_ - 30]))
 						{
 							chipModel.Add(1);
 							return base.Push(SubForm.MakeDialog(chipModel.name_ + "を\n追加しました"));
@@ -894,53 +894,53 @@ namespace form
 			}
 			else if (state_ == 1)
 			{
-				int num24 = 3;
+				int itemCount = 3;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					motionFocus_ = (motionFocus_ - 1 + num24) % num24;
+					motionFocus_ = (motionFocus_ - 1 + itemCount) % itemCount;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					motionFocus_ = (motionFocus_ + 1 + num24) % num24;
+					motionFocus_ = (motionFocus_ + 1 + itemCount) % itemCount;
 				}
 				switch (motionFocus_)
 				{
 				case 0:
 				{
-					int num26 = apdat_.enemyList_.Length;
+					int count = apdat_.enemyList_.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionEnemy_ = (motionEnemy_ - 1 + num26) % num26;
+						motionEnemy_ = (motionEnemy_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionEnemy_ = (motionEnemy_ + 1 + num26) % num26;
+						motionEnemy_ = (motionEnemy_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 1:
 				{
-					int num25 = apdat_.resEnemy_.seb.Length;
+					int count = apdat_.resEnemy_.seb.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionType_ = (motionType_ - 1 + num25) % num25;
+						motionType_ = (motionType_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionType_ = (motionType_ + 1 + num25) % num25;
+						motionType_ = (motionType_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 2:
 				{
-					int num27 = 2;
+					int count = 2;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionScale_ = (motionScale_ - 1 + num27) % num27;
+						motionScale_ = (motionScale_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionScale_ = (motionScale_ + 1 + num27) % num27;
+						motionScale_ = (motionScale_ + 1 + count) % count;
 					}
 					break;
 				}
@@ -952,53 +952,53 @@ namespace form
 			}
 			else if (state_ == 2)
 			{
-				int num28 = 3;
+				int itemCount = 3;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					motionFocus_ = (motionFocus_ - 1 + num28) % num28;
+					motionFocus_ = (motionFocus_ - 1 + itemCount) % itemCount;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					motionFocus_ = (motionFocus_ + 1 + num28) % num28;
+					motionFocus_ = (motionFocus_ + 1 + itemCount) % itemCount;
 				}
 				switch (motionFocus_)
 				{
 				case 0:
 				{
-					int num30 = apdat_.charList_.Length;
+					int count = apdat_.charList_.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionEnemy_ = (motionEnemy_ - 1 + num30) % num30;
+						motionEnemy_ = (motionEnemy_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionEnemy_ = (motionEnemy_ + 1 + num30) % num30;
+						motionEnemy_ = (motionEnemy_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 1:
 				{
-					int num29 = apdat_.resBody_.seb.Length;
+					int count = apdat_.resBody_.seb.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionType_ = (motionType_ - 1 + num29) % num29;
+						motionType_ = (motionType_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionType_ = (motionType_ + 1 + num29) % num29;
+						motionType_ = (motionType_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 2:
 				{
-					int num31 = 2;
+					int count = 2;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionScale_ = (motionScale_ - 1 + num31) % num31;
+						motionScale_ = (motionScale_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionScale_ = (motionScale_ + 1 + num31) % num31;
+						motionScale_ = (motionScale_ + 1 + count) % count;
 					}
 					break;
 				}
@@ -1010,22 +1010,22 @@ namespace form
 			}
 			else if (state_ == 3)
 			{
-				int num32 = 1440;
+				int dayMinutes = 1440;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					backColorTime_ = (backColorTime_ + 60 + num32) % num32;
+					backColorTime_ = (backColorTime_ + 60 + dayMinutes) % dayMinutes;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					backColorTime_ = (backColorTime_ - 60 + num32) % num32;
+					backColorTime_ = (backColorTime_ - 60 + dayMinutes) % dayMinutes;
 				}
 				if (canvas_.CheckKeyRepeat(65536))
 				{
-					backColorTime_ = (backColorTime_ - 5 + num32) % num32;
+					backColorTime_ = (backColorTime_ - 5 + dayMinutes) % dayMinutes;
 				}
 				if (canvas_.CheckKeyRepeat(262144))
 				{
-					backColorTime_ = (backColorTime_ + 5 + num32) % num32;
+					backColorTime_ = (backColorTime_ + 5 + dayMinutes) % dayMinutes;
 				}
 				if (apdat_.IsPushSoftLabel(3))
 				{
@@ -1052,14 +1052,14 @@ namespace form
 					{
 					case 0:
 					{
-						int num33 = apdat_.skillList_.Length;
+						int count = apdat_.skillList_.Length;
 						if (canvas_.CheckKeyRepeat(65536))
 						{
-							skillFocus_ = (skillFocus_ - 1 + num33) % num33;
+							skillFocus_ = (skillFocus_ - 1 + count) % count;
 						}
 						if (canvas_.CheckKeyRepeat(262144))
 						{
-							skillFocus_ = (skillFocus_ + 1 + num33) % num33;
+							skillFocus_ = (skillFocus_ + 1 + count) % count;
 						}
 						if (canvas_.CheckKeyPulse(1048576))
 						{
@@ -1070,17 +1070,17 @@ namespace form
 					}
 					case 1:
 					{
-						int num34 = apdat_.stageList_.Length;
-						int num35 = stageIndex_;
+						int count = apdat_.stageList_.Length;
+						int oldStageIndex = stageIndex_;
 						if (canvas_.CheckKeyRepeat(65536))
 						{
-							stageIndex_ = (stageIndex_ - 1 + num34) % num34;
+							stageIndex_ = (stageIndex_ - 1 + count) % count;
 						}
 						if (canvas_.CheckKeyRepeat(262144))
 						{
-							stageIndex_ = (stageIndex_ + 1 + num34) % num34;
+							stageIndex_ = (stageIndex_ + 1 + count) % count;
 						}
-						if (num35 != stageIndex_)
+						if (oldStageIndex != stageIndex_)
 						{
 							LoadStage(stageIndex_);
 						}
@@ -1118,14 +1118,14 @@ namespace form
 				{
 				case 0:
 				{
-					int num36 = apdat_.chipModel_.Length;
+					int count = apdat_.chipModel_.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						chipFocus_ = (chipFocus_ - 1 + num36) % num36;
+						chipFocus_ = (chipFocus_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						chipFocus_ = (chipFocus_ + 1 + num36) % num36;
+						chipFocus_ = (chipFocus_ + 1 + count) % count;
 					}
 					break;
 				}
@@ -1166,14 +1166,14 @@ namespace form
 			else if (state_ == 9)
 			{
 				bool[] eventFlag = apdat_.player_.GetEventFlag();
-				int num37 = apdat_.player_.GetEventFlag().Length;
+				int count = eventFlag.Length;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					flagEditFocus_ = (flagEditFocus_ - 1 + num37) % num37;
+					flagEditFocus_ = (flagEditFocus_ - 1 + count) % count;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					flagEditFocus_ = (flagEditFocus_ + 1 + num37) % num37;
+					flagEditFocus_ = (flagEditFocus_ + 1 + count) % count;
 				}
 				ScrollUpdate(eventFlag.Length, 12, flagEditFocus_);
 				if (canvas_.CheckKeyRepeat(65536) || canvas_.CheckKeyRepeat(262144))
@@ -1194,16 +1194,16 @@ namespace form
 			}
 			else if (state_ == 10)
 			{
-				int num38 = apdat_.enemyList_.Length;
+				int count = apdat_.enemyList_.Length;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					enemyEditFocus_ = (enemyEditFocus_ - 1 + num38) % num38;
+					enemyEditFocus_ = (enemyEditFocus_ - 1 + count) % count;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					enemyEditFocus_ = (enemyEditFocus_ + 1 + num38) % num38;
+					enemyEditFocus_ = (enemyEditFocus_ + 1 + count) % count;
 				}
-				ScrollUpdate(num38, 12, enemyEditFocus_);
+				ScrollUpdate(count, 12, enemyEditFocus_);
 				if (canvas_.CheckKeyPulse(1048576))
 				{
 					Enemy gachaEnemy = apdat_.enemyList_[enemyEditFocus_].GetGachaEnemy(1, 4);
