@@ -1412,13 +1412,13 @@ namespace form
 				}
 				case 1:
 				{
-					int num7 = 0;
+					int step = 0;
 					try
 					{
 						g.SetColor(255, 255, 255);
 						g.FillRect(0f, 0f, 240f, 240f);
 						g.SetColor(0, 0, 0);
-						object[][] array4 = new object[3][]
+						object[][] rows = new object[3][]
 						{
 							new object[2]
 							{
@@ -1436,30 +1436,30 @@ namespace form
 								JString.New((motionScale_ == 0) ? "OFF" : "ON")
 							}
 						};
-						num7 = 1;
-						for (int j = 0; j < array4.Length; j++)
+						step = 1;
+						for (int j = 0; j < rows.Length; j++)
 						{
-							string text14 = (string)array4[j][0];
-							g.DrawString(text14 + " ←" + string.Empty + "→", 20f, num + j * 16);
+							string label = (string)rows[j][0];
+							g.DrawString(label + " ←" + string.Empty + "→", 20f, num + j * 16);
 							if (j == motionFocus_)
 							{
 								g.DrawString("⇒", 4f, num + j * 16);
 							}
 						}
-						num7 = 2;
+						step = 2;
 						Enemy enemy = apdat_.enemyList_[motionEnemy_];
 						Enemy.scaleDraw_ = motionScale_ == 1;
 						enemy.SetSeb(motionType_);
 						enemy.Frame();
 						enemy.Draw(g, 120, 120, 0);
 						Enemy.scaleDraw_ = false;
-						num7 = 3;
+						step = 3;
 						g.DrawString(enemy.workFrame_ + "/" + apdat_.resEnemy_.seb[motionType_].GetMaxFrame(), 20f, 220f);
 					}
 					catch (System.Exception message)
 					{
 						Log.Info(message);
-						Log.Info("err=" + num7);
+						Log.Info("err=" + step);
 					}
 					break;
 				}
@@ -1468,7 +1468,7 @@ namespace form
 					g.SetColor(255, 255, 255);
 					g.FillRect(0f, 0f, 240f, 240f);
 					g.SetColor(0, 0, 0);
-					object[][] array3 = new object[3][]
+					object[][] rows = new object[3][]
 					{
 						new object[2]
 						{
@@ -1486,13 +1486,13 @@ namespace form
 							JString.New((motionScale_ == 0) ? "OFF" : "ON")
 						}
 					};
-					for (int m = 0; m < array3.Length; m++)
+					for (int j = 0; j < rows.Length; j++)
 					{
-						string text15 = (string)array3[m][0];
-						g.DrawString(text15 + " ←" + string.Empty + "→", 20f, num + m * 16);
-						if (m == motionFocus_)
+						string label = (string)rows[j][0];
+						g.DrawString(label + " ←" + string.Empty + "→", 20f, num + j * 16);
+						if (j == motionFocus_)
 						{
-							g.DrawString("⇒", 4f, num + m * 16);
+							g.DrawString("⇒", 4f, num + j * 16);
 						}
 					}
 					apdat_.resBody_.seb[motionType_].Frame();
@@ -1514,56 +1514,52 @@ namespace form
 					g.FillRect(0f, 0f, 240f, 240f);
 					g.SetColor(255, 255, 255);
 					g.DrawStringBold(backColorTime_ / 60 + ":" + StringUtil.FormatString(string.Empty + backColorTime_ % 60, 2, '0'), 20f, 20f, Graphics.GetColorOfRGB(0, 0, 0));
-					int num6 = backColor[0];
-					int num5 = backColor[1];
-					int num8 = backColor[2];
+					int red = backColor[0];
+					int green = backColor[1];
+					int blue = backColor[2];
 					g.SetColor(255, 255, 255);
-					g.DrawStringBold("r = " + num6, 20f, 40f, Graphics.GetColorOfRGB(0, 0, 0));
-					g.DrawStringBold("g = " + num5, 20f, 60f, Graphics.GetColorOfRGB(0, 0, 0));
-					g.DrawStringBold("b = " + num8, 20f, 80f, Graphics.GetColorOfRGB(0, 0, 0));
+					g.DrawStringBold("r = " + red, 20f, 40f, Graphics.GetColorOfRGB(0, 0, 0));
+					g.DrawStringBold("g = " + green, 20f, 60f, Graphics.GetColorOfRGB(0, 0, 0));
+					g.DrawStringBold("b = " + blue, 20f, 80f, Graphics.GetColorOfRGB(0, 0, 0));
 					break;
 				}
 				case 4:
 				{
-					int num9 = 0;
-					int num10 = 52;
-					int num11 = 0;
-					int num12 = 1;
-					int num13 = 2;
-					int num14 = 3;
+					int x = 0;
+					int y = 52;
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
 					int[] backColor = apdat_.frmGame_.GetBackColor();
-					int num15 = backColor[0];
-					int num16 = backColor[1];
-					int num17 = backColor[2];
+					int red = backColor[0];
+					int green = backColor[1];
+					int blue = backColor[2];
 					for (int j = 0; j < 44; j += 2)
 					{
-						int num18 = Graph.Easing(num15, num15 - 44, 44, j, 30);
-						int num19 = Graph.Easing(num16, num16 - 80, 44, j, 30);
-						int num20 = Graph.Easing(num17, num17 - 44, 44, j, 30);
-						if (num18 < 0)
+						int shadeRed = Graph.Easing(red, red - 44, 44, j, 30);
+						int shadeGreen = Graph.Easing(green, green - 80, 44, j, 30);
+						int shadeBlue = Graph.Easing(blue, blue - 44, 44, j, 30);
+						if (shadeRed < 0)
 						{
-							num18 = 0;
+							shadeRed = 0;
 						}
-						if (num19 < 0)
+						if (shadeGreen < 0)
 						{
-							num19 = 0;
+							shadeGreen = 0;
 						}
-						if (num20 < 0)
+						if (shadeBlue < 0)
 						{
-							num20 = 0;
+							shadeBlue = 0;
 						}
-						g.SetColor(num18, num19, num20);
-						g.FillRect(num9, num10 + j, 240f, 4f);
+						g.SetColor(shadeRed, shadeGreen, shadeBlue);
+						g.FillRect(x, y + j, 240f, 4f);
 					}
 					g.SetRenderMode(1, 216, 39);
-					DrawRepeat(g, resStage_[num11], 0, num9 + farPos_, num10 + 43);
+					DrawRepeat(g, resStage_[0], 0, x + farPos_, y + 43);
 					g.SetRenderMode();
-					DrawRepeat(g, resStage_[num12], 0, num9 + groundPos_, num10 + 43);
-					resStage_[num13].DrawSeb(g, num9 + groundPos_, num10 + 81, 0);
+					DrawRepeat(g, resStage_[1], 0, x + groundPos_, y + 43);
+					resStage_[2].DrawSeb(g, x + groundPos_, y + 81, 0);
 					apdat_.frmGame_.DrawSky(g, 100);
-					DrawRepeat(g, resStage_[num14], 0, num9 + nearPos_, num10 + 111 + 1);
+					DrawRepeat(g, resStage_[3], 0, x + nearPos_, y + 111 + 1);
 					g.SetColor(255, 255, 255);
 					g.DrawString("←" + apdat_.skillList_[skillFocus_].name_ + "→", 20f, 10f);
 					g.DrawString("←" + Stage.typeName[stageIndex_] + "→", 20f, 25f);
@@ -1581,7 +1577,7 @@ namespace form
 						BattleForm.flash_--;
 						g.SetColor(255, 255, 255);
 						g.SetRenderMode(1, 128, 127);
-						g.FillRect(num9, num10, 240f, 112f);
+						g.FillRect(x, y, 240f, 112f);
 						g.SetRenderMode();
 					}
 					break;
@@ -1600,19 +1596,19 @@ namespace form
 					g.DrawString("← 背景色=" + ((chipBackColor_ != 0) ? "黒" : "白") + "→", 20f, 40f);
 					g.DrawString("seb=" + apdat_.resChip_.seb[chipModel.seb_].GetName(), 20f, 55f);
 					g.DrawString("⇒", 4f, 10 + chipSelect_ * 15);
-					int num21 = 90;
-					int num22 = 105;
-					int num23 = 0;
+					int x = 90;
+					int y = 105;
+					int height = 0;
 					if (chipHeight_ != 0)
 					{
-						num23 = ChipModel.heightList[chipHeight_];
+						height = ChipModel.heightList[chipHeight_];
 					}
 					if (chipHeight_ != 0 && chipModel.heightType_ != -1)
 					{
 						ChipModel chipModel2 = apdat_.chipModel_[chipModel.heightType_];
-						apdat_.resChip_.DrawSeb(g, num21, num22 - num23, chipModel2.seb_, chipHeight_);
+						apdat_.resChip_.DrawSeb(g, x, y - height, chipModel2.seb_, chipHeight_);
 					}
-					chipModel.Draw(g, num21, num22 - num23);
+					chipModel.Draw(g, x, y - height);
 					g.SetColor(255, 0, 0);
 					g.FillRect(0f, 134f, 240f, 1f);
 					break;
