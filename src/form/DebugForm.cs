@@ -1277,7 +1277,7 @@ namespace form
 		public override void Draw(Graphics g)
 		{
 			base.Draw(g);
-			int num = 20;
+			int top = 20;
 			try
 			{
 				switch (state_)
@@ -1286,24 +1286,23 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, list_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, list_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num3 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < list_.Length; j++)
 					{
 						switch (j)
 						{
 						case 0:
 						{
-							string[] array = new string[2] { "通常", "高さ優先" };
-							g.DrawString("←" + array[apdat_.sysSave_.ints[12]] + "→", 240f, num4 + num3 * 15, 4);
+							string[] labels = new string[2] { "通常", "高さ優先" };
+							g.DrawString("←" + labels[apdat_.sysSave_.ints[12]] + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 1:
 						{
-							string[] array = new string[2] { "表示", "非表示" };
-							g.DrawString("←" + array[showCurFrame_ ? 0 : 1] + "→", 240f, num4 + num3 * 15, 4);
+							string[] labels = new string[2] { "表示", "非表示" };
+							g.DrawString("←" + labels[showCurFrame_ ? 0 : 1] + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 4:
@@ -1311,102 +1310,102 @@ namespace form
 						case 6:
 						{
 							int researchPoint = apdat_.player_.GetResearchPoint((Player.POINT)(j - 4));
-							g.DrawString("←" + researchPoint + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + researchPoint + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 15:
-							g.DrawString("←" + ((!trueCapture_) ? "×" : "○") + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + ((!trueCapture_) ? "×" : "○") + "→", 240f, top + row * 15, 4);
 							break;
 						case 19:
 						{
-							string text9 = (apdat_.areaList_[areaFocus_].hide_ == 1) ? "○" : "×";
-							g.DrawString("←" + apdat_.areaList_[areaFocus_].name_ + " " + text9 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = (apdat_.areaList_[areaFocus_].hide_ == 1) ? "○" : "×";
+							g.DrawString("←" + apdat_.areaList_[areaFocus_].name_ + " " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 20:
 						{
-							string text11 = ((apdat_.areaList_[deleteAreaFocus_].forceBreak_ != 0) ? "×" : "○");
-							g.DrawString("←" + apdat_.areaList_[deleteAreaFocus_].name_ + " " + text11 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.areaList_[deleteAreaFocus_].forceBreak_ != 0) ? "×" : "○");
+							g.DrawString("←" + apdat_.areaList_[deleteAreaFocus_].name_ + " " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 21:
 						{
-							string text3 = (apdat_.player_.CheckEventFlag(1) ? "○" : "×");
-							g.DrawString(text3, 240f, num4 + num3 * 15, 4);
+							string mark = (apdat_.player_.CheckEventFlag(1) ? "○" : "×");
+							g.DrawString(mark, 240f, top + row * 15, 4);
 							break;
 						}
 						case 22:
-							g.DrawString("←" + AppData.CommaSeparate(apdat_.player_.GetMoney()) + "万円→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + AppData.CommaSeparate(apdat_.player_.GetMoney()) + "万円→", 240f, top + row * 15, 4);
 							break;
 						case 23:
 						{
-							string text4 = ((apdat_.islandList_[hideIslandFocus_].hide_ != 1) ? "×" : "○");
-							g.DrawString("←" + apdat_.islandList_[hideIslandFocus_].GetName() + " " + text4 + "→", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.islandList_[hideIslandFocus_].hide_ != 1) ? "×" : "○");
+							g.DrawString("←" + apdat_.islandList_[hideIslandFocus_].GetName() + " " + mark + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 24:
 						{
-							string text2 = ((apdat_.islandList_[hideSeaIslanddFocus_].hideSea_ != 1) ? "×" : "○");
-							g.DrawString("←" + apdat_.islandList_[hideSeaIslanddFocus_].GetName() + " " + text2 + "→", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.islandList_[hideSeaIslanddFocus_].hideSea_ != 1) ? "×" : "○");
+							g.DrawString("←" + apdat_.islandList_[hideSeaIslanddFocus_].GetName() + " " + mark + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 25:
-							g.DrawString("←" + apdat_.player_.shoppingEquipLv_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.player_.shoppingEquipLv_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 26:
-							g.DrawString("←" + apdat_.player_.shoppingItemLv_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.player_.shoppingItemLv_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 27:
-							g.DrawString("←" + apdat_.player_.shoppingChipLv_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.player_.shoppingChipLv_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 28:
-							g.DrawString("←" + apdat_.charList_[residentFocus_].name_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.charList_[residentFocus_].name_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 41:
 						{
-							string text8 = ((apdat_.areaList_[areaHideFocus_].hide_ == 1) ? "○" : "×");
-							g.DrawString("←" + apdat_.areaList_[areaHideFocus_].name_ + " " + text8 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.areaList_[areaHideFocus_].hide_ == 1) ? "○" : "×");
+							g.DrawString("←" + apdat_.areaList_[areaHideFocus_].name_ + " " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 42:
 						{
-							string text5 = (noBattle_ ? "○" : "×");
-							g.DrawString("← " + text5 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = (noBattle_ ? "○" : "×");
+							g.DrawString("← " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 43:
 						{
-							string text = (noTalk_ ? "○" : "×");
-							g.DrawString("← " + text + " →", 240f, num4 + num3 * 15, 4);
+							string mark = (noTalk_ ? "○" : "×");
+							g.DrawString("← " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 46:
-							g.DrawString("← " + apdat_.save_.ints[1] + "年 →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← " + apdat_.save_.ints[1] + "年 →", 240f, top + row * 15, 4);
 							break;
 						case 47:
-							g.DrawString("← " + apdat_.save_.ints[2] + "月 →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← " + apdat_.save_.ints[2] + "月 →", 240f, top + row * 15, 4);
 							break;
 						case 51:
-							g.DrawString("← " + ((!Config.SHOW_FPS) ? "×" : "○") + " →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← " + ((!Config.SHOW_FPS) ? "×" : "○") + " →", 240f, top + row * 15, 4);
 							break;
 						case 57:
 						{
-							g.DrawString("(" + (fukidashiForcus_ + 1) + "/" + 38 + ")", 240f, num4 + num3 * 15, 4);
-							apdat_.DrawBalloon(g, fukidashiForcus_, 150, num4 + num3 * 15 + 20);
-							apdat_.DrawBalloonOld(g, fukidashiForcus_, 150, num4 + num3 * 15);
+							g.DrawString("(" + (fukidashiForcus_ + 1) + "/" + 38 + ")", 240f, top + row * 15, 4);
+							apdat_.DrawBalloon(g, fukidashiForcus_, 150, top + row * 15 + 20);
+							apdat_.DrawBalloonOld(g, fukidashiForcus_, 150, top + row * 15);
 							break;
 						}
 						case 58:
-							g.DrawString("← あと" + purcaseItemLimit_ + "日 →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← あと" + purcaseItemLimit_ + "日 →", 240f, top + row * 15, 4);
 							break;
 						}
 						g.SetColor(255, 255, 255);
-						g.DrawString(list_[j], 20f, num4 + num3 * 15);
+						g.DrawString(list_[j], 20f, top + row * 15);
 						if (focus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num3 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num3++;
+						row++;
 					}
 					break;
 				}
@@ -1440,10 +1439,10 @@ namespace form
 						for (int j = 0; j < rows.Length; j++)
 						{
 							string label = (string)rows[j][0];
-							g.DrawString(label + " ←" + string.Empty + "→", 20f, num + j * 16);
+							g.DrawString(label + " ←" + string.Empty + "→", 20f, top + j * 16);
 							if (j == motionFocus_)
 							{
-								g.DrawString("⇒", 4f, num + j * 16);
+								g.DrawString("⇒", 4f, top + j * 16);
 							}
 						}
 						step = 2;
@@ -1489,10 +1488,10 @@ namespace form
 					for (int j = 0; j < rows.Length; j++)
 					{
 						string label = (string)rows[j][0];
-						g.DrawString(label + " ←" + string.Empty + "→", 20f, num + j * 16);
+						g.DrawString(label + " ←" + string.Empty + "→", 20f, top + j * 16);
 						if (j == motionFocus_)
 						{
-							g.DrawString("⇒", 4f, num + j * 16);
+							g.DrawString("⇒", 4f, top + j * 16);
 						}
 					}
 					apdat_.resBody_.seb[motionType_].Frame();
@@ -1617,19 +1616,18 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.equipList_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.equipList_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num2 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.equipList_.Length; j++)
 					{
-						g.DrawString(apdat_.equipList_[j].name_, 20f, num4 + num2 * 15);
-						g.DrawString("←" + apdat_.equipList_[j].GetNum() + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString(apdat_.equipList_[j].name_, 20f, top + row * 15);
+						g.DrawString("←" + apdat_.equipList_[j].GetNum() + "→", 240f, top + row * 15, 4);
 						if (editEquipFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
@@ -1637,19 +1635,18 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.consList_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.consList_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num2 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.consList_.Length; j++)
 					{
-						g.DrawString(apdat_.consList_[j].name_, 20f, num4 + num2 * 15);
-						g.DrawString("←" + apdat_.consList_[j].GetNum() + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString(apdat_.consList_[j].name_, 20f, top + row * 15);
+						g.DrawString("←" + apdat_.consList_[j].GetNum() + "→", 240f, top + row * 15, 4);
 						if (editItemFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
@@ -1658,10 +1655,9 @@ namespace form
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
 					bool[] eventFlag = apdat_.player_.GetEventFlag();
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, eventFlag.Length - 1, 12);
-					int num2 = 0;
-					int num4 = num;
-					string[] array2 = new string[16]
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, eventFlag.Length - 1, 12);
+					int row = 0;
+					string[] flagNames = new string[16]
 					{
 						"研究可能", "地図マップ表示可能", "道路が引かれた", "線路が引かれた", "お店許可", "ガチャ許可", "換金所", "師匠許可", "お別れ許可", "お店に収穫物",
 						"イベントグループの捕獲", "エンディング迎えたフラグ", "高速モード", "ハードモード", "おまかせ戦闘", "メニューに購入履歴"
@@ -1669,16 +1665,16 @@ namespace form
 					g.SetColor(255, 255, 255);
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < eventFlag.Length; j++)
 					{
-						if (j < array2.Length)
+						if (j < flagNames.Length)
 						{
-							g.DrawString(array2[j], 20f, num4 + num2 * 15);
+							g.DrawString(flagNames[j], 20f, top + row * 15);
 						}
-						g.DrawString("←" + (eventFlag[j] ? "○" : "×") + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString("←" + (eventFlag[j] ? "○" : "×") + "→", 240f, top + row * 15, 4);
 						if (flagEditFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
@@ -1686,28 +1682,27 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.enemyList_.Length - 1, 12);
-					int num2 = 0;
-					int num4 = num;
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.enemyList_.Length - 1, 12);
+					int row = 0;
 					g.SetColor(255, 255, 255);
 					g.DrawString("ケモノ住民数 " + apdat_.player_.enemyBox_.Size() + "/45", 120f, 20f, 2);
 					g.DrawString("別れ許可" + (apdat_.player_.CheckEventFlag(8) ? "○" : "×"), 120f, 34f, 2);
 					g.DrawString("師匠許可" + (apdat_.player_.CheckEventFlag(7) ? "○" : "×"), 120f, 48f, 2);
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.enemyList_.Length; j++)
 					{
-						g.DrawString(apdat_.enemyList_[j].name_, 20f, num4 + num2 * 15);
+						g.DrawString(apdat_.enemyList_[j].name_, 20f, top + row * 15);
 						if (enemyEditFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					g.SetColor(255, 255, 255);
 					apdat_.enemyList_[enemyEditFocus_].SetSeb(3);
 					apdat_.enemyList_[enemyEditFocus_].Frame();
-					string[] array = new string[3] { "S", "M", "L" };
+					string[] sizeNames = new string[3] { "S", "M", "L" };
 					apdat_.enemyList_[enemyEditFocus_].Draw(g, 160, 100, 0);
-					g.DrawString(array[apdat_.enemyList_[enemyEditFocus_].size_], 160f, 100f);
+					g.DrawString(sizeNames[apdat_.enemyList_[enemyEditFocus_].size_], 160f, 100f);
 					g.SetColor(255, 0, 0);
 					g.FillRect(100f, 147f, 120f, 1f);
 					g.SetColor(0, 0, 255);
@@ -1732,26 +1727,25 @@ namespace form
 					g.SetColor(255, 255, 255);
 					if (0 < purchaseList.Size())
 					{
-						apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, purchaseList.Size() - 1, 6);
-						int num24 = 0;
-						int num25 = num;
+						apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, purchaseList.Size() - 1, 6);
+						int row = 0;
 						for (int j = scrollValue_; j < scrollValue_ + 6 && j < purchaseList.Size(); j++)
 						{
 							Market.PurchaseSaveData purchaseSaveData = purchaseList.ElementAt(j);
 							JCalendar instance = JCalendar.GetInstance();
 							instance.SetTimeInMillis(purchaseSaveData.buyTime_);
-							string text12 = instance.Get(1) + "/" + (instance.Get(2) + 1) + "/" + instance.Get(5) + " " + instance.Get(11) + ":" + instance.Get(12);
-							g.DrawString(purchaseSaveData.productID_ + ":state=" + purchaseSaveData.purchaseState_, 20f, num25 + num24 * 15);
-							string[] array5 = StringUtil.Split(purchaseSaveData.developerPayload_, "\t");
+							string date = instance.Get(1) + "/" + (instance.Get(2) + 1) + "/" + instance.Get(5) + " " + instance.Get(11) + ":" + instance.Get(12);
+							g.DrawString(purchaseSaveData.productID_ + ":state=" + purchaseSaveData.purchaseState_, 20f, top + row * 15);
+							string[] payload = StringUtil.Split(purchaseSaveData.developerPayload_, "\t");
 							int gameTypeID = 0;
 							int gameItemID = 1;
-							MarketConvert.MarketConvertData marketConvertData = MarketConvert.GetMarketConvertData(JInteger.ParseInt(array5[gameTypeID]), JInteger.ParseInt(array5[gameItemID]));
-							g.DrawString(marketConvertData.GetName() + " ID=" + array5[1] + " " + text12, 20f, num25 + num24 * 15 + 15);
+							MarketConvert.MarketConvertData marketConvertData = MarketConvert.GetMarketConvertData(JInteger.ParseInt(payload[gameTypeID]), JInteger.ParseInt(payload[gameItemID]));
+							g.DrawString(marketConvertData.GetName() + " ID=" + payload[1] + " " + date, 20f, top + row * 15 + 15);
 							if (marketListFocus_ == j)
 							{
-								g.DrawString("⇒", 0f, num25 + num24 * 15);
+								g.DrawString("⇒", 0f, top + row * 15);
 							}
-							num24 += 2;
+							row += 2;
 						}
 					}
 					else
@@ -1764,19 +1758,18 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.survivalList_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.survivalList_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num2 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.survivalList_.Length; j++)
 					{
-						g.DrawString(apdat_.survivalList_[j].name_, 20f, num4 + num2 * 15);
-						g.DrawString("←" + apdat_.survivalList_[j].find_ + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString(apdat_.survivalList_[j].name_, 20f, top + row * 15);
+						g.DrawString("←" + apdat_.survivalList_[j].find_ + "→", 240f, top + row * 15, 4);
 						if (survivalFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
