@@ -1777,25 +1777,25 @@ namespace form
 			}
 			finally
 			{
-				int num26 = 220;
+				int y = 220;
 				g.SetColor(AppData.COLOR_COMMAND_BG);
-				int num27 = 20;
-				g.DrawString("◀", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 16);
-				num27 = 60;
-				g.DrawString("▲", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 17);
-				num27 = 100;
-				g.DrawString("▼", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 19);
-				num27 = 140;
-				g.DrawString("▶", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 18);
+				int x = 20;
+				g.DrawString("◀", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 16);
+				x = 60;
+				g.DrawString("▲", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 17);
+				x = 100;
+				g.DrawString("▼", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 19);
+				x = 140;
+				g.DrawString("▶", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 18);
 				g.SetColor(AppData.COLOR_COMMAND_BG);
-				g.FillRect(view_.GetGameWidth() - 60, num26 - 20, 60f, 30f);
+				g.FillRect(view_.GetGameWidth() - 60, y - 20, 60f, 30f);
 				g.SetColor(AppData.COLOR_FONT_BLACK);
-				g.DrawString("決定", view_.GetGameWidth() - 30, num26 + 9 - 20, 2);
-				GameView.AddTouch(g, 2, view_.GetGameWidth() - 60, num26 - 20, 60, 30);
+				g.DrawString("決定", view_.GetGameWidth() - 30, y + 9 - 20, 2);
+				GameView.AddTouch(g, 2, view_.GetGameWidth() - 60, y - 20, 60, 30);
 			}
 		}
 
