@@ -1817,8 +1817,7 @@ namespace form
 				}
 				resStage_ = null;
 			}
-			int num = 4;
-			resStage_ = new ResourceManager[num];
+			resStage_ = new ResourceManager[4];
 			Stage stage = apdat_.stageList_[index];
 			int[][] array = new int[4][]
 			{
@@ -1989,18 +1988,16 @@ namespace form
 
 		public void SetStateSoftLabel(int state)
 		{
-			int[] array = softLabels_[state];
-			if (array != null)
+			int[] labels = softLabels_[state];
+			if (labels != null)
 			{
-				int num = array[0];
-				int num2 = array[1];
-				SetSoftLabel(AppData.softLabels_[num], AppData.softLabels_[num2]);
+				SetSoftLabel(AppData.softLabels_[labels[0]], AppData.softLabels_[labels[1]]);
 			}
 		}
 
-		public void ScrollUpdate(int num, int showMax, int value)
+		public void ScrollUpdate(int count, int showMax, int value)
 		{
-			if (num > 0)
+			if (count > 0)
 			{
 				if (value >= scrollValue_ + showMax)
 				{
@@ -2010,7 +2007,7 @@ namespace form
 				{
 					scrollValue_ = value;
 				}
-				while (scrollValue_ > 0 && num < scrollValue_ + showMax)
+				while (scrollValue_ > 0 && count < scrollValue_ + showMax)
 				{
 					scrollValue_--;
 				}
