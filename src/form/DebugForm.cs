@@ -361,7 +361,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num6 = 0; num6 < apdat_.areaList_.Length; num6++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaFocus_ = (areaFocus_ - 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaFocus_] != null)
@@ -372,7 +372,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num7 = 0; num7 < apdat_.areaList_.Length; num7++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaFocus_ = (areaFocus_ + 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaFocus_] != null)
@@ -392,7 +392,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num3 = 0; num3 < apdat_.areaList_.Length; num3++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							deleteAreaFocus_ = (deleteAreaFocus_ - 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[deleteAreaFocus_] != null)
@@ -403,7 +403,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num4 = 0; num4 < apdat_.areaList_.Length; num4++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							deleteAreaFocus_ = (deleteAreaFocus_ + 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[deleteAreaFocus_] != null)
@@ -439,7 +439,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num9 = 0; num9 < apdat_.islandList_.Length; num9++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideIslandFocus_ = (hideIslandFocus_ - 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideIslandFocus_] != null)
@@ -450,7 +450,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num10 = 0; num10 < apdat_.islandList_.Length; num10++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideIslandFocus_ = (hideIslandFocus_ + 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideIslandFocus_] != null)
@@ -470,7 +470,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num8 = 0; num8 < apdat_.islandList_.Length; num8++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideSeaIslanddFocus_ = (hideSeaIslanddFocus_ - 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideSeaIslanddFocus_] != null)
@@ -481,7 +481,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num11 = 0; num11 < apdat_.islandList_.Length; num11++)
+						for (int i = 0; i < apdat_.islandList_.Length; i++)
 						{
 							hideSeaIslanddFocus_ = (hideSeaIslanddFocus_ + 1 + apdat_.islandList_.Length) % apdat_.islandList_.Length;
 							if (apdat_.islandList_[hideSeaIslanddFocus_] != null)
@@ -568,25 +568,25 @@ namespace form
 					{
 						break;
 					}
-					for (int num12 = 0; num12 < apdat_.areaList_.Length; num12++)
+					for (int i = 0; i < apdat_.areaList_.Length; i++)
 					{
-						if (apdat_.areaList_[num12] != null)
+						if (apdat_.areaList_[i] != null)
 						{
-							apdat_.areaList_[num12].hide_ = 1;
-							apdat_.areaList_[num12].searchEnd_ = 0;
-							if (apdat_.areaList_[num12].break_ == 0)
+							apdat_.areaList_[i].hide_ = 1;
+							apdat_.areaList_[i].searchEnd_ = 0;
+							if (apdat_.areaList_[i].break_ == 0)
 							{
-								apdat_.areaList_[num12].forceBreak_ = 0;
+								apdat_.areaList_[i].forceBreak_ = 0;
 							}
 						}
 					}
-					for (int num13 = 0; num13 < apdat_.islandList_.Length; num13++)
+					for (int i = 0; i < apdat_.islandList_.Length; i++)
 					{
-						if (apdat_.islandList_[num13] != null)
+						if (apdat_.islandList_[i] != null)
 						{
-							apdat_.islandList_[num13].hide_ = 1;
-							apdat_.islandList_[num13].hideSea_ = 1;
-							apdat_.islandList_[num13].StartFrontierEvent(isFirst: true);
+							apdat_.islandList_[i].hide_ = 1;
+							apdat_.islandList_[i].hideSea_ = 1;
+							apdat_.islandList_[i].StartFrontierEvent(isFirst: true);
 						}
 					}
 					apdat_.player_.UpdataMapInfo();
@@ -597,15 +597,15 @@ namespace form
 				case 32:
 				case 33:
 				{
-					int[] array = new int[4] { 13, 31, 29, 30 };
+					int[] chipTypes = new int[4] { 13, 31, 29, 30 };
 					if (!canvas_.CheckKeyPulse(1048576))
 					{
 						break;
 					}
-					for (int num5 = 0; num5 < apdat_.chipModel_.Length; num5++)
+					for (int i = 0; i < apdat_.chipModel_.Length; i++)
 					{
-						ChipModel chipModel = apdat_.chipModel_[num5];
-						if (chipModel != null && chipModel.CheckType(array[focus_ - 30]))
+						ChipModel chipModel = apdat_.chipModel_[i];
+						if (chipModel != null && chipModel.CheckType(chipTypes[focus_ - 30]))
 						{
 							chipModel.Add(1);
 							return base.Push(SubForm.MakeDialog(chipModel.name_ + "を\n追加しました"));
@@ -619,14 +619,14 @@ namespace form
 					{
 						break;
 					}
-					for (int num16 = 0; num16 < apdat_.areaList_.Length; num16++)
+					for (int i = 0; i < apdat_.areaList_.Length; i++)
 					{
-						Area area = apdat_.areaList_[num16];
+						Area area = apdat_.areaList_[i];
 						if (area == null)
 						{
 							continue;
 						}
-						for (int num17 = 0; num17 < 99; num17++)
+						for (int j = 0; j < 99; j++)
 						{
 							if (area.lv_ >= 99)
 							{
@@ -657,9 +657,9 @@ namespace form
 					{
 						break;
 					}
-					for (int num18 = 0; num18 < apdat_.rebuildList_.Length; num18++)
+					for (int i = 0; i < apdat_.rebuildList_.Length; i++)
 					{
-						apdat_.rebuildList_[num18].find_ = 0;
+						apdat_.rebuildList_[i].find_ = 0;
 					}
 					return base.Push(SubForm.MakeDialog("すべての改築を発見しました"));
 				}
@@ -681,14 +681,14 @@ namespace form
 					{
 						break;
 					}
-					for (int num23 = 0; num23 < apdat_.islandList_.Length; num23++)
+					for (int i = 0; i < apdat_.islandList_.Length; i++)
 					{
-						if (apdat_.islandList_[num23] != null)
+						if (apdat_.islandList_[i] != null)
 						{
-							apdat_.islandList_[num23].investOk_[0] = 0;
-							apdat_.islandList_[num23].investOk_[1] = 0;
-							apdat_.islandList_[num23].investOk_[2] = 0;
-							apdat_.islandList_[num23].investOk_[3] = 0;
+							apdat_.islandList_[i].investOk_[0] = 0;
+							apdat_.islandList_[i].investOk_[1] = 0;
+							apdat_.islandList_[i].investOk_[2] = 0;
+							apdat_.islandList_[i].investOk_[3] = 0;
 						}
 					}
 					return base.Push(SubForm.MakeDialog("すべての投資を解禁しました"));
@@ -697,7 +697,7 @@ namespace form
 				{
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						for (int num15 = 0; num15 < apdat_.areaList_.Length; num15++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaHideFocus_ = (areaHideFocus_ - 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaHideFocus_] != null)
@@ -708,7 +708,7 @@ namespace form
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						for (int num20 = 0; num20 < apdat_.areaList_.Length; num20++)
+						for (int i = 0; i < apdat_.areaList_.Length; i++)
 						{
 							areaHideFocus_ = (areaHideFocus_ + 1 + apdat_.areaList_.Length) % apdat_.areaList_.Length;
 							if (apdat_.areaList_[areaHideFocus_] != null)
@@ -741,19 +741,19 @@ namespace form
 					{
 						break;
 					}
-					for (int num21 = 0; num21 < apdat_.areaList_.Length; num21++)
+					for (int i = 0; i < apdat_.areaList_.Length; i++)
 					{
-						if (apdat_.areaList_[num21] != null)
+						if (apdat_.areaList_[i] != null)
 						{
-							apdat_.areaList_[num21].forceBreak_ = 0;
+							apdat_.areaList_[i].forceBreak_ = 0;
 						}
 					}
-					for (int num22 = 0; num22 < apdat_.islandList_.Length; num22++)
+					for (int i = 0; i < apdat_.islandList_.Length; i++)
 					{
-						if (apdat_.islandList_[num22] != null)
+						if (apdat_.islandList_[i] != null)
 						{
-							apdat_.islandList_[num22].hide_ = 1;
-							apdat_.islandList_[num22].hideSea_ = 1;
+							apdat_.islandList_[i].hide_ = 1;
+							apdat_.islandList_[i].hideSea_ = 1;
 						}
 					}
 					return base.Push(SubForm.MakeDialog("すべてを破壊しました"));
@@ -803,9 +803,9 @@ namespace form
 					{
 						break;
 					}
-					for (int num19 = 0; num19 < apdat_.trophyList_.Length; num19++)
+					for (int i = 0; i < apdat_.trophyList_.Length; i++)
 					{
-						apdat_.trophyList_[num19].SetClearTime(apdat_.save_.ints[1], apdat_.save_.ints[2]);
+						apdat_.trophyList_[i].SetClearTime(apdat_.save_.ints[1], apdat_.save_.ints[2]);
 					}
 					break;
 				}
@@ -894,53 +894,53 @@ namespace form
 			}
 			else if (state_ == 1)
 			{
-				int num24 = 3;
+				int itemCount = 3;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					motionFocus_ = (motionFocus_ - 1 + num24) % num24;
+					motionFocus_ = (motionFocus_ - 1 + itemCount) % itemCount;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					motionFocus_ = (motionFocus_ + 1 + num24) % num24;
+					motionFocus_ = (motionFocus_ + 1 + itemCount) % itemCount;
 				}
 				switch (motionFocus_)
 				{
 				case 0:
 				{
-					int num26 = apdat_.enemyList_.Length;
+					int count = apdat_.enemyList_.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionEnemy_ = (motionEnemy_ - 1 + num26) % num26;
+						motionEnemy_ = (motionEnemy_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionEnemy_ = (motionEnemy_ + 1 + num26) % num26;
+						motionEnemy_ = (motionEnemy_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 1:
 				{
-					int num25 = apdat_.resEnemy_.seb.Length;
+					int count = apdat_.resEnemy_.seb.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionType_ = (motionType_ - 1 + num25) % num25;
+						motionType_ = (motionType_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionType_ = (motionType_ + 1 + num25) % num25;
+						motionType_ = (motionType_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 2:
 				{
-					int num27 = 2;
+					int count = 2;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionScale_ = (motionScale_ - 1 + num27) % num27;
+						motionScale_ = (motionScale_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionScale_ = (motionScale_ + 1 + num27) % num27;
+						motionScale_ = (motionScale_ + 1 + count) % count;
 					}
 					break;
 				}
@@ -952,53 +952,53 @@ namespace form
 			}
 			else if (state_ == 2)
 			{
-				int num28 = 3;
+				int itemCount = 3;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					motionFocus_ = (motionFocus_ - 1 + num28) % num28;
+					motionFocus_ = (motionFocus_ - 1 + itemCount) % itemCount;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					motionFocus_ = (motionFocus_ + 1 + num28) % num28;
+					motionFocus_ = (motionFocus_ + 1 + itemCount) % itemCount;
 				}
 				switch (motionFocus_)
 				{
 				case 0:
 				{
-					int num30 = apdat_.charList_.Length;
+					int count = apdat_.charList_.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionEnemy_ = (motionEnemy_ - 1 + num30) % num30;
+						motionEnemy_ = (motionEnemy_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionEnemy_ = (motionEnemy_ + 1 + num30) % num30;
+						motionEnemy_ = (motionEnemy_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 1:
 				{
-					int num29 = apdat_.resBody_.seb.Length;
+					int count = apdat_.resBody_.seb.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionType_ = (motionType_ - 1 + num29) % num29;
+						motionType_ = (motionType_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionType_ = (motionType_ + 1 + num29) % num29;
+						motionType_ = (motionType_ + 1 + count) % count;
 					}
 					break;
 				}
 				case 2:
 				{
-					int num31 = 2;
+					int count = 2;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						motionScale_ = (motionScale_ - 1 + num31) % num31;
+						motionScale_ = (motionScale_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						motionScale_ = (motionScale_ + 1 + num31) % num31;
+						motionScale_ = (motionScale_ + 1 + count) % count;
 					}
 					break;
 				}
@@ -1010,22 +1010,22 @@ namespace form
 			}
 			else if (state_ == 3)
 			{
-				int num32 = 1440;
+				int dayMinutes = 1440;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					backColorTime_ = (backColorTime_ + 60 + num32) % num32;
+					backColorTime_ = (backColorTime_ + 60 + dayMinutes) % dayMinutes;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					backColorTime_ = (backColorTime_ - 60 + num32) % num32;
+					backColorTime_ = (backColorTime_ - 60 + dayMinutes) % dayMinutes;
 				}
 				if (canvas_.CheckKeyRepeat(65536))
 				{
-					backColorTime_ = (backColorTime_ - 5 + num32) % num32;
+					backColorTime_ = (backColorTime_ - 5 + dayMinutes) % dayMinutes;
 				}
 				if (canvas_.CheckKeyRepeat(262144))
 				{
-					backColorTime_ = (backColorTime_ + 5 + num32) % num32;
+					backColorTime_ = (backColorTime_ + 5 + dayMinutes) % dayMinutes;
 				}
 				if (apdat_.IsPushSoftLabel(3))
 				{
@@ -1052,14 +1052,14 @@ namespace form
 					{
 					case 0:
 					{
-						int num33 = apdat_.skillList_.Length;
+						int count = apdat_.skillList_.Length;
 						if (canvas_.CheckKeyRepeat(65536))
 						{
-							skillFocus_ = (skillFocus_ - 1 + num33) % num33;
+							skillFocus_ = (skillFocus_ - 1 + count) % count;
 						}
 						if (canvas_.CheckKeyRepeat(262144))
 						{
-							skillFocus_ = (skillFocus_ + 1 + num33) % num33;
+							skillFocus_ = (skillFocus_ + 1 + count) % count;
 						}
 						if (canvas_.CheckKeyPulse(1048576))
 						{
@@ -1070,17 +1070,17 @@ namespace form
 					}
 					case 1:
 					{
-						int num34 = apdat_.stageList_.Length;
-						int num35 = stageIndex_;
+						int count = apdat_.stageList_.Length;
+						int oldStageIndex = stageIndex_;
 						if (canvas_.CheckKeyRepeat(65536))
 						{
-							stageIndex_ = (stageIndex_ - 1 + num34) % num34;
+							stageIndex_ = (stageIndex_ - 1 + count) % count;
 						}
 						if (canvas_.CheckKeyRepeat(262144))
 						{
-							stageIndex_ = (stageIndex_ + 1 + num34) % num34;
+							stageIndex_ = (stageIndex_ + 1 + count) % count;
 						}
-						if (num35 != stageIndex_)
+						if (oldStageIndex != stageIndex_)
 						{
 							LoadStage(stageIndex_);
 						}
@@ -1118,14 +1118,14 @@ namespace form
 				{
 				case 0:
 				{
-					int num36 = apdat_.chipModel_.Length;
+					int count = apdat_.chipModel_.Length;
 					if (canvas_.CheckKeyRepeat(65536))
 					{
-						chipFocus_ = (chipFocus_ - 1 + num36) % num36;
+						chipFocus_ = (chipFocus_ - 1 + count) % count;
 					}
 					if (canvas_.CheckKeyRepeat(262144))
 					{
-						chipFocus_ = (chipFocus_ + 1 + num36) % num36;
+						chipFocus_ = (chipFocus_ + 1 + count) % count;
 					}
 					break;
 				}
@@ -1166,14 +1166,14 @@ namespace form
 			else if (state_ == 9)
 			{
 				bool[] eventFlag = apdat_.player_.GetEventFlag();
-				int num37 = apdat_.player_.GetEventFlag().Length;
+				int count = eventFlag.Length;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					flagEditFocus_ = (flagEditFocus_ - 1 + num37) % num37;
+					flagEditFocus_ = (flagEditFocus_ - 1 + count) % count;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					flagEditFocus_ = (flagEditFocus_ + 1 + num37) % num37;
+					flagEditFocus_ = (flagEditFocus_ + 1 + count) % count;
 				}
 				ScrollUpdate(eventFlag.Length, 12, flagEditFocus_);
 				if (canvas_.CheckKeyRepeat(65536) || canvas_.CheckKeyRepeat(262144))
@@ -1194,16 +1194,16 @@ namespace form
 			}
 			else if (state_ == 10)
 			{
-				int num38 = apdat_.enemyList_.Length;
+				int count = apdat_.enemyList_.Length;
 				if (canvas_.CheckKeyRepeat(131072))
 				{
-					enemyEditFocus_ = (enemyEditFocus_ - 1 + num38) % num38;
+					enemyEditFocus_ = (enemyEditFocus_ - 1 + count) % count;
 				}
 				if (canvas_.CheckKeyRepeat(524288))
 				{
-					enemyEditFocus_ = (enemyEditFocus_ + 1 + num38) % num38;
+					enemyEditFocus_ = (enemyEditFocus_ + 1 + count) % count;
 				}
-				ScrollUpdate(num38, 12, enemyEditFocus_);
+				ScrollUpdate(count, 12, enemyEditFocus_);
 				if (canvas_.CheckKeyPulse(1048576))
 				{
 					Enemy gachaEnemy = apdat_.enemyList_[enemyEditFocus_].GetGachaEnemy(1, 4);
@@ -1277,7 +1277,7 @@ namespace form
 		public override void Draw(Graphics g)
 		{
 			base.Draw(g);
-			int num = 20;
+			int top = 20;
 			try
 			{
 				switch (state_)
@@ -1286,24 +1286,23 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, list_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, list_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num3 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < list_.Length; j++)
 					{
 						switch (j)
 						{
 						case 0:
 						{
-							string[] array = new string[2] { "通常", "高さ優先" };
-							g.DrawString("←" + array[apdat_.sysSave_.ints[12]] + "→", 240f, num4 + num3 * 15, 4);
+							string[] labels = new string[2] { "通常", "高さ優先" };
+							g.DrawString("←" + labels[apdat_.sysSave_.ints[12]] + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 1:
 						{
-							string[] array = new string[2] { "表示", "非表示" };
-							g.DrawString("←" + array[showCurFrame_ ? 0 : 1] + "→", 240f, num4 + num3 * 15, 4);
+							string[] labels = new string[2] { "表示", "非表示" };
+							g.DrawString("←" + labels[showCurFrame_ ? 0 : 1] + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 4:
@@ -1311,114 +1310,114 @@ namespace form
 						case 6:
 						{
 							int researchPoint = apdat_.player_.GetResearchPoint((Player.POINT)(j - 4));
-							g.DrawString("←" + researchPoint + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + researchPoint + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 15:
-							g.DrawString("←" + ((!trueCapture_) ? "×" : "○") + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + ((!trueCapture_) ? "×" : "○") + "→", 240f, top + row * 15, 4);
 							break;
 						case 19:
 						{
-							string text9 = (apdat_.areaList_[areaFocus_].hide_ == 1) ? "○" : "×";
-							g.DrawString("←" + apdat_.areaList_[areaFocus_].name_ + " " + text9 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = (apdat_.areaList_[areaFocus_].hide_ == 1) ? "○" : "×";
+							g.DrawString("←" + apdat_.areaList_[areaFocus_].name_ + " " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 20:
 						{
-							string text11 = ((apdat_.areaList_[deleteAreaFocus_].forceBreak_ != 0) ? "×" : "○");
-							g.DrawString("←" + apdat_.areaList_[deleteAreaFocus_].name_ + " " + text11 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.areaList_[deleteAreaFocus_].forceBreak_ != 0) ? "×" : "○");
+							g.DrawString("←" + apdat_.areaList_[deleteAreaFocus_].name_ + " " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 21:
 						{
-							string text3 = (apdat_.player_.CheckEventFlag(1) ? "○" : "×");
-							g.DrawString(text3, 240f, num4 + num3 * 15, 4);
+							string mark = (apdat_.player_.CheckEventFlag(1) ? "○" : "×");
+							g.DrawString(mark, 240f, top + row * 15, 4);
 							break;
 						}
 						case 22:
-							g.DrawString("←" + AppData.CommaSeparate(apdat_.player_.GetMoney()) + "万円→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + AppData.CommaSeparate(apdat_.player_.GetMoney()) + "万円→", 240f, top + row * 15, 4);
 							break;
 						case 23:
 						{
-							string text4 = ((apdat_.islandList_[hideIslandFocus_].hide_ != 1) ? "×" : "○");
-							g.DrawString("←" + apdat_.islandList_[hideIslandFocus_].GetName() + " " + text4 + "→", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.islandList_[hideIslandFocus_].hide_ != 1) ? "×" : "○");
+							g.DrawString("←" + apdat_.islandList_[hideIslandFocus_].GetName() + " " + mark + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 24:
 						{
-							string text2 = ((apdat_.islandList_[hideSeaIslanddFocus_].hideSea_ != 1) ? "×" : "○");
-							g.DrawString("←" + apdat_.islandList_[hideSeaIslanddFocus_].GetName() + " " + text2 + "→", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.islandList_[hideSeaIslanddFocus_].hideSea_ != 1) ? "×" : "○");
+							g.DrawString("←" + apdat_.islandList_[hideSeaIslanddFocus_].GetName() + " " + mark + "→", 240f, top + row * 15, 4);
 							break;
 						}
 						case 25:
-							g.DrawString("←" + apdat_.player_.shoppingEquipLv_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.player_.shoppingEquipLv_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 26:
-							g.DrawString("←" + apdat_.player_.shoppingItemLv_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.player_.shoppingItemLv_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 27:
-							g.DrawString("←" + apdat_.player_.shoppingChipLv_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.player_.shoppingChipLv_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 28:
-							g.DrawString("←" + apdat_.charList_[residentFocus_].name_ + "→", 240f, num4 + num3 * 15, 4);
+							g.DrawString("←" + apdat_.charList_[residentFocus_].name_ + "→", 240f, top + row * 15, 4);
 							break;
 						case 41:
 						{
-							string text8 = ((apdat_.areaList_[areaHideFocus_].hide_ == 1) ? "○" : "×");
-							g.DrawString("←" + apdat_.areaList_[areaHideFocus_].name_ + " " + text8 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = ((apdat_.areaList_[areaHideFocus_].hide_ == 1) ? "○" : "×");
+							g.DrawString("←" + apdat_.areaList_[areaHideFocus_].name_ + " " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 42:
 						{
-							string text5 = (noBattle_ ? "○" : "×");
-							g.DrawString("← " + text5 + " →", 240f, num4 + num3 * 15, 4);
+							string mark = (noBattle_ ? "○" : "×");
+							g.DrawString("← " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 43:
 						{
-							string text = (noTalk_ ? "○" : "×");
-							g.DrawString("← " + text + " →", 240f, num4 + num3 * 15, 4);
+							string mark = (noTalk_ ? "○" : "×");
+							g.DrawString("← " + mark + " →", 240f, top + row * 15, 4);
 							break;
 						}
 						case 46:
-							g.DrawString("← " + apdat_.save_.ints[1] + "年 →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← " + apdat_.save_.ints[1] + "年 →", 240f, top + row * 15, 4);
 							break;
 						case 47:
-							g.DrawString("← " + apdat_.save_.ints[2] + "月 →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← " + apdat_.save_.ints[2] + "月 →", 240f, top + row * 15, 4);
 							break;
 						case 51:
-							g.DrawString("← " + ((!Config.SHOW_FPS) ? "×" : "○") + " →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← " + ((!Config.SHOW_FPS) ? "×" : "○") + " →", 240f, top + row * 15, 4);
 							break;
 						case 57:
 						{
-							g.DrawString("(" + (fukidashiForcus_ + 1) + "/" + 38 + ")", 240f, num4 + num3 * 15, 4);
-							apdat_.DrawBalloon(g, fukidashiForcus_, 150, num4 + num3 * 15 + 20);
-							apdat_.DrawBalloonOld(g, fukidashiForcus_, 150, num4 + num3 * 15);
+							g.DrawString("(" + (fukidashiForcus_ + 1) + "/" + 38 + ")", 240f, top + row * 15, 4);
+							apdat_.DrawBalloon(g, fukidashiForcus_, 150, top + row * 15 + 20);
+							apdat_.DrawBalloonOld(g, fukidashiForcus_, 150, top + row * 15);
 							break;
 						}
 						case 58:
-							g.DrawString("← あと" + purcaseItemLimit_ + "日 →", 240f, num4 + num3 * 15, 4);
+							g.DrawString("← あと" + purcaseItemLimit_ + "日 →", 240f, top + row * 15, 4);
 							break;
 						}
 						g.SetColor(255, 255, 255);
-						g.DrawString(list_[j], 20f, num4 + num3 * 15);
+						g.DrawString(list_[j], 20f, top + row * 15);
 						if (focus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num3 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num3++;
+						row++;
 					}
 					break;
 				}
 				case 1:
 				{
-					int num7 = 0;
+					int step = 0;
 					try
 					{
 						g.SetColor(255, 255, 255);
 						g.FillRect(0f, 0f, 240f, 240f);
 						g.SetColor(0, 0, 0);
-						object[][] array4 = new object[3][]
+						object[][] rows = new object[3][]
 						{
 							new object[2]
 							{
@@ -1436,30 +1435,30 @@ namespace form
 								JString.New((motionScale_ == 0) ? "OFF" : "ON")
 							}
 						};
-						num7 = 1;
-						for (int j = 0; j < array4.Length; j++)
+						step = 1;
+						for (int j = 0; j < rows.Length; j++)
 						{
-							string text14 = (string)array4[j][0];
-							g.DrawString(text14 + " ←" + string.Empty + "→", 20f, num + j * 16);
+							string label = (string)rows[j][0];
+							g.DrawString(label + " ←" + string.Empty + "→", 20f, top + j * 16);
 							if (j == motionFocus_)
 							{
-								g.DrawString("⇒", 4f, num + j * 16);
+								g.DrawString("⇒", 4f, top + j * 16);
 							}
 						}
-						num7 = 2;
+						step = 2;
 						Enemy enemy = apdat_.enemyList_[motionEnemy_];
 						Enemy.scaleDraw_ = motionScale_ == 1;
 						enemy.SetSeb(motionType_);
 						enemy.Frame();
 						enemy.Draw(g, 120, 120, 0);
 						Enemy.scaleDraw_ = false;
-						num7 = 3;
+						step = 3;
 						g.DrawString(enemy.workFrame_ + "/" + apdat_.resEnemy_.seb[motionType_].GetMaxFrame(), 20f, 220f);
 					}
 					catch (System.Exception message)
 					{
 						Log.Info(message);
-						Log.Info("err=" + num7);
+						Log.Info("err=" + step);
 					}
 					break;
 				}
@@ -1468,7 +1467,7 @@ namespace form
 					g.SetColor(255, 255, 255);
 					g.FillRect(0f, 0f, 240f, 240f);
 					g.SetColor(0, 0, 0);
-					object[][] array3 = new object[3][]
+					object[][] rows = new object[3][]
 					{
 						new object[2]
 						{
@@ -1486,13 +1485,13 @@ namespace form
 							JString.New((motionScale_ == 0) ? "OFF" : "ON")
 						}
 					};
-					for (int m = 0; m < array3.Length; m++)
+					for (int j = 0; j < rows.Length; j++)
 					{
-						string text15 = (string)array3[m][0];
-						g.DrawString(text15 + " ←" + string.Empty + "→", 20f, num + m * 16);
-						if (m == motionFocus_)
+						string label = (string)rows[j][0];
+						g.DrawString(label + " ←" + string.Empty + "→", 20f, top + j * 16);
+						if (j == motionFocus_)
 						{
-							g.DrawString("⇒", 4f, num + m * 16);
+							g.DrawString("⇒", 4f, top + j * 16);
 						}
 					}
 					apdat_.resBody_.seb[motionType_].Frame();
@@ -1514,56 +1513,52 @@ namespace form
 					g.FillRect(0f, 0f, 240f, 240f);
 					g.SetColor(255, 255, 255);
 					g.DrawStringBold(backColorTime_ / 60 + ":" + StringUtil.FormatString(string.Empty + backColorTime_ % 60, 2, '0'), 20f, 20f, Graphics.GetColorOfRGB(0, 0, 0));
-					int num6 = backColor[0];
-					int num5 = backColor[1];
-					int num8 = backColor[2];
+					int red = backColor[0];
+					int green = backColor[1];
+					int blue = backColor[2];
 					g.SetColor(255, 255, 255);
-					g.DrawStringBold("r = " + num6, 20f, 40f, Graphics.GetColorOfRGB(0, 0, 0));
-					g.DrawStringBold("g = " + num5, 20f, 60f, Graphics.GetColorOfRGB(0, 0, 0));
-					g.DrawStringBold("b = " + num8, 20f, 80f, Graphics.GetColorOfRGB(0, 0, 0));
+					g.DrawStringBold("r = " + red, 20f, 40f, Graphics.GetColorOfRGB(0, 0, 0));
+					g.DrawStringBold("g = " + green, 20f, 60f, Graphics.GetColorOfRGB(0, 0, 0));
+					g.DrawStringBold("b = " + blue, 20f, 80f, Graphics.GetColorOfRGB(0, 0, 0));
 					break;
 				}
 				case 4:
 				{
-					int num9 = 0;
-					int num10 = 52;
-					int num11 = 0;
-					int num12 = 1;
-					int num13 = 2;
-					int num14 = 3;
+					int x = 0;
+					int y = 52;
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
 					int[] backColor = apdat_.frmGame_.GetBackColor();
-					int num15 = backColor[0];
-					int num16 = backColor[1];
-					int num17 = backColor[2];
+					int red = backColor[0];
+					int green = backColor[1];
+					int blue = backColor[2];
 					for (int j = 0; j < 44; j += 2)
 					{
-						int num18 = Graph.Easing(num15, num15 - 44, 44, j, 30);
-						int num19 = Graph.Easing(num16, num16 - 80, 44, j, 30);
-						int num20 = Graph.Easing(num17, num17 - 44, 44, j, 30);
-						if (num18 < 0)
+						int shadeRed = Graph.Easing(red, red - 44, 44, j, 30);
+						int shadeGreen = Graph.Easing(green, green - 80, 44, j, 30);
+						int shadeBlue = Graph.Easing(blue, blue - 44, 44, j, 30);
+						if (shadeRed < 0)
 						{
-							num18 = 0;
+							shadeRed = 0;
 						}
-						if (num19 < 0)
+						if (shadeGreen < 0)
 						{
-							num19 = 0;
+							shadeGreen = 0;
 						}
-						if (num20 < 0)
+						if (shadeBlue < 0)
 						{
-							num20 = 0;
+							shadeBlue = 0;
 						}
-						g.SetColor(num18, num19, num20);
-						g.FillRect(num9, num10 + j, 240f, 4f);
+						g.SetColor(shadeRed, shadeGreen, shadeBlue);
+						g.FillRect(x, y + j, 240f, 4f);
 					}
 					g.SetRenderMode(1, 216, 39);
-					DrawRepeat(g, resStage_[num11], 0, num9 + farPos_, num10 + 43);
+					DrawRepeat(g, resStage_[0], 0, x + farPos_, y + 43);
 					g.SetRenderMode();
-					DrawRepeat(g, resStage_[num12], 0, num9 + groundPos_, num10 + 43);
-					resStage_[num13].DrawSeb(g, num9 + groundPos_, num10 + 81, 0);
+					DrawRepeat(g, resStage_[1], 0, x + groundPos_, y + 43);
+					resStage_[2].DrawSeb(g, x + groundPos_, y + 81, 0);
 					apdat_.frmGame_.DrawSky(g, 100);
-					DrawRepeat(g, resStage_[num14], 0, num9 + nearPos_, num10 + 111 + 1);
+					DrawRepeat(g, resStage_[3], 0, x + nearPos_, y + 111 + 1);
 					g.SetColor(255, 255, 255);
 					g.DrawString("←" + apdat_.skillList_[skillFocus_].name_ + "→", 20f, 10f);
 					g.DrawString("←" + Stage.typeName[stageIndex_] + "→", 20f, 25f);
@@ -1581,7 +1576,7 @@ namespace form
 						BattleForm.flash_--;
 						g.SetColor(255, 255, 255);
 						g.SetRenderMode(1, 128, 127);
-						g.FillRect(num9, num10, 240f, 112f);
+						g.FillRect(x, y, 240f, 112f);
 						g.SetRenderMode();
 					}
 					break;
@@ -1600,19 +1595,19 @@ namespace form
 					g.DrawString("← 背景色=" + ((chipBackColor_ != 0) ? "黒" : "白") + "→", 20f, 40f);
 					g.DrawString("seb=" + apdat_.resChip_.seb[chipModel.seb_].GetName(), 20f, 55f);
 					g.DrawString("⇒", 4f, 10 + chipSelect_ * 15);
-					int num21 = 90;
-					int num22 = 105;
-					int num23 = 0;
+					int x = 90;
+					int y = 105;
+					int height = 0;
 					if (chipHeight_ != 0)
 					{
-						num23 = ChipModel.heightList[chipHeight_];
+						height = ChipModel.heightList[chipHeight_];
 					}
 					if (chipHeight_ != 0 && chipModel.heightType_ != -1)
 					{
 						ChipModel chipModel2 = apdat_.chipModel_[chipModel.heightType_];
-						apdat_.resChip_.DrawSeb(g, num21, num22 - num23, chipModel2.seb_, chipHeight_);
+						apdat_.resChip_.DrawSeb(g, x, y - height, chipModel2.seb_, chipHeight_);
 					}
-					chipModel.Draw(g, num21, num22 - num23);
+					chipModel.Draw(g, x, y - height);
 					g.SetColor(255, 0, 0);
 					g.FillRect(0f, 134f, 240f, 1f);
 					break;
@@ -1621,19 +1616,18 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.equipList_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.equipList_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num2 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.equipList_.Length; j++)
 					{
-						g.DrawString(apdat_.equipList_[j].name_, 20f, num4 + num2 * 15);
-						g.DrawString("←" + apdat_.equipList_[j].GetNum() + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString(apdat_.equipList_[j].name_, 20f, top + row * 15);
+						g.DrawString("←" + apdat_.equipList_[j].GetNum() + "→", 240f, top + row * 15, 4);
 						if (editEquipFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
@@ -1641,19 +1635,18 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.consList_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.consList_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num2 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.consList_.Length; j++)
 					{
-						g.DrawString(apdat_.consList_[j].name_, 20f, num4 + num2 * 15);
-						g.DrawString("←" + apdat_.consList_[j].GetNum() + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString(apdat_.consList_[j].name_, 20f, top + row * 15);
+						g.DrawString("←" + apdat_.consList_[j].GetNum() + "→", 240f, top + row * 15, 4);
 						if (editItemFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
@@ -1662,10 +1655,9 @@ namespace form
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
 					bool[] eventFlag = apdat_.player_.GetEventFlag();
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, eventFlag.Length - 1, 12);
-					int num2 = 0;
-					int num4 = num;
-					string[] array2 = new string[16]
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, eventFlag.Length - 1, 12);
+					int row = 0;
+					string[] flagNames = new string[16]
 					{
 						"研究可能", "地図マップ表示可能", "道路が引かれた", "線路が引かれた", "お店許可", "ガチャ許可", "換金所", "師匠許可", "お別れ許可", "お店に収穫物",
 						"イベントグループの捕獲", "エンディング迎えたフラグ", "高速モード", "ハードモード", "おまかせ戦闘", "メニューに購入履歴"
@@ -1673,16 +1665,16 @@ namespace form
 					g.SetColor(255, 255, 255);
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < eventFlag.Length; j++)
 					{
-						if (j < array2.Length)
+						if (j < flagNames.Length)
 						{
-							g.DrawString(array2[j], 20f, num4 + num2 * 15);
+							g.DrawString(flagNames[j], 20f, top + row * 15);
 						}
-						g.DrawString("←" + (eventFlag[j] ? "○" : "×") + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString("←" + (eventFlag[j] ? "○" : "×") + "→", 240f, top + row * 15, 4);
 						if (flagEditFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
@@ -1690,28 +1682,27 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.enemyList_.Length - 1, 12);
-					int num2 = 0;
-					int num4 = num;
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.enemyList_.Length - 1, 12);
+					int row = 0;
 					g.SetColor(255, 255, 255);
 					g.DrawString("ケモノ住民数 " + apdat_.player_.enemyBox_.Size() + "/45", 120f, 20f, 2);
 					g.DrawString("別れ許可" + (apdat_.player_.CheckEventFlag(8) ? "○" : "×"), 120f, 34f, 2);
 					g.DrawString("師匠許可" + (apdat_.player_.CheckEventFlag(7) ? "○" : "×"), 120f, 48f, 2);
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.enemyList_.Length; j++)
 					{
-						g.DrawString(apdat_.enemyList_[j].name_, 20f, num4 + num2 * 15);
+						g.DrawString(apdat_.enemyList_[j].name_, 20f, top + row * 15);
 						if (enemyEditFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					g.SetColor(255, 255, 255);
 					apdat_.enemyList_[enemyEditFocus_].SetSeb(3);
 					apdat_.enemyList_[enemyEditFocus_].Frame();
-					string[] array = new string[3] { "S", "M", "L" };
+					string[] sizeNames = new string[3] { "S", "M", "L" };
 					apdat_.enemyList_[enemyEditFocus_].Draw(g, 160, 100, 0);
-					g.DrawString(array[apdat_.enemyList_[enemyEditFocus_].size_], 160f, 100f);
+					g.DrawString(sizeNames[apdat_.enemyList_[enemyEditFocus_].size_], 160f, 100f);
 					g.SetColor(255, 0, 0);
 					g.FillRect(100f, 147f, 120f, 1f);
 					g.SetColor(0, 0, 255);
@@ -1736,26 +1727,25 @@ namespace form
 					g.SetColor(255, 255, 255);
 					if (0 < purchaseList.Size())
 					{
-						apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, purchaseList.Size() - 1, 6);
-						int num24 = 0;
-						int num25 = num;
+						apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, purchaseList.Size() - 1, 6);
+						int row = 0;
 						for (int j = scrollValue_; j < scrollValue_ + 6 && j < purchaseList.Size(); j++)
 						{
 							Market.PurchaseSaveData purchaseSaveData = purchaseList.ElementAt(j);
 							JCalendar instance = JCalendar.GetInstance();
 							instance.SetTimeInMillis(purchaseSaveData.buyTime_);
-							string text12 = instance.Get(1) + "/" + (instance.Get(2) + 1) + "/" + instance.Get(5) + " " + instance.Get(11) + ":" + instance.Get(12);
-							g.DrawString(purchaseSaveData.productID_ + ":state=" + purchaseSaveData.purchaseState_, 20f, num25 + num24 * 15);
-							string[] array5 = StringUtil.Split(purchaseSaveData.developerPayload_, "\t");
+							string date = instance.Get(1) + "/" + (instance.Get(2) + 1) + "/" + instance.Get(5) + " " + instance.Get(11) + ":" + instance.Get(12);
+							g.DrawString(purchaseSaveData.productID_ + ":state=" + purchaseSaveData.purchaseState_, 20f, top + row * 15);
+							string[] payload = StringUtil.Split(purchaseSaveData.developerPayload_, "\t");
 							int gameTypeID = 0;
 							int gameItemID = 1;
-							MarketConvert.MarketConvertData marketConvertData = MarketConvert.GetMarketConvertData(JInteger.ParseInt(array5[gameTypeID]), JInteger.ParseInt(array5[gameItemID]));
-							g.DrawString(marketConvertData.GetName() + " ID=" + array5[1] + " " + text12, 20f, num25 + num24 * 15 + 15);
+							MarketConvert.MarketConvertData marketConvertData = MarketConvert.GetMarketConvertData(JInteger.ParseInt(payload[gameTypeID]), JInteger.ParseInt(payload[gameItemID]));
+							g.DrawString(marketConvertData.GetName() + " ID=" + payload[1] + " " + date, 20f, top + row * 15 + 15);
 							if (marketListFocus_ == j)
 							{
-								g.DrawString("⇒", 0f, num25 + num24 * 15);
+								g.DrawString("⇒", 0f, top + row * 15);
 							}
-							num24 += 2;
+							row += 2;
 						}
 					}
 					else
@@ -1768,19 +1758,18 @@ namespace form
 				{
 					g.SetColor(0, 0, 0);
 					g.FillRect(0f, 0f, 240f, 240f);
-					apdat_.DrawVerticalScroll(g, 0, num + 1, 3, 176, scrollValue_, apdat_.survivalList_.Length - 1, 12);
+					apdat_.DrawVerticalScroll(g, 0, top + 1, 3, 176, scrollValue_, apdat_.survivalList_.Length - 1, 12);
 					g.SetColor(255, 255, 255);
-					int num2 = 0;
-					int num4 = num;
+					int row = 0;
 					for (int j = scrollValue_; j < scrollValue_ + 12 && j < apdat_.survivalList_.Length; j++)
 					{
-						g.DrawString(apdat_.survivalList_[j].name_, 20f, num4 + num2 * 15);
-						g.DrawString("←" + apdat_.survivalList_[j].find_ + "→", 240f, num4 + num2 * 15, 4);
+						g.DrawString(apdat_.survivalList_[j].name_, 20f, top + row * 15);
+						g.DrawString("←" + apdat_.survivalList_[j].find_ + "→", 240f, top + row * 15, 4);
 						if (survivalFocus_ == j)
 						{
-							g.DrawString("⇒", 0f, num4 + num2 * 15);
+							g.DrawString("⇒", 0f, top + row * 15);
 						}
-						num2++;
+						row++;
 					}
 					break;
 				}
@@ -1788,25 +1777,25 @@ namespace form
 			}
 			finally
 			{
-				int num26 = 220;
+				int y = 220;
 				g.SetColor(AppData.COLOR_COMMAND_BG);
-				int num27 = 20;
-				g.DrawString("◀", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 16);
-				num27 = 60;
-				g.DrawString("▲", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 17);
-				num27 = 100;
-				g.DrawString("▼", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 19);
-				num27 = 140;
-				g.DrawString("▶", num27, num26, 2);
-				GameView.AddTouch(g, 5, num27 - 15, num26 - 15, 30, 30, 18);
+				int x = 20;
+				g.DrawString("◀", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 16);
+				x = 60;
+				g.DrawString("▲", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 17);
+				x = 100;
+				g.DrawString("▼", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 19);
+				x = 140;
+				g.DrawString("▶", x, y, 2);
+				GameView.AddTouch(g, 5, x - 15, y - 15, 30, 30, 18);
 				g.SetColor(AppData.COLOR_COMMAND_BG);
-				g.FillRect(view_.GetGameWidth() - 60, num26 - 20, 60f, 30f);
+				g.FillRect(view_.GetGameWidth() - 60, y - 20, 60f, 30f);
 				g.SetColor(AppData.COLOR_FONT_BLACK);
-				g.DrawString("決定", view_.GetGameWidth() - 30, num26 + 9 - 20, 2);
-				GameView.AddTouch(g, 2, view_.GetGameWidth() - 60, num26 - 20, 60, 30);
+				g.DrawString("決定", view_.GetGameWidth() - 30, y + 9 - 20, 2);
+				GameView.AddTouch(g, 2, view_.GetGameWidth() - 60, y - 20, 60, 30);
 			}
 		}
 
@@ -1828,8 +1817,7 @@ namespace form
 				}
 				resStage_ = null;
 			}
-			int num = 4;
-			resStage_ = new ResourceManager[num];
+			resStage_ = new ResourceManager[4];
 			Stage stage = apdat_.stageList_[index];
 			int[][] array = new int[4][]
 			{
@@ -2000,18 +1988,16 @@ namespace form
 
 		public void SetStateSoftLabel(int state)
 		{
-			int[] array = softLabels_[state];
-			if (array != null)
+			int[] labels = softLabels_[state];
+			if (labels != null)
 			{
-				int num = array[0];
-				int num2 = array[1];
-				SetSoftLabel(AppData.softLabels_[num], AppData.softLabels_[num2]);
+				SetSoftLabel(AppData.softLabels_[labels[0]], AppData.softLabels_[labels[1]]);
 			}
 		}
 
-		public void ScrollUpdate(int num, int showMax, int value)
+		public void ScrollUpdate(int count, int showMax, int value)
 		{
-			if (num > 0)
+			if (count > 0)
 			{
 				if (value >= scrollValue_ + showMax)
 				{
@@ -2021,7 +2007,7 @@ namespace form
 				{
 					scrollValue_ = value;
 				}
-				while (scrollValue_ > 0 && num < scrollValue_ + showMax)
+				while (scrollValue_ > 0 && count < scrollValue_ + showMax)
 				{
 					scrollValue_--;
 				}
