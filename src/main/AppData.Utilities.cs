@@ -220,77 +220,77 @@ namespace main
 				return drawSeb_tmp;
 			}
 
-			int num = 0;
+			int drawn = 0;
 			foreach (int[] bbox in seb.GetSprites(frame)) {
 				if (bbox[1] < 0) {
 					continue;
 				}
 
-				int num2 = maxWidth;
-				int num3 = maxHeight;
-				if (num2 == -1) {
-					num2 = bbox[4];
+				int width = maxWidth;
+				int height = maxHeight;
+				if (width == -1) {
+					width = bbox[4];
 				}
 
-				if (num3 == -1) {
-					num3 = bbox[5];
+				if (height == -1) {
+					height = bbox[5];
 				}
 
 				Image image = imgs[bbox[1]];
 				// w1000 and h1000 are thousandths of the size. With width 41 and w1000 500,
 				// (41-1)*500/1000 = 20, plus 1 gives 21; at 1000 the full 41 comes back.
-				int num4 = (num2 - 1) * w1000 / 1000;
-				int num5 = (num3 - 1) * h1000 / 1000;
+				int drawW = (width - 1) * w1000 / 1000;
+				int drawH = (height - 1) * h1000 / 1000;
 				if (w1000 > 0) {
-					num4++;
+					drawW++;
 				}
 
 				if (h1000 > 0) {
-					num5++;
+					drawH++;
 				}
 
 				if (g != null) {
 					// A size larger than the sprite stretches it, with the source capped at the
 					// sprite's size. A size equal or smaller draws only the top-left part of the
 					// sprite.
-					if (bbox[4] < num4 || bbox[5] < num5) {
-						g.DrawScaledImage(image, (float) (x + bbox[6]), (float) (y + bbox[7]), (float) num4, (float) num5, bbox[2], bbox[3], ClampMax(num4, bbox[4]), ClampMax(num5, bbox[5]));
+					if (bbox[4] < drawW || bbox[5] < drawH) {
+						g.DrawScaledImage(image, x + bbox[6], y + bbox[7], drawW, drawH, bbox[2], bbox[3], ClampMax(drawW, bbox[4]), ClampMax(drawH, bbox[5]));
 					}
 					else {
-						g.DrawImage(image, (float) (x + bbox[6]), (float) (y + bbox[7]), bbox[2], bbox[3], num4, num5);
+						g.DrawImage(image, x + bbox[6], y + bbox[7], bbox[2], bbox[3], drawW, drawH);
 					}
 				}
 
-				int num8 = x + bbox[6];
-				int num9 = y + bbox[7];
+				int left = x + bbox[6];
+				int top = y + bbox[7];
 				// The first drawn sprite sets all four values. Later sprites only pull x,y toward
 				// the smallest offset and [2],[3] toward the largest single sprite size, not the
 				// union of all sprites.
-				if (num == 0) {
-					drawSeb_tmp[0] = num8;
-					drawSeb_tmp[1] = num9;
-					drawSeb_tmp[2] = num4;
-					drawSeb_tmp[3] = num5;
+				if (drawn == 0) {
+					drawSeb_tmp[0] = left;
+					drawSeb_tmp[1] = top;
+					drawSeb_tmp[2] = drawW;
+					drawSeb_tmp[3] = drawH;
 				}
 				else {
-					if (num8 < drawSeb_tmp[0]) {
-						drawSeb_tmp[0] = num8;
+					if (left < drawSeb_tmp[0]) {
+						drawSeb_tmp[0] = left;
 					}
 
-					if (num9 < drawSeb_tmp[1]) {
-						drawSeb_tmp[1] = num9;
+					if (top < drawSeb_tmp[1]) {
+						drawSeb_tmp[1] = top;
 					}
 
-					if (num4 > drawSeb_tmp[2]) {
-						drawSeb_tmp[2] = num4;
+					if (drawW > drawSeb_tmp[2]) {
+						drawSeb_tmp[2] = drawW;
 					}
 
-					if (num5 > drawSeb_tmp[3]) {
-						drawSeb_tmp[3] = num5;
+					if (drawH > drawSeb_tmp[3]) {
+						drawSeb_tmp[3] = drawH;
 					}
 				}
 
-				num++;
+				drawn++;
 			}
 
 			return drawSeb_tmp;
