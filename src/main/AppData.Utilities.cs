@@ -17,7 +17,7 @@ namespace main
 			g.DrawRect((float) (x - 1), (float) (y - 2), (float) (width + 1), (float) (height + 1));
 			g.SetColor(239, 239, 211);
 			g.DrawRect((float) (x - 1 + 1), (float) (y - 2 + 1), (float) (width - 1), (float) (height - 1));
-			Image img = resCom_.img[resCom_.seb[35].GetSprite(0, 0)[1]];
+			Image img = resCom_.img[resCom_.seb[RESCOM_SEB_WNDBACK].GetSprite(0, 0)[1]];
 			int i = 0;
 			width -= 2;
 			while(0 < width) {
@@ -51,20 +51,20 @@ namespace main
 				miniWindowPos[1] += addOffsetY;
 			}
 
-			int num = miniWindowPos[0];
-			int num2 = miniWindowPos[1];
+			int x = miniWindowPos[0];
+			int y = miniWindowPos[1];
 			// The clip grows with wipeRatio as a percentage. w 100 at wipeRatio 50 gives
 			// (50*102)/100 = 51 px. The clip stays set after return.
-			g.ClipRect((float) (num - 1), (float) (num2 - 1), (float) (wipeRatio * (w + 2) / 100), (float) (wipeRatio * (h + 2) / 100), true);
+			g.ClipRect(x - 1, y - 1, wipeRatio * (w + 2) / 100, wipeRatio * (h + 2) / 100, true);
 			g.SetColor(87, 176, 248);
-			g.FillRect((float) num, (float) num2, (float) w, (float) h);
+			g.FillRect(x, y, w, h);
 			// Corner frames 0-3 go clockwise from top-left.
-			apdat_.resCom_.DrawSeb(g, (float) num, (float) num2, 92, 0);
-			apdat_.resCom_.DrawSeb(g, (float) (num + w), (float) num2, 92, 1);
-			apdat_.resCom_.DrawSeb(g, (float) (num + w), (float) (num2 + h), 92, 2);
-			apdat_.resCom_.DrawSeb(g, (float) num, (float) (num2 + h), 92, 3);
+			apdat_.resCom_.DrawSeb(g, x, y, RESCOM_SEB_WND_CONNER2, 0);
+			apdat_.resCom_.DrawSeb(g, x + w, y, RESCOM_SEB_WND_CONNER2, 1);
+			apdat_.resCom_.DrawSeb(g, x + w, y + h, RESCOM_SEB_WND_CONNER2, 2);
+			apdat_.resCom_.DrawSeb(g, x, y + h, RESCOM_SEB_WND_CONNER2, 3);
 			if (center) {
-				ext.util.Lib.SetOffsetPos(g, num, num2);
+				ext.util.Lib.SetOffsetPos(g, x, y);
 			}
 		}
 
@@ -78,47 +78,47 @@ namespace main
 		/// with 0 as the default.
 		/// </summary>
 		public static void DrawGradationBox(Graphics g, int x, int y, int w, int h, int colorType, int[] topColor, int[] bottomColor) {
-			int num = ClampMin(w - 4, 0);
-			int num2 = ClampMin(h - 4, 0);
-			form.SubForm.FillRect(g, x + 2, y + 2, num, num2, topColor, bottomColor, 2);
-			num = ClampMin(w - 1, 0);
-			num2 = ClampMin(h - 1, 0);
+			int boxW = ClampMin(w - 4, 0);
+			int boxH = ClampMin(h - 4, 0);
+			form.SubForm.FillRect(g, x + 2, y + 2, boxW, boxH, topColor, bottomColor, 2);
+			boxW = ClampMin(w - 1, 0);
+			boxH = ClampMin(h - 1, 0);
 			g.SetColor(DEF_INFO_BAR_BORDER_COLORS[colorType]);
-			g.DrawRect((float) x, (float) y, (float) num, (float) num2);
-			num = ClampMin(w - 1 - 2, 0);
-			num2 = ClampMin(h - 1 - 2, 0);
+			g.DrawRect(x, y, boxW, boxH);
+			boxW = ClampMin(w - 1 - 2, 0);
+			boxH = ClampMin(h - 1 - 2, 0);
 			g.SetColor(223, 245, 255);
-			g.DrawRect((float) (x + 1), (float) (y + 1), (float) num, (float) num2);
+			g.DrawRect(x + 1, y + 1, boxW, boxH);
 		}
 
 		public void DrawBox(Graphics g, int x, int y, int w, int h) {
-			DrawBoxOrignal(g, x, y, x + w, y + h);
+			DrawBoxOriginal(g, x, y, x + w, y + h);
 		}
 
-		public void DrawBoxOrignal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2) {
-			DrawBoxOrignal(g, BoxX1, BoxY1, BoxX2, BoxY2, 0);
+		public void DrawBoxOriginal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2) {
+			DrawBoxOriginal(g, BoxX1, BoxY1, BoxX2, BoxY2, 0);
 		}
 
-		public void DrawBoxOrignal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2, int head) {
-			int num = BoxX2 - BoxX1;
-			int num2 = BoxY2 - BoxY1;
+		public void DrawBoxOriginal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2, int head) {
+			int width = BoxX2 - BoxX1;
+			int height = BoxY2 - BoxY1;
 			// Nothing is drawn unless both sides exceed 6 px.
-			if (num - 6 <= 0 || num2 - 6 <= 0) {
+			if (width - 6 <= 0 || height - 6 <= 0) {
 				return;
 			}
 
 			g.SetColor(244, 245, 241);
-			g.FillRect((float) BoxX1, (float) BoxY1, (float) num, (float) num2);
+			g.FillRect(BoxX1, BoxY1, width, height);
 			g.SetColor(185, 168, 159);
-			g.DrawRect2((float) BoxX1, (float) BoxY1, (float) num, (float) num2);
+			g.DrawRect2(BoxX1, BoxY1, width, height);
 			g.SetColor(235, 227, 229);
-			g.DrawRect2((float) (BoxX1 + 1), (float) (BoxY1 + 1), (float) (num - 2), (float) (num2 - 2));
+			g.DrawRect2(BoxX1 + 1, BoxY1 + 1, width - 2, height - 2);
 			// head is the first of four consecutive corner frames, in order top-left, top-right,
 			// bottom-right, bottom-left.
-			resCom_.seb[34].DrawFrame(g, (float) BoxX1, (float) BoxY1, resCom_.img, head, -1);
-			resCom_.seb[34].DrawFrame(g, (float) BoxX2, (float) BoxY1, resCom_.img, head + 1, -1);
-			resCom_.seb[34].DrawFrame(g, (float) BoxX2, (float) BoxY2, resCom_.img, head + 2, -1);
-			resCom_.seb[34].DrawFrame(g, (float) BoxX1, (float) BoxY2, resCom_.img, head + 3, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX1, BoxY1, resCom_.img, head, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX2, BoxY1, resCom_.img, head + 1, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX2, BoxY2, resCom_.img, head + 2, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX1, BoxY2, resCom_.img, head + 3, -1);
 		}
 
 		public void DrawArcRect(Graphics g, int x, int y, int w, int h, int r) {
