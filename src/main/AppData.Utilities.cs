@@ -478,28 +478,28 @@ namespace main
 		/// afterwards.
 		/// </summary>
 		public static string CommaSeparate(long value) {
-			bool flag = value < 0L;
-			if (flag) {
+			bool negative = value < 0L;
+			if (negative) {
 				value = -value;
 			}
 
-			string text = string.Empty + value;
-			string text2 = string.Empty;
-			int num = 0;
-			for (int num2 = java.lang.StringEx.Length(text) - 1; num2 >= 0; num2--) {
-				if (num > 0 && num % 3 == 0) {
-					text2 = ',' + text2;
+			string digits = string.Empty + value;
+			string result = string.Empty;
+			int count = 0;
+			for (int i = java.lang.StringEx.Length(digits) - 1; i >= 0; i--) {
+				if (count > 0 && count % 3 == 0) {
+					result = ',' + result;
 				}
 
-				text2 = (java.lang.StringEx.CharAt(text, num2)) + text2;
-				num++;
+				result = java.lang.StringEx.CharAt(digits, i) + result;
+				count++;
 			}
 
-			if (flag) {
-				text2 = "-" + text2;
+			if (negative) {
+				result = "-" + result;
 			}
 
-			return text2;
+			return result;
 		}
 
 		/// <summary>
@@ -568,7 +568,7 @@ namespace main
 			}
 		}
 
-		public void DrawHorizontallScroll(Graphics g, int x, int y, int w, int h, int value, int maximum, int largeChange) {
+		public void DrawHorizontalScroll(Graphics g, int x, int y, int w, int h, int value, int maximum, int largeChange) {
 			if (maximum < largeChange - 1) {
 				maximum = largeChange - 1;
 			}
@@ -583,24 +583,24 @@ namespace main
 
 			// With w 100, maximum 9, largeChange 2 and value 9, the thumb starts at x+90 with
 			// width 20, which is then cut to 10 at the right edge.
-			int num = x + value * w / (maximum + 1);
-			int num2 = largeChange * w / (maximum + 1);
-			if (num + num2 > x + w) {
-				num2 = x + w - num;
+			int thumbX = x + value * w / (maximum + 1);
+			int thumbW = largeChange * w / (maximum + 1);
+			if (thumbX + thumbW > x + w) {
+				thumbW = x + w - thumbX;
 			}
 
-			if (num2 <= 0) {
+			if (thumbW <= 0) {
 				return;
 			}
 
 			g.SetColor(Graphics.GetColorOfRGB(13, 161, 225));
-			g.FillRect((float) num, (float) y, (float) num2, (float) h);
+			g.FillRect(thumbX, y, thumbW, h);
 			g.SetColor(Graphics.GetColorOfRGB(59, 194, 228));
 			// These four pixels repaint the thumb corners in the track colour.
-			g.FillRect((float) num, (float) y, 1.0f, 1.0f);
-			g.FillRect((float) num, (float) (y + h - 1), 1.0f, 1.0f);
-			g.FillRect((float) (num + num2 - 1), (float) y, 1.0f, 1.0f);
-			g.FillRect((float) (num + num2 - 1), (float) (y + h - 1), 1.0f, 1.0f);
+			g.FillRect(thumbX, y, 1.0f, 1.0f);
+			g.FillRect(thumbX, y + h - 1, 1.0f, 1.0f);
+			g.FillRect(thumbX + thumbW - 1, y, 1.0f, 1.0f);
+			g.FillRect(thumbX + thumbW - 1, y + h - 1, 1.0f, 1.0f);
 		}
 
 		public static void Randomize(long seed) {
@@ -643,26 +643,26 @@ namespace main
 				return range1;
 			}
 
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int value = 0;
+			int high = 0;
+			int low = 0;
 			if (range1 >= range2) {
-				num2 = range1;
-				num3 = range2;
+				high = range1;
+				low = range2;
 			}
 			else if (range1 <= range2) {
-				num2 = range2;
-				num3 = range1;
+				high = range2;
+				low = range1;
 			}
 
 			while (true) {
-				num = GetRand(Math.Max(java.lang.JMath.Abs(num2), java.lang.JMath.Abs(num3)) + 1);
-				if (num3 <= num && num <= num2) {
+				value = GetRand(Math.Max(java.lang.JMath.Abs(high), java.lang.JMath.Abs(low)) + 1);
+				if (low <= value && value <= high) {
 					break;
 				}
 			}
 
-			return num;
+			return value;
 		}
 
 		public int GetIsometricX(int xi, int yi) {
@@ -926,25 +926,25 @@ namespace main
 				max = 1;
 			}
 
-			int num = seb.GetSprite(bgLeftFrame, 0)[4];
-			int num2 = seb.GetSprite(bgRightFrame, 0)[4];
+			int leftW = seb.GetSprite(bgLeftFrame, 0)[4];
+			int rightW = seb.GetSprite(bgRightFrame, 0)[4];
 			value = Clamp(value, 0, max);
-			int num3 = 0;
+			int fillW = 0;
 			if (max > 0) {
 				// Fill width is value out of max across the space between the caps. w 100, caps 4
 				// and 4, value 30 of 60 gives 46 px.
-				num3 = value * (w - num - num2) / max;
+				fillW = value * (w - leftW - rightW) / max;
 			}
 
-			ResourceManager dtmp = seb.GetManager();
-			seb.DrawFrame(g, (float) x, (float) y, dtmp.img, bgLeftFrame, -1);
-			seb.DrawFrame(g, (float) (x + w - num2), (float) y, dtmp.img, bgRightFrame, -1);
-			if (w - num - num2 > 0) {
-				DrawSeb(g, x + num, y, seb, dtmp.img, bgMiddleFrame, 1000, 1000, w - num - num2, -1);
+			ResourceManager res = seb.GetManager();
+			seb.DrawFrame(g, x, y, res.img, bgLeftFrame, -1);
+			seb.DrawFrame(g, x + w - rightW, y, res.img, bgRightFrame, -1);
+			if (w - leftW - rightW > 0) {
+				DrawSeb(g, x + leftW, y, seb, res.img, bgMiddleFrame, 1000, 1000, w - leftW - rightW, -1);
 			}
 
-			if (num3 > 0) {
-				DrawSeb(g, x + num, y + 1, seb, dtmp.img, fillFrame, 1000, 1000, num3, -1);
+			if (fillW > 0) {
+				DrawSeb(g, x + leftW, y + 1, seb, res.img, fillFrame, 1000, 1000, fillW, -1);
 			}
 		}
 
