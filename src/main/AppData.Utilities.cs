@@ -1006,7 +1006,7 @@ namespace main
 		}
 
 		public bool IsSelectModeNormal() {
-			return apdat_.sysSave_.ints[12] == 0;
+			return apdat_.sysSave_.ints[SYSSAVEI_CUR_SELECT_TYPE] == 0;
 		}
 
 	}
