@@ -28,8 +28,8 @@ namespace main
 			popupBuff_ = new Vector();
 			eventFormStock_ = new Vector();
 			worldMap_ = new WorldMap();
-			RecordStore r = RecordStore.OpenRecordStore(1);
-			byte[] worldMapData = r.ReadRecord(19);
+			RecordStore r = RecordStore.OpenRecordStore(RS_RESOURCE);
+			byte[] worldMapData = r.ReadRecord(RSRES_WORLD_MAP);
 			r.CloseRecordStore();
 			JarInflater jarz = null;
 			try {
@@ -42,7 +42,7 @@ namespace main
 				}
 				jarz = null;
 			}
-			apdat_.humans_ = new Vector[3];
+			apdat_.humans_ = new Vector[HUMAN_END];
 			for (int n1 = 0; n1 < apdat_.humans_.Length; n1++) {
 				apdat_.humans_[n1] = new Vector();
 			}
@@ -148,8 +148,8 @@ namespace main
 			ByteArrayOutputStream @out = null;
 			int saveLine = 0;
 			try {
-				save_.ints[10] = defSaveI_[10];
-				save_.ints[14] = 1;
+				save_.ints[SAVEI_SAVEDATA_VERSION] = defSaveI_[SAVEI_SAVEDATA_VERSION];
+				save_.ints[SAVEI_UNITY_VERSION] = 1;
 
 				saveLine = 2;
 				@out = new ByteArrayOutputStream();
@@ -227,16 +227,16 @@ namespace main
 					sysSave_.bins[0] = @out.ToByteArray();
 				}
 
-				sysSave_.ints[(auto ? 8 : 6) + currentSaveSlot_] = GetSaveTime();
-				sysSave_.strs[(auto ? 8 : 4) + currentSaveSlot_] = JString.ValueOf(player_.GetMoney());
-				sysSave_.strs[(auto ? 6 : 2) + currentSaveSlot_] = apdat_.player_.GetHomeIsland().GetName();
+				sysSave_.ints[(auto ? SYSSAVEI_AUTO1_DATE : SYSSAVEI_SAVE1_DATE) + currentSaveSlot_] = GetSaveTime();
+				sysSave_.strs[(auto ? SYSSAVES_AUTO1_MONEY : SYSSAVES_SAVE1_MONEY) + currentSaveSlot_] = JString.ValueOf(player_.GetMoney());
+				sysSave_.strs[(auto ? SYSSAVES_AUTO1_NAME : SYSSAVES_SAVE1_NAME) + currentSaveSlot_] = apdat_.player_.GetHomeIsland().GetName();
 
 				if (kairo.common.cfg.Config.DEBUG) {
 					int size = 0;
 					for (int n1 = 0; n1 < save_.bins.Length; n1++) {
 						size += save_.bins[n1].Length;
 					}
-					Log.Info("total byte (" + (size/1024)+"." + (size%1024*ZSCALE/1024) + "kb)");
+					Log.Info("total byte (" + (size/1024)+"." + (size%1024*100/1024) + "kb)");
 				}
 
 				saveLine = 6;
@@ -244,8 +244,8 @@ namespace main
 				byte[][] arrBin = new byte[][] {save_.ToByteArray()};
 				save_.DisposeBin();
 
-				record = RecordStore.OpenRecordStore(0);
-				record.WriteRecord((auto ? 3 : 1) + currentSaveSlot_, arrBin);
+				record = RecordStore.OpenRecordStore(RS_SYSTEM);
+				record.WriteRecord((auto ? RSSYS_AUTO1 : RSSYS_SAVE1) + currentSaveSlot_, arrBin);
 				record.CloseRecordStore();
 				record = null;
 
@@ -278,12 +278,11 @@ namespace main
 		{
 			int hour = sec / TIME_HOUR;
 			int min = (sec - hour * 60 * 60) / 60;
-			int n1 = 0;
-			n1 = year * 1000000;
-			n1 += month * 10000;
-			n1 += hour * ZSCALE;
-			n1 += (min / 10) * 10;
-			return n1;
+			int time = year * 1000000;
+			time += month * 10000;
+			time += hour * 100;
+			time += (min / 10) * 10;
+			return time;
 		}
 
 		public int[] SplitSaveTime(int val)
@@ -302,13 +301,13 @@ namespace main
 			ByteArrayInputStream @in = null;
 
 			currentSaveSlot_ = slot;
-			sysSave_.ints[10] = slot;
+			sysSave_.ints[SYSSAVEI_CURRENT_SAVE] = slot;
 			SaveSystem();
 
 			try {
 				try {
-					record = RecordStore.OpenRecordStore(0);
-					byte[] saveBin = RecordStore.ReadRecord(0, (auto ? 3 : 1) + currentSaveSlot_);
+					record = RecordStore.OpenRecordStore(RS_SYSTEM);
+					byte[] saveBin = RecordStore.ReadRecord(RS_SYSTEM, (auto ? RSSYS_AUTO1 : RSSYS_SAVE1) + currentSaveSlot_);
 					save_ = new Property(defSaveP_, defSaveI_, defSaveL_, defSaveS_, defSaveB_);
 					save_.Load(saveBin);
 				} finally {
@@ -319,7 +318,7 @@ namespace main
 				}
 
 				if (kairo.common.cfg.Config.PRINT) {
-					Log.Info("LoadGame" + (save_.ints[15] == 1 ? "[OLD_LOAD]" : "[NORMAL]"));
+					Log.Info("LoadGame" + (save_.ints[SAVEI_RESTORE_OLD_LOAD] == 1 ? "[OLD_LOAD]" : "[NORMAL]"));
 				}
 
 				InitGameData();
@@ -406,7 +405,7 @@ namespace main
 
 				player_.LoadFinal();
 				
-				GetInstance().save_.ints[14] = 1;
+				GetInstance().save_.ints[SAVEI_UNITY_VERSION] = 1;
 
 			} finally {
 				if (@in != null) {
@@ -423,13 +422,13 @@ namespace main
 				save_.bins[n1] = new byte[0];
 			}
 
-			if (save_.ints[15] == 1) {
-				player_.AddResearchPoint(1, Player.POINT.GOLD, save_.ints[16], SubForm.GET_COIN_TYPE.SUPPORT);
-				save_.ints[15] = 0;
-				save_.ints[16] = 0;
+			if (save_.ints[SAVEI_RESTORE_OLD_LOAD] == 1) {
+				player_.AddResearchPoint(1, Player.POINT.GOLD, save_.ints[SAVEI_RESTORE_OLD_BUY], SubForm.GET_COIN_TYPE.SUPPORT);
+				save_.ints[SAVEI_RESTORE_OLD_LOAD] = 0;
+				save_.ints[SAVEI_RESTORE_OLD_BUY] = 0;
 			}
 
-			if (save_.ints[18] == 1) {
+			if (save_.ints[SAVEI_ADDED_INIT_COIN_LOG] == 1) {
 				FastVector<long[]> coinHistory = player_.coinHistory_;
 				if (coinHistory != null) {
 					long time = ClockTime.GetTime();
@@ -438,7 +437,7 @@ namespace main
 						time = history[0];
 					}
 					player_.AddCoinHistory(time, SubForm.GET_COIN_TYPE.IN_GAME, 0, 5, false);
-					save_.ints[18] = 0;
+					save_.ints[SAVEI_ADDED_INIT_COIN_LOG] = 0;
 				}
 			}
 		}
@@ -633,14 +632,14 @@ namespace main
 		public void SendSaveData(string text, int type, Exception th)
 		{
 			string err = th == null ? null : th.ToString();
-			sendState_ = 1;
+			sendState_ = SENDSTATE_CONNECTING;
 			Draw(err);
 			byte[] save = RecordStore.ReadRecord(RS_SYSTEM, RSSYS_SAVE1 + currentSaveSlot_);
 			Property data = new Property(null, new int[] {type}, new long[0],
 				new string[] {text ?? "", err ?? ""}, new byte[][] {save ?? new byte[0]});
 			Post(kairo.common.cfg.Config.URL_SITE + "?type=" + type, "save", "" + currentSaveSlot_,
 				"" + ClockTime.GetTime(), data.ToByteArray());
-			sendState_ = 0;
+			sendState_ = SENDSTATE_WAIT;
 		}
 
 		private void Draw(string err)
@@ -685,16 +684,16 @@ namespace main
 			if (err != null) {
 				top = 186;
 			}
-			if (this.sendState_ == 0) {
+			if (this.sendState_ == SENDSTATE_WAIT) {
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				string text = "決定キーを押すと送信を開始します。";
 				g.DrawString(text, 120-font.StringWidth(text)/2, top);
 				if (canvas.CheckKeyPulse(1048576))
 				{
-					this.sendState_ = 1;
+					this.sendState_ = SENDSTATE_CONNECTING;
 				}
 			}
-			else if (this.sendState_ == 1)
+			else if (this.sendState_ == SENDSTATE_CONNECTING)
 			{
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
 				string text = "セーブデータの送信中...";
@@ -820,7 +819,7 @@ namespace main
 			int size = formManager.GetFormsNum();
 			for (int n1 = size-1; 0 <= n1; n1--) {
 				FormBase form = (FormBase) formManager.GetForm(n1);
-				if (form.GetId() != 5) {
+				if (form.GetId() != FORMID_SUB) {
 					continue;
 				}
 				SubForm subForm = (SubForm) form;
@@ -837,7 +836,7 @@ namespace main
 			int size = formManager.GetFormsNum();
 			for (int n1 = size-1; 0 <= n1; n1--) {
 				FormBase form = (FormBase) formManager.GetForm(n1);
-				if (form.GetId() != 5) {
+				if (form.GetId() != FORMID_SUB) {
 					continue;
 				}
 				formManager.Pop(form);
@@ -989,7 +988,7 @@ namespace main
 			g.SetColor(textColor);
 			g.DrawString(str, pos[0], pos[1]);
 			if (cursor && IsTopForm(form)) {
-				resCom_.DrawSeb(g, pos[0]+width+margin+7, pos[1]+6, 5, frame % resCom_.seb[5].GetMaxFrame());
+				resCom_.DrawSeb(g, pos[0]+width+margin+7, pos[1]+6, RESCOM_SEB_FINGER_L, frame % resCom_.seb[RESCOM_SEB_FINGER_L].GetMaxFrame());
 			}
 			return this.commandArea_;
 		}
@@ -1031,8 +1030,7 @@ namespace main
 
 		public int GetMainBGM()
 		{
-			int bgm = 0;
-			return bgm;
+			return 0;
 		}
 
 		public static void Gc()

@@ -687,7 +687,7 @@ public partial class AppData	{
 	public const	int	SAVEI_TIMEZONE_EFFECT = 11;
 	public const	int	SAVEI_LV_UP_ITEM_COUNT = 12;
 	public const	int	SAVEI_SLOT_UP_ITEM_COUNT = 13;
-	public const	int	SAVEI_UNITY_VIERSION = 14;
+	public const	int	SAVEI_UNITY_VERSION = 14;
 	public const	int	SAVEI_RESTORE_OLD_LOAD = 15;
 	public const	int	SAVEI_RESTORE_OLD_BUY = 16;
 	public const	int	SAVEI_RESTORE_IOS_MEDAL = 17;
