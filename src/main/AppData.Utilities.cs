@@ -529,13 +529,13 @@ namespace main
 			resCom_.DrawSeb(g, (float) x, (float) y, 28, 0);
 			resCom_.DrawSeb(g, (float) x, (float) (y + h - 2), 28, 1);
 			int[] sprite = resCom_.seb[28].GetSprite(2, 0);
-			int num = y + 2;
-			int num2 = h - 4;
-			while (num2 > 0) {
-				int num3 = ClampMax(sprite[5], num2);
-				g.DrawImage(resCom_.img[sprite[1]], (float) (x + sprite[6]), (float) (num + sprite[7]), sprite[2], sprite[3], sprite[4], num3);
-				num2 -= num3;
-				num += num3;
+			int drawY = y + 2;
+			int rest = h - 4;
+			while (rest > 0) {
+				int partH = ClampMax(sprite[5], rest);
+				g.DrawImage(resCom_.img[sprite[1]], x + sprite[6], drawY + sprite[7], sprite[2], sprite[3], sprite[4], partH);
+				rest -= partH;
+				drawY += partH;
 			}
 
 			x--;
@@ -546,11 +546,11 @@ namespace main
 			// of travel over 40 steps, so value 20 moves the thumb down 40 px.
 			int a = Clamp(largeChange * h / (maximum + 1), 0, h);
 			h -= a;
-			int num4 = maximum + 1 - largeChange;
-			if (num4 > 0) {
-				value = ClampMax(value, num4);
+			int steps = maximum + 1 - largeChange;
+			if (steps > 0) {
+				value = ClampMax(value, steps);
 				if (maximum > 0) {
-					y += value * h / num4;
+					y += value * h / steps;
 				}
 			}
 
@@ -558,13 +558,13 @@ namespace main
 			resCom_.DrawSeb(g, x, y - 2, 28, 3 + (touch ? 3 : 0));
 			resCom_.DrawSeb(g, x, y + a, 28, 4 + (touch ? 3 : 0));
 			sprite = resCom_.seb[28].GetSprite(5 + (touch ? 3 : 0), 0);
-			num = y;
-			num2 = a;
-			while (num2 > 0) {
-				int num5 = ClampMax(sprite[5], num2);
-				g.DrawImage(resCom_.img[sprite[1]], (float) (x + sprite[6]), (float) (num + sprite[7]), sprite[2], sprite[3], sprite[4], num5);
-				num2 -= num5;
-				num += num5;
+			drawY = y;
+			rest = a;
+			while (rest > 0) {
+				int partH = ClampMax(sprite[5], rest);
+				g.DrawImage(resCom_.img[sprite[1]], x + sprite[6], drawY + sprite[7], sprite[2], sprite[3], sprite[4], partH);
+				rest -= partH;
+				drawY += partH;
 			}
 		}
 
