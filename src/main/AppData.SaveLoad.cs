@@ -599,12 +599,12 @@ namespace main
 			sysSave_.lngs[2] = score;
 		}
 
-		public long GettMoneyNetHighScore()
+		public long GetMoneyNetHighScore()
 		{
 			return sysSave_.lngs[3];
 		}
 
-		public void SettMoneyNetHighScore(long score)
+		public void SetMoneyNetHighScore(long score)
 		{
 			sysSave_.lngs[3] = score;
 		}
