@@ -17,7 +17,7 @@ namespace main
 			g.DrawRect((float) (x - 1), (float) (y - 2), (float) (width + 1), (float) (height + 1));
 			g.SetColor(239, 239, 211);
 			g.DrawRect((float) (x - 1 + 1), (float) (y - 2 + 1), (float) (width - 1), (float) (height - 1));
-			Image img = resCom_.img[resCom_.seb[35].GetSprite(0, 0)[1]];
+			Image img = resCom_.img[resCom_.seb[RESCOM_SEB_WNDBACK].GetSprite(0, 0)[1]];
 			int i = 0;
 			width -= 2;
 			while(0 < width) {
@@ -51,20 +51,20 @@ namespace main
 				miniWindowPos[1] += addOffsetY;
 			}
 
-			int num = miniWindowPos[0];
-			int num2 = miniWindowPos[1];
+			int x = miniWindowPos[0];
+			int y = miniWindowPos[1];
 			// The clip grows with wipeRatio as a percentage. w 100 at wipeRatio 50 gives
 			// (50*102)/100 = 51 px. The clip stays set after return.
-			g.ClipRect((float) (num - 1), (float) (num2 - 1), (float) (wipeRatio * (w + 2) / 100), (float) (wipeRatio * (h + 2) / 100), true);
+			g.ClipRect(x - 1, y - 1, wipeRatio * (w + 2) / 100, wipeRatio * (h + 2) / 100, true);
 			g.SetColor(87, 176, 248);
-			g.FillRect((float) num, (float) num2, (float) w, (float) h);
+			g.FillRect(x, y, w, h);
 			// Corner frames 0-3 go clockwise from top-left.
-			apdat_.resCom_.DrawSeb(g, (float) num, (float) num2, 92, 0);
-			apdat_.resCom_.DrawSeb(g, (float) (num + w), (float) num2, 92, 1);
-			apdat_.resCom_.DrawSeb(g, (float) (num + w), (float) (num2 + h), 92, 2);
-			apdat_.resCom_.DrawSeb(g, (float) num, (float) (num2 + h), 92, 3);
+			apdat_.resCom_.DrawSeb(g, x, y, RESCOM_SEB_WND_CONNER2, 0);
+			apdat_.resCom_.DrawSeb(g, x + w, y, RESCOM_SEB_WND_CONNER2, 1);
+			apdat_.resCom_.DrawSeb(g, x + w, y + h, RESCOM_SEB_WND_CONNER2, 2);
+			apdat_.resCom_.DrawSeb(g, x, y + h, RESCOM_SEB_WND_CONNER2, 3);
 			if (center) {
-				ext.util.Lib.SetOffsetPos(g, num, num2);
+				ext.util.Lib.SetOffsetPos(g, x, y);
 			}
 		}
 
@@ -78,47 +78,47 @@ namespace main
 		/// with 0 as the default.
 		/// </summary>
 		public static void DrawGradationBox(Graphics g, int x, int y, int w, int h, int colorType, int[] topColor, int[] bottomColor) {
-			int num = ClampMin(w - 4, 0);
-			int num2 = ClampMin(h - 4, 0);
-			form.SubForm.FillRect(g, x + 2, y + 2, num, num2, topColor, bottomColor, 2);
-			num = ClampMin(w - 1, 0);
-			num2 = ClampMin(h - 1, 0);
+			int boxW = ClampMin(w - 4, 0);
+			int boxH = ClampMin(h - 4, 0);
+			form.SubForm.FillRect(g, x + 2, y + 2, boxW, boxH, topColor, bottomColor, 2);
+			boxW = ClampMin(w - 1, 0);
+			boxH = ClampMin(h - 1, 0);
 			g.SetColor(DEF_INFO_BAR_BORDER_COLORS[colorType]);
-			g.DrawRect((float) x, (float) y, (float) num, (float) num2);
-			num = ClampMin(w - 1 - 2, 0);
-			num2 = ClampMin(h - 1 - 2, 0);
+			g.DrawRect(x, y, boxW, boxH);
+			boxW = ClampMin(w - 1 - 2, 0);
+			boxH = ClampMin(h - 1 - 2, 0);
 			g.SetColor(223, 245, 255);
-			g.DrawRect((float) (x + 1), (float) (y + 1), (float) num, (float) num2);
+			g.DrawRect(x + 1, y + 1, boxW, boxH);
 		}
 
 		public void DrawBox(Graphics g, int x, int y, int w, int h) {
-			DrawBoxOrignal(g, x, y, x + w, y + h);
+			DrawBoxOriginal(g, x, y, x + w, y + h);
 		}
 
-		public void DrawBoxOrignal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2) {
-			DrawBoxOrignal(g, BoxX1, BoxY1, BoxX2, BoxY2, 0);
+		public void DrawBoxOriginal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2) {
+			DrawBoxOriginal(g, BoxX1, BoxY1, BoxX2, BoxY2, 0);
 		}
 
-		public void DrawBoxOrignal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2, int head) {
-			int num = BoxX2 - BoxX1;
-			int num2 = BoxY2 - BoxY1;
+		public void DrawBoxOriginal(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2, int head) {
+			int width = BoxX2 - BoxX1;
+			int height = BoxY2 - BoxY1;
 			// Nothing is drawn unless both sides exceed 6 px.
-			if (num - 6 <= 0 || num2 - 6 <= 0) {
+			if (width - 6 <= 0 || height - 6 <= 0) {
 				return;
 			}
 
 			g.SetColor(244, 245, 241);
-			g.FillRect((float) BoxX1, (float) BoxY1, (float) num, (float) num2);
+			g.FillRect(BoxX1, BoxY1, width, height);
 			g.SetColor(185, 168, 159);
-			g.DrawRect2((float) BoxX1, (float) BoxY1, (float) num, (float) num2);
+			g.DrawRect2(BoxX1, BoxY1, width, height);
 			g.SetColor(235, 227, 229);
-			g.DrawRect2((float) (BoxX1 + 1), (float) (BoxY1 + 1), (float) (num - 2), (float) (num2 - 2));
+			g.DrawRect2(BoxX1 + 1, BoxY1 + 1, width - 2, height - 2);
 			// head is the first of four consecutive corner frames, in order top-left, top-right,
 			// bottom-right, bottom-left.
-			resCom_.seb[34].DrawFrame(g, (float) BoxX1, (float) BoxY1, resCom_.img, head, -1);
-			resCom_.seb[34].DrawFrame(g, (float) BoxX2, (float) BoxY1, resCom_.img, head + 1, -1);
-			resCom_.seb[34].DrawFrame(g, (float) BoxX2, (float) BoxY2, resCom_.img, head + 2, -1);
-			resCom_.seb[34].DrawFrame(g, (float) BoxX1, (float) BoxY2, resCom_.img, head + 3, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX1, BoxY1, resCom_.img, head, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX2, BoxY1, resCom_.img, head + 1, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX2, BoxY2, resCom_.img, head + 2, -1);
+			resCom_.seb[RESCOM_SEB_WNDCORNER].DrawFrame(g, BoxX1, BoxY2, resCom_.img, head + 3, -1);
 		}
 
 		public void DrawArcRect(Graphics g, int x, int y, int w, int h, int r) {
@@ -220,77 +220,77 @@ namespace main
 				return drawSeb_tmp;
 			}
 
-			int num = 0;
+			int drawn = 0;
 			foreach (int[] bbox in seb.GetSprites(frame)) {
 				if (bbox[1] < 0) {
 					continue;
 				}
 
-				int num2 = maxWidth;
-				int num3 = maxHeight;
-				if (num2 == -1) {
-					num2 = bbox[4];
+				int width = maxWidth;
+				int height = maxHeight;
+				if (width == -1) {
+					width = bbox[4];
 				}
 
-				if (num3 == -1) {
-					num3 = bbox[5];
+				if (height == -1) {
+					height = bbox[5];
 				}
 
 				Image image = imgs[bbox[1]];
 				// w1000 and h1000 are thousandths of the size. With width 41 and w1000 500,
 				// (41-1)*500/1000 = 20, plus 1 gives 21; at 1000 the full 41 comes back.
-				int num4 = (num2 - 1) * w1000 / 1000;
-				int num5 = (num3 - 1) * h1000 / 1000;
+				int drawW = (width - 1) * w1000 / 1000;
+				int drawH = (height - 1) * h1000 / 1000;
 				if (w1000 > 0) {
-					num4++;
+					drawW++;
 				}
 
 				if (h1000 > 0) {
-					num5++;
+					drawH++;
 				}
 
 				if (g != null) {
 					// A size larger than the sprite stretches it, with the source capped at the
 					// sprite's size. A size equal or smaller draws only the top-left part of the
 					// sprite.
-					if (bbox[4] < num4 || bbox[5] < num5) {
-						g.DrawScaledImage(image, (float) (x + bbox[6]), (float) (y + bbox[7]), (float) num4, (float) num5, bbox[2], bbox[3], ClampMax(num4, bbox[4]), ClampMax(num5, bbox[5]));
+					if (bbox[4] < drawW || bbox[5] < drawH) {
+						g.DrawScaledImage(image, x + bbox[6], y + bbox[7], drawW, drawH, bbox[2], bbox[3], ClampMax(drawW, bbox[4]), ClampMax(drawH, bbox[5]));
 					}
 					else {
-						g.DrawImage(image, (float) (x + bbox[6]), (float) (y + bbox[7]), bbox[2], bbox[3], num4, num5);
+						g.DrawImage(image, x + bbox[6], y + bbox[7], bbox[2], bbox[3], drawW, drawH);
 					}
 				}
 
-				int num8 = x + bbox[6];
-				int num9 = y + bbox[7];
+				int left = x + bbox[6];
+				int top = y + bbox[7];
 				// The first drawn sprite sets all four values. Later sprites only pull x,y toward
 				// the smallest offset and [2],[3] toward the largest single sprite size, not the
 				// union of all sprites.
-				if (num == 0) {
-					drawSeb_tmp[0] = num8;
-					drawSeb_tmp[1] = num9;
-					drawSeb_tmp[2] = num4;
-					drawSeb_tmp[3] = num5;
+				if (drawn == 0) {
+					drawSeb_tmp[0] = left;
+					drawSeb_tmp[1] = top;
+					drawSeb_tmp[2] = drawW;
+					drawSeb_tmp[3] = drawH;
 				}
 				else {
-					if (num8 < drawSeb_tmp[0]) {
-						drawSeb_tmp[0] = num8;
+					if (left < drawSeb_tmp[0]) {
+						drawSeb_tmp[0] = left;
 					}
 
-					if (num9 < drawSeb_tmp[1]) {
-						drawSeb_tmp[1] = num9;
+					if (top < drawSeb_tmp[1]) {
+						drawSeb_tmp[1] = top;
 					}
 
-					if (num4 > drawSeb_tmp[2]) {
-						drawSeb_tmp[2] = num4;
+					if (drawW > drawSeb_tmp[2]) {
+						drawSeb_tmp[2] = drawW;
 					}
 
-					if (num5 > drawSeb_tmp[3]) {
-						drawSeb_tmp[3] = num5;
+					if (drawH > drawSeb_tmp[3]) {
+						drawSeb_tmp[3] = drawH;
 					}
 				}
 
-				num++;
+				drawn++;
 			}
 
 			return drawSeb_tmp;
@@ -478,28 +478,28 @@ namespace main
 		/// afterwards.
 		/// </summary>
 		public static string CommaSeparate(long value) {
-			bool flag = value < 0L;
-			if (flag) {
+			bool negative = value < 0L;
+			if (negative) {
 				value = -value;
 			}
 
-			string text = string.Empty + value;
-			string text2 = string.Empty;
-			int num = 0;
-			for (int num2 = java.lang.StringEx.Length(text) - 1; num2 >= 0; num2--) {
-				if (num > 0 && num % 3 == 0) {
-					text2 = ',' + text2;
+			string digits = string.Empty + value;
+			string result = string.Empty;
+			int count = 0;
+			for (int i = java.lang.StringEx.Length(digits) - 1; i >= 0; i--) {
+				if (count > 0 && count % 3 == 0) {
+					result = ',' + result;
 				}
 
-				text2 = (java.lang.StringEx.CharAt(text, num2)) + text2;
-				num++;
+				result = java.lang.StringEx.CharAt(digits, i) + result;
+				count++;
 			}
 
-			if (flag) {
-				text2 = "-" + text2;
+			if (negative) {
+				result = "-" + result;
 			}
 
-			return text2;
+			return result;
 		}
 
 		/// <summary>
@@ -529,13 +529,13 @@ namespace main
 			resCom_.DrawSeb(g, (float) x, (float) y, 28, 0);
 			resCom_.DrawSeb(g, (float) x, (float) (y + h - 2), 28, 1);
 			int[] sprite = resCom_.seb[28].GetSprite(2, 0);
-			int num = y + 2;
-			int num2 = h - 4;
-			while (num2 > 0) {
-				int num3 = ClampMax(sprite[5], num2);
-				g.DrawImage(resCom_.img[sprite[1]], (float) (x + sprite[6]), (float) (num + sprite[7]), sprite[2], sprite[3], sprite[4], num3);
-				num2 -= num3;
-				num += num3;
+			int drawY = y + 2;
+			int rest = h - 4;
+			while (rest > 0) {
+				int partH = ClampMax(sprite[5], rest);
+				g.DrawImage(resCom_.img[sprite[1]], x + sprite[6], drawY + sprite[7], sprite[2], sprite[3], sprite[4], partH);
+				rest -= partH;
+				drawY += partH;
 			}
 
 			x--;
@@ -546,11 +546,11 @@ namespace main
 			// of travel over 40 steps, so value 20 moves the thumb down 40 px.
 			int a = Clamp(largeChange * h / (maximum + 1), 0, h);
 			h -= a;
-			int num4 = maximum + 1 - largeChange;
-			if (num4 > 0) {
-				value = ClampMax(value, num4);
+			int steps = maximum + 1 - largeChange;
+			if (steps > 0) {
+				value = ClampMax(value, steps);
 				if (maximum > 0) {
-					y += value * h / num4;
+					y += value * h / steps;
 				}
 			}
 
@@ -558,17 +558,17 @@ namespace main
 			resCom_.DrawSeb(g, x, y - 2, 28, 3 + (touch ? 3 : 0));
 			resCom_.DrawSeb(g, x, y + a, 28, 4 + (touch ? 3 : 0));
 			sprite = resCom_.seb[28].GetSprite(5 + (touch ? 3 : 0), 0);
-			num = y;
-			num2 = a;
-			while (num2 > 0) {
-				int num5 = ClampMax(sprite[5], num2);
-				g.DrawImage(resCom_.img[sprite[1]], (float) (x + sprite[6]), (float) (num + sprite[7]), sprite[2], sprite[3], sprite[4], num5);
-				num2 -= num5;
-				num += num5;
+			drawY = y;
+			rest = a;
+			while (rest > 0) {
+				int partH = ClampMax(sprite[5], rest);
+				g.DrawImage(resCom_.img[sprite[1]], x + sprite[6], drawY + sprite[7], sprite[2], sprite[3], sprite[4], partH);
+				rest -= partH;
+				drawY += partH;
 			}
 		}
 
-		public void DrawHorizontallScroll(Graphics g, int x, int y, int w, int h, int value, int maximum, int largeChange) {
+		public void DrawHorizontalScroll(Graphics g, int x, int y, int w, int h, int value, int maximum, int largeChange) {
 			if (maximum < largeChange - 1) {
 				maximum = largeChange - 1;
 			}
@@ -583,24 +583,24 @@ namespace main
 
 			// With w 100, maximum 9, largeChange 2 and value 9, the thumb starts at x+90 with
 			// width 20, which is then cut to 10 at the right edge.
-			int num = x + value * w / (maximum + 1);
-			int num2 = largeChange * w / (maximum + 1);
-			if (num + num2 > x + w) {
-				num2 = x + w - num;
+			int thumbX = x + value * w / (maximum + 1);
+			int thumbW = largeChange * w / (maximum + 1);
+			if (thumbX + thumbW > x + w) {
+				thumbW = x + w - thumbX;
 			}
 
-			if (num2 <= 0) {
+			if (thumbW <= 0) {
 				return;
 			}
 
 			g.SetColor(Graphics.GetColorOfRGB(13, 161, 225));
-			g.FillRect((float) num, (float) y, (float) num2, (float) h);
+			g.FillRect(thumbX, y, thumbW, h);
 			g.SetColor(Graphics.GetColorOfRGB(59, 194, 228));
 			// These four pixels repaint the thumb corners in the track colour.
-			g.FillRect((float) num, (float) y, 1.0f, 1.0f);
-			g.FillRect((float) num, (float) (y + h - 1), 1.0f, 1.0f);
-			g.FillRect((float) (num + num2 - 1), (float) y, 1.0f, 1.0f);
-			g.FillRect((float) (num + num2 - 1), (float) (y + h - 1), 1.0f, 1.0f);
+			g.FillRect(thumbX, y, 1.0f, 1.0f);
+			g.FillRect(thumbX, y + h - 1, 1.0f, 1.0f);
+			g.FillRect(thumbX + thumbW - 1, y, 1.0f, 1.0f);
+			g.FillRect(thumbX + thumbW - 1, y + h - 1, 1.0f, 1.0f);
 		}
 
 		public static void Randomize(long seed) {
@@ -643,26 +643,26 @@ namespace main
 				return range1;
 			}
 
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int value = 0;
+			int high = 0;
+			int low = 0;
 			if (range1 >= range2) {
-				num2 = range1;
-				num3 = range2;
+				high = range1;
+				low = range2;
 			}
 			else if (range1 <= range2) {
-				num2 = range2;
-				num3 = range1;
+				high = range2;
+				low = range1;
 			}
 
 			while (true) {
-				num = GetRand(Math.Max(java.lang.JMath.Abs(num2), java.lang.JMath.Abs(num3)) + 1);
-				if (num3 <= num && num <= num2) {
+				value = GetRand(Math.Max(java.lang.JMath.Abs(high), java.lang.JMath.Abs(low)) + 1);
+				if (low <= value && value <= high) {
 					break;
 				}
 			}
 
-			return num;
+			return value;
 		}
 
 		public int GetIsometricX(int xi, int yi) {
@@ -926,25 +926,25 @@ namespace main
 				max = 1;
 			}
 
-			int num = seb.GetSprite(bgLeftFrame, 0)[4];
-			int num2 = seb.GetSprite(bgRightFrame, 0)[4];
+			int leftW = seb.GetSprite(bgLeftFrame, 0)[4];
+			int rightW = seb.GetSprite(bgRightFrame, 0)[4];
 			value = Clamp(value, 0, max);
-			int num3 = 0;
+			int fillW = 0;
 			if (max > 0) {
 				// Fill width is value out of max across the space between the caps. w 100, caps 4
 				// and 4, value 30 of 60 gives 46 px.
-				num3 = value * (w - num - num2) / max;
+				fillW = value * (w - leftW - rightW) / max;
 			}
 
-			ResourceManager dtmp = seb.GetManager();
-			seb.DrawFrame(g, (float) x, (float) y, dtmp.img, bgLeftFrame, -1);
-			seb.DrawFrame(g, (float) (x + w - num2), (float) y, dtmp.img, bgRightFrame, -1);
-			if (w - num - num2 > 0) {
-				DrawSeb(g, x + num, y, seb, dtmp.img, bgMiddleFrame, 1000, 1000, w - num - num2, -1);
+			ResourceManager res = seb.GetManager();
+			seb.DrawFrame(g, x, y, res.img, bgLeftFrame, -1);
+			seb.DrawFrame(g, x + w - rightW, y, res.img, bgRightFrame, -1);
+			if (w - leftW - rightW > 0) {
+				DrawSeb(g, x + leftW, y, seb, res.img, bgMiddleFrame, 1000, 1000, w - leftW - rightW, -1);
 			}
 
-			if (num3 > 0) {
-				DrawSeb(g, x + num, y + 1, seb, dtmp.img, fillFrame, 1000, 1000, num3, -1);
+			if (fillW > 0) {
+				DrawSeb(g, x + leftW, y + 1, seb, res.img, fillFrame, 1000, 1000, fillW, -1);
 			}
 		}
 
@@ -1006,7 +1006,7 @@ namespace main
 		}
 
 		public bool IsSelectModeNormal() {
-			return apdat_.sysSave_.ints[12] == 0;
+			return apdat_.sysSave_.ints[SYSSAVEI_CUR_SELECT_TYPE] == 0;
 		}
 
 	}
