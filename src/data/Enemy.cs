@@ -97,7 +97,7 @@ namespace data {
 		}
 
 		// Level cap of the rank: 20 per star, at most 99.
-		public bool ChekcLimit() {
+		public bool CheckLimit() {
 			return System.Math.Min(99, (racialLv_ + 1) * 20) <= Lv_;
 		}
 

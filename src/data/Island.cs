@@ -12,8 +12,8 @@ namespace data {
 		// 0 = the invest is open.
 		public int[] investOk_;
 		// [invest][step][0] = money cost of the step.
-		public int[][][] investEnvent_;
-		public int[] investEnventStep_;
+		public int[][][] investEvent_;
+		public int[] investEventStep_;
 		string baseName_;
 		int hideDef_;
 		int[] investOkDef_;
@@ -28,9 +28,9 @@ namespace data {
 			hideDef_ = Int(c[5]);
 			investOkDef_ = Ints(c[6]);
 			string[] inv = c[7].Trim().Split('|');
-			investEnvent_ = new int[investOkDef_.Length][][];
-			for (int n = 0; n < investEnvent_.Length; n++) {
-				investEnvent_[n] = n < inv.Length ? Rows(inv[n]) : new int[0][];
+			investEvent_ = new int[investOkDef_.Length][][];
+			for (int n = 0; n < investEvent_.Length; n++) {
+				investEvent_[n] = n < inv.Length ? Rows(inv[n]) : new int[0][];
 			}
 		}
 
@@ -39,7 +39,7 @@ namespace data {
 			hide_ = (sbyte) hideDef_;
 			hideSea_ = (sbyte) hideDef_;
 			investOk_ = (int[]) investOkDef_.Clone();
-			investEnventStep_ = new int[investOk_.Length];
+			investEventStep_ = new int[investOk_.Length];
 		}
 
 		// The name is saved too: a new game names the home island.
@@ -49,7 +49,7 @@ namespace data {
 				Put(o, ch);
 			}
 			for (int n = 0; n < investOk_.Length; n++) {
-				Put(o, investOk_[n], investEnventStep_[n]);
+				Put(o, investOk_[n], investEventStep_[n]);
 			}
 		}
 
@@ -63,7 +63,7 @@ namespace data {
 			name_ = new string(s);
 			for (int n = 0; n < investOk_.Length; n++) {
 				investOk_[n] = Get(i);
-				investEnventStep_[n] = Get(i);
+				investEventStep_[n] = Get(i);
 			}
 		}
 
@@ -85,7 +85,7 @@ namespace data {
 		public Vector GetOpenInvest() {
 			Vector v = new Vector();
 			for (int n = 0; n < investOk_.Length; n++) {
-				if (investOk_[n] == 0 && 0 < investEnvent_[n].Length) {
+				if (investOk_[n] == 0 && 0 < investEvent_[n].Length) {
 					v.AddElement(new int[] { n });
 				}
 			}
@@ -93,7 +93,7 @@ namespace data {
 		}
 
 		public bool IsInvestMax(int n) {
-			return investEnvent_[n].Length <= investEnventStep_[n];
+			return investEvent_[n].Length <= investEventStep_[n];
 		}
 
 		// Opens the island for development: the first time it is also shown on the map; each
@@ -104,7 +104,7 @@ namespace data {
 				hideSea_ = 1;
 			}
 			for (int n = 0; n < investOk_.Length; n++) {
-				if (investOk_[n] != 0 && 0 < investEnvent_[n].Length) {
+				if (investOk_[n] != 0 && 0 < investEvent_[n].Length) {
 					investOk_[n] = 0;
 					return;
 				}

@@ -86,7 +86,7 @@ namespace form {
 			if (apdat_.IsPushSoftLabel(AppData.SOFT_MODORU)) {
 				mode_ = 0;
 			} else if (canvas_.CheckKeyPulse(1048576)) {
-				return Push(SubForm.CreateIslnadInfo((WorldChip) found.ElementAt(mapFocus_)));
+				return Push(SubForm.CreateIslandInfo((WorldChip) found.ElementAt(mapFocus_)));
 			}
 			return true;
 		}

@@ -124,7 +124,7 @@ namespace form {
 					apdat_.frmGame_.SetCursor(x, y, false);
 				}
 				else {
-					java.util.Vector areaChips = apdat_.player_.GetCurrentMap().GetAreChips(parentMapChip);
+					java.util.Vector areaChips = apdat_.player_.GetCurrentMap().GetAreaChips(parentMapChip);
 					if (areaChips == null) {
 						if (Config.DEBUG) Log.Info("エリア解禁済", null);
 						Pop();
@@ -518,7 +518,7 @@ namespace form {
 			}
 		}
 
-		public static SubForm CreateIslnadInfo(game.WorldChip island) {
+		public static SubForm CreateIslandInfo(game.WorldChip island) {
 			SubForm subForm = new SubForm(46);
 			subForm.wChip_ = island;
 			return subForm;
@@ -723,7 +723,7 @@ namespace form {
 						// The cost is looked up again using value2_. This relies on the selection
 						// and the open list staying unchanged while the dialog was up.
 						int investNum = ((int[])investList.ElementAt(value2_))[0];
-						apdat_.player_.AddMoney(2, -island.investEnvent_[investNum][island.investEnventStep_[investNum]][0]);
+						apdat_.player_.AddMoney(2, -island.investEvent_[investNum][island.investEventStep_[investNum]][0]);
 						processStep_ = 2;
 						return true;
 					}
@@ -750,7 +750,7 @@ namespace form {
 					}
 					// The cost is the first entry for this invest's current step. It is only
 					// checked here; the money is deducted once the dialog is answered with 0.
-					int getMoney = island.investEnvent_[investNum][island.investEnventStep_[investNum]][0];
+					int getMoney = island.investEvent_[investNum][island.investEventStep_[investNum]][0];
 					if (apdat_.player_.GetMoney() < getMoney) {
 						return Push(MakeDialog("お金がたりません"));
 					}

@@ -343,7 +343,7 @@ namespace form
 				
 				// Lv、ランク
 				int p = 56;
-				bool isLimit = e.ChekcLimit();
+				bool isLimit = e.CheckLimit();
 				apdat_.DrawNumImage(g ,  48 , e.Lv_ , 158+(isLimit?-7:0) , 48 , 0 , 2);
 				
 				if (isLimit) {

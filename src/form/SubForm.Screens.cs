@@ -801,7 +801,7 @@ namespace form {
 						g.SetColor(AppData.COLOR_FONT_GRAY);
 						g.DrawString("完了", 200, y, 4);
 					} else {
-						int cost = island.investEnvent_[n][island.investEnventStep_[n]][0];
+						int cost = island.investEvent_[n][island.investEventStep_[n]][0];
 						g.SetColor(money < cost ? Graphics.GetColorOfRGB(255, 0, 0) : AppData.COLOR_FONT_BLACK);
 						g.DrawString(cost + "円", 200, y, 4);
 					}

@@ -105,20 +105,20 @@ namespace form
 			}
 			// This counts how many of four key bits are held at once. When two or more are held,
 			// the key buffer is cleared before any handler below reads keys.
-			int resetCounm = 0;
+			int resetCount = 0;
 			if (canvas_.CheckKeyState (131072)) {
-				resetCounm++;
+				resetCount++;
 			}
 			if (canvas_.CheckKeyState (524288)) {
-				resetCounm++;
+				resetCount++;
 			}
 			if (canvas_.CheckKeyState (65536)) {
-				resetCounm++;
+				resetCount++;
 			}
 			if (canvas_.CheckKeyState (262144)) {
-				resetCounm++;
+				resetCount++;
 			}
-			if (1 < resetCounm) {
+			if (1 < resetCount) {
 				canvas_.ClearKeyBuffer ();
 			}
 			this.loopCounter_ = (this.loopCounter_ + 1) % int.MaxValue;
@@ -560,10 +560,10 @@ namespace form
 				if (chosen != null) {
 					int menuId = chosen [0];
 					// The shop entries depend on the home map's menuShop_ chips (types 29, 30 and
-					// 31), the research entry on at least one reseachHousePos_. When the needed
+					// 31), the research entry on at least one researchHousePos_. When the needed
 					// chip is missing, an event runs instead.
 					java.util.Vector menuShop_ = this.apdat_.player_.GetHomeMap ().menuShop_;
-					bool hasResearchHouse = 0 < this.apdat_.player_.GetHomeMap ().reseachHousePos_.Size ();
+					bool hasResearchHouse = 0 < this.apdat_.player_.GetHomeMap ().researchHousePos_.Size ();
 					bool hasShop = false;
 					bool hasAgency = false;
 					bool hasExchange = false;

@@ -10,7 +10,7 @@ namespace game {
 
 		public int id_;
 		public Vector menuShop_ = new Vector();			// お店の MapChip
-		public Vector reseachHousePos_ = new Vector();	// 研究所のマス int[]{ax, ay}
+		public Vector researchHousePos_ = new Vector();	// 研究所のマス int[]{ax, ay}
 		private Vector chips_ = new Vector();
 
 		public Map(int islandId) {
@@ -71,7 +71,7 @@ namespace game {
 			return null;
 		}
 
-		public Vector GetAreChips(MapChip c) {
+		public Vector GetAreaChips(MapChip c) {
 			if (c.area_ == null || c.area_.hide_ == 1) {
 				return null;
 			}
@@ -87,14 +87,14 @@ namespace game {
 		// 見えているマス（エリア外か、発見済みのエリア）の建物からお店と研究所を拾い直す
 		public void UpdataInfo() {
 			menuShop_.RemoveAllElements();
-			reseachHousePos_.RemoveAllElements();
+			researchHousePos_.RemoveAllElements();
 			foreach (MapChip c in chips_) {
 				ChipModel m = c.GetModel();
 				if (m == null || (c.area_ != null && c.area_.hide_ != 1)) {
 					continue;
 				}
 				if (m.CheckType(13)) {
-					reseachHousePos_.AddElement(new int[] { c.GetAX(), c.GetAY() });
+					researchHousePos_.AddElement(new int[] { c.GetAX(), c.GetAY() });
 				}
 				if (m.CheckType(29) || m.CheckType(30) || m.CheckType(31)) {
 					menuShop_.AddElement(c);

@@ -291,7 +291,7 @@ namespace game {
 					if (heliState_ == 1) {
 						Island island = Apdat().islandList_[heliGoIsland_];
 						if (!island.IsInvestMax(heliInvest_)) {
-							island.investEnventStep_[heliInvest_]++;
+							island.investEventStep_[heliInvest_]++;
 						}
 						heliState_ = 2;
 					} else {
