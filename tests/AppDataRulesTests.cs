@@ -36,9 +36,9 @@ namespace tests {
 		[Fact]
 		public void TopAndIsometricViewsRoundTrip() {
 			AppData app = AppData.GetInstance();
-			int[] top = app.TransormTopView(10, 5);
+			int[] top = app.TransformTopView(10, 5);
 			Assert.Equal(new int[] { 20, 0 }, new int[] { top[0], top[1] });
-			int[] iso = app.TransormIsometricView(20, 0);
+			int[] iso = app.TransformIsometricView(20, 0);
 			Assert.Equal(new int[] { 10, 5 }, new int[] { iso[0], iso[1] });
 		}
 

@@ -156,12 +156,12 @@ namespace form
 		};
 
 		public DebugForm(int id)
-			: base(6)
+			: base(AppData.FORMID_DEBUG)
 		{
 		}
 
 		public DebugForm()
-			: base(6)
+			: base(AppData.FORMID_DEBUG)
 		{
 		}
 

@@ -31,7 +31,7 @@ namespace form {
 			AppData.SYSSAVEI_SE_LEVEL, AppData.SYSSAVEI_SCREEN_ORIENTATION
 		};
 
-		public SubForm(int type) : base(5) {
+		public SubForm(int type) : base(AppData.FORMID_SUB) {
 			type_ = type;
 			jingle_ = -1;
 			apdat_ = AppData.GetInstance();

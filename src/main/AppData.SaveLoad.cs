@@ -712,31 +712,31 @@ namespace main
 
 		public int[] GetCrossPoint(int x1, int y1, int x2, int y2, bool side)
 		{
-			int x1_2 = TransormTopViewX(x1, y1);
-			int y1_2 = TransormTopViewY(x1, y1);
-			int x2_2 = TransormTopViewX(x2, y2);
-			int y2_2 = TransormTopViewY(x2, y2);
+			int x1_2 = TransformTopViewX(x1, y1);
+			int y1_2 = TransformTopViewY(x1, y1);
+			int x2_2 = TransformTopViewX(x2, y2);
+			int y2_2 = TransformTopViewY(x2, y2);
 
 			if (side) {
-				this.crossPointTmp_[0] = TransormIsometricViewX(x2_2, y1_2);
-				this.crossPointTmp_[1] = TransormIsometricViewY(x2_2, y1_2);
+				this.crossPointTmp_[0] = TransformIsometricViewX(x2_2, y1_2);
+				this.crossPointTmp_[1] = TransformIsometricViewY(x2_2, y1_2);
 				return this.crossPointTmp_;
 			}
-			this.crossPointTmp_[0] = TransormIsometricViewX(x1_2, y2_2);
-			this.crossPointTmp_[1] = TransormIsometricViewY(x1_2, y2_2);
+			this.crossPointTmp_[0] = TransformIsometricViewX(x1_2, y2_2);
+			this.crossPointTmp_[1] = TransformIsometricViewY(x1_2, y2_2);
 			return this.crossPointTmp_;
 		}
 
 		public int[][] GetCrossPoint(int x1, int y1, int x2, int y2)
 		{
-			int x1_2 = TransormTopViewX(x1, y1);
-			int y1_2 = TransormTopViewY(x1, y1);
-			int x2_2 = TransormTopViewX(x2, y2);
-			int y2_2 = TransormTopViewY(x2, y2);
-			this.crossPoint2Tmp_[0][0] = TransormIsometricViewX(x2_2, y1_2);
-			this.crossPoint2Tmp_[0][1] = TransormIsometricViewY(x2_2, y1_2);
-			this.crossPoint2Tmp_[1][0] = TransormIsometricViewX(x1_2, y2_2);
-			this.crossPoint2Tmp_[1][1] = TransormIsometricViewY(x1_2, y2_2);
+			int x1_2 = TransformTopViewX(x1, y1);
+			int y1_2 = TransformTopViewY(x1, y1);
+			int x2_2 = TransformTopViewX(x2, y2);
+			int y2_2 = TransformTopViewY(x2, y2);
+			this.crossPoint2Tmp_[0][0] = TransformIsometricViewX(x2_2, y1_2);
+			this.crossPoint2Tmp_[0][1] = TransformIsometricViewY(x2_2, y1_2);
+			this.crossPoint2Tmp_[1][0] = TransformIsometricViewX(x1_2, y2_2);
+			this.crossPoint2Tmp_[1][1] = TransformIsometricViewY(x1_2, y2_2);
 			return this.crossPoint2Tmp_;
 		}
 

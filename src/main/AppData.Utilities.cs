@@ -710,40 +710,40 @@ namespace main
 		}
 
 		/// <summary>
-		/// isoX 10, isoY 5 gives top view (20, 0), and TransormIsometricView(20, 0) returns (10,
+		/// isoX 10, isoY 5 gives top view (20, 0), and TransformIsometricView(20, 0) returns (10,
 		/// 5). Odd isoX is truncated by the /2, so isoX 11 comes back as 10.
 		/// </summary>
-		public int TransormTopViewX(int isoX, int isoY) {
+		public int TransformTopViewX(int isoX, int isoY) {
 			return isoX + isoY * 2;
 		}
 
-		public int TransormTopViewY(int isoX, int isoY) {
+		public int TransformTopViewY(int isoX, int isoY) {
 			return isoY - isoX / 2;
 		}
 
 		/// <summary>
 		/// Returns a shared buffer that the next call overwrites.
 		/// </summary>
-		public int[] TransormTopView(int isoX, int isoY) {
-			transormTopView_tmp[0] = TransormTopViewX(isoX, isoY);
-			transormTopView_tmp[1] = TransormTopViewY(isoX, isoY);
+		public int[] TransformTopView(int isoX, int isoY) {
+			transormTopView_tmp[0] = TransformTopViewX(isoX, isoY);
+			transormTopView_tmp[1] = TransformTopViewY(isoX, isoY);
 			return transormTopView_tmp;
 		}
 
-		public int TransormIsometricViewX(int topX, int topY) {
+		public int TransformIsometricViewX(int topX, int topY) {
 			return topX / 2 - topY;
 		}
 
-		public int TransormIsometricViewY(int topX, int topY) {
+		public int TransformIsometricViewY(int topX, int topY) {
 			return (topY + topX / 2) / 2;
 		}
 
 		/// <summary>
 		/// Returns a shared buffer that the next call overwrites.
 		/// </summary>
-		public int[] TransormIsometricView(int topX, int topY) {
-			transormIsometricView_tmp[0] = TransormIsometricViewX(topX, topY);
-			transormIsometricView_tmp[1] = TransormIsometricViewY(topX, topY);
+		public int[] TransformIsometricView(int topX, int topY) {
+			transormIsometricView_tmp[0] = TransformIsometricViewX(topX, topY);
+			transormIsometricView_tmp[1] = TransformIsometricViewY(topX, topY);
 			return transormIsometricView_tmp;
 		}
 
